@@ -1,0 +1,7 @@
+namespace DralaVio.Core.Transfer
+{
+    public class TransferInlineFileName
+    {
+        public string Filename { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+namespace DralaVio.Access.Entities
+{
+    /// <summary>
+    /// Saved as integers in LookupAttributeIXDAZO, so new members must go at the end.
+    /// </summary>
+    public enum InputType
+    {
+        NotApplicable,
+        List,
+        MultipleChoice,
+        Text,
+        TextAndPreset,
+        Comments,
+        Number,
+        Date,
+        Boolean,
+        Signature,
+        CalculatedField
+    }
+}
