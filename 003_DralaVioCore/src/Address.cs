@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Text;
 using System.Runtime.CompilerServices;
 
@@ -52,13 +53,13 @@ namespace DralaVio.Core
             // This follows the same fallback as the integer constructor: an unknown UPRN yields a
             // blank entity with Id 0.
             GarriTra<EntityAddress> objAccess = GarriTra<EntityAddress>.Create();
-            if (objAccess.Get(strUPRN) == null)
+            if (objAccess.Find(f => f.UPRN == strUPRN).FirstOrDefault() == null)
             {
                 mEntity = this.InitData();
             }
             else
             {
-                mEntity = objAccess.Get(strUPRN);
+                mEntity = objAccess.Find(f => f.UPRN == strUPRN).FirstOrDefault();
             }
         }
 

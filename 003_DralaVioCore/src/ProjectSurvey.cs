@@ -442,8 +442,7 @@ namespace DralaVio.Core
                 this.ComponentCode = entity.ComponentId;
                 this.SyncQuantity = entity.SyncQuantity;
                 this.Quantity = entity.Quantity;
-                // IsApproved is not read from the entity, so a newly built SurveyItem always
-                // starts with false.
+                this.IsApproved = entity.Approved;
                 this.Status = entity.Status;
                 this.TotalCost = entity.TotalCost;
                 this.UPRN = entity.UPRN;
@@ -665,7 +664,8 @@ namespace DralaVio.Core
                     SyncQuantity = this.SyncQuantity,
                     TotalCost = this.TotalCost,
                     UPRN = this.UPRN,
-                    AssignTo = this.AppliesToWork
+                    AssignTo = this.AppliesToWork,
+                    Approved = this.IsApproved
                 };
 
                 return entity;

@@ -33,7 +33,7 @@ namespace DralaVio.Core
         {
             GarriTra<EntityTenantDetail> tenantDetails = GarriTra<EntityTenantDetail>.Create(connection);
 
-            Dictionary<string, Address> currentAddresses = Addresses.Current.GetForProject(connection, ProjectId).ToDictionary(k => k.UPRN, v => v);
+            Dictionary<string, Address> currentAddresses = Addresses.Current.GetForProject(connection, ProjectId).ToDictionary(k => k.UPRN.ToLower(), v => v);
             IDictionary<int, EntityTenantDetail> dbContent = GetAll(connection);
 
             foreach(var currentTenantDetail in details)

@@ -17,7 +17,7 @@ using DralaVio.Access.Entities;
  */
  namespace DralaVio.Access
  {
-    partial class LifespanMobileDatabase : IDisposable
+    partial class DralaVioDatabase : IDisposable
     {
         /// <summary>
         /// Inserts one hundred test addresses: forty for project 1 (set 1), ten more for project 1

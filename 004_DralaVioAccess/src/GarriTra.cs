@@ -1,4 +1,3 @@
-using DralaVio.Access.DatabaseAccess.Database;
 using DralaVio.Access.Entities;
 using System;
 using System.Collections.Generic;

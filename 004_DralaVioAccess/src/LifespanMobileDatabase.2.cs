@@ -4,7 +4,7 @@ using System;
 
 namespace DralaVio.Access
 {
-    internal partial class LifespanMobileDatabase : IDisposable
+    internal partial class DralaVioDatabase : IDisposable
     {
         /// <summary>
         /// Writes the test rate schedule for project 2 into the EntityLookupRateIXDAZO table. Every

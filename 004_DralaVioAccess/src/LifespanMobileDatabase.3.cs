@@ -1,11 +1,10 @@
 using System;
 using SQLite;
 using DralaVio.Access.Entities;
-using LifespanMobileApplication;
 
 namespace DralaVio.Access
 {
-    internal partial class LifespanMobileDatabase : IDisposable
+    internal partial class DralaVioDatabase : IDisposable
     {
         #region CODE FIRST DATABASE METHODS
 

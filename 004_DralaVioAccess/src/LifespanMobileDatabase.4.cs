@@ -5,7 +5,7 @@ using DralaVio.Access.Entities;
 
 namespace DralaVio.Access
 {
-    internal partial class LifespanMobileDatabase:IDisposable
+    internal partial class DralaVioDatabase:IDisposable
     {
         /// <summary>
         /// Creates the question definitions for project 3. Each question is identified by a
@@ -229,5 +229,5 @@ namespace DralaVio.Access
             }
             TransEnd();
         } // FillLookupTables_TEST_IXDAZO_ValueSBS
-    } // LifespanMobileDatabase
+    } // DralaVioDatabase
 }

@@ -6,30 +6,8 @@ using DralaVio.Access.Entities;
 
 namespace DralaVio.Access
 {
-    internal partial class LifespanMobileDatabase : IDisposable
+    internal partial class DralaVioDatabase : IDisposable
     {
-        /// <summary>
-        /// Numeric values look like phase * 100 + outcome, e.g. Phase3_Corrected = 3 * 100 + 4 =
-        /// 304. Stored values depend on these numbers, so existing members must keep them.
-        /// </summary>
-        private enum Status : short
-        {
-            NotRecorded = 0,
-            Phase1_Recorded = 101,
-            Phase2_OK = 201,
-            Phase2_Exclude = 202,
-            Phase2_Include = 203,
-            Phase2_Corrected = 204,
-            Phase3_OK = 301,
-            Phase3_Exclude = 302,
-            Phase3_Include = 303,
-            Phase3_Corrected = 304,
-            Phase4_NotCompleted = 401,
-            Phase4_CompletedSatisfactory = 402,
-            Phase4_CompletedUnsatisfactory = 403,
-            Phase4_CompletedCorrected = 404
-        }
-
         /// <summary>
         /// Seeds the ProjectId 3 classification lookups inside one transaction opened by TransStart
         /// and closed by TransEnd. It inserts with no existence check, so running it twice
@@ -271,10 +249,23 @@ namespace DralaVio.Access
                 // alter tables
                 mConnection.AlterTable<EntityAddress>();
             }
+            if (newVersion == 6)
+            {
+                // tables
+                mConnection.CreateTable<EntityPropertyAttribute>();
+                mConnection.CreateTable<EntityWork>();
+                mConnection.CreateTable<EntityLocation>();
+                mConnection.CreateTable<EntityLocationGroup>();
+                mConnection.CreateTable<EntityPropertyLocation>();
+                mConnection.CreateTable<EntityLookupAttribute>();
+                mConnection.CreateTable<EntityLookupValue>();
+                mConnection.CreateTable<EntityLookupRate>();
+                mConnection.CreateTable<EntityTranslation>();
+            }
         }
 
         /// <summary>
-        /// Opens the connection, reads the stored version, and brings the schema up to 5 step by
+        /// Opens the connection, reads the stored version, and brings the schema up to 6 step by
         /// step. A missing row or a version below 1 is treated as a new database and built at
         /// version 1 first.
         /// </summary>
@@ -296,9 +287,9 @@ namespace DralaVio.Access
                 dbVersion = ver.Version;
             }
 
-            // The loop runs no steps when the stored version is already 5 or higher. For example,
-            // a stored 3 runs the 3 to 4 step and then the 4 to 5 step.
-            for (uint nextVersion = dbVersion + 1; nextVersion <= 5; nextVersion++)
+            // The loop runs no steps when the stored version is already 6 or higher. For example,
+            // a stored 4 runs the 4 to 5 step and then the 5 to 6 step.
+            for (uint nextVersion = dbVersion + 1; nextVersion <= 6; nextVersion++)
             {
                 UpgradeDatabase(nextVersion - 1, nextVersion);
             }

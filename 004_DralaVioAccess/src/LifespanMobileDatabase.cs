@@ -4,7 +4,7 @@ using DralaVio.Access.Entities;
 
 namespace DralaVio.Access
 {
-    partial class LifespanMobileDatabase : IDisposable
+    partial class DralaVioDatabase : IDisposable
     {
         /// <summary>
         /// Writes one fixed test set of planned-maintenance rates for project 1. Every row gets its

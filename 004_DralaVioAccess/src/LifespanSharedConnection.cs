@@ -15,7 +15,7 @@ namespace DralaVio.Access
         /// Shared with every LifespanSimpleDatabaseAccess created from this connection. They keep
         /// using the same reference, which becomes null here after Dispose.
         /// </summary>
-        internal LifespanMobileDatabase mDatabase;
+        internal DralaVioDatabase mDatabase;
 
         /// <summary>
         /// Initializes a new instance of <see cref="LifespanSharedConnection"/>
@@ -30,7 +30,7 @@ namespace DralaVio.Access
 
         private LifespanSharedConnection()
         {
-            mDatabase = new LifespanMobileDatabase();
+            mDatabase = new DralaVioDatabase();
         }
         /// <summary>
         /// The finalizer path only rolls back and does not dispose the database.

@@ -14,15 +14,15 @@ namespace DralaVio.Access
         /// Either owned by this instance or borrowed from a LifespanSharedConnection. This class
         /// never disposes it.
         /// </summary>
-        LifespanMobileDatabase mDb;
-        internal LifespanMobileDatabase Database
+        DralaVioDatabase mDb;
+        internal DralaVioDatabase Database
         {
             get { return mDb; }
         }
 
         internal LifespanSimpleDatabaseAccess()
         {
-            mDb = new LifespanMobileDatabase();
+            mDb = new DralaVioDatabase();
         }
         /// <summary>
         /// Shares the connection's open transaction, so statements run here commit or roll back

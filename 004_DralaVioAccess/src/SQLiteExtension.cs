@@ -40,7 +40,7 @@ namespace DralaVio.Access
             {
                 // Each column is added in its own statement because SQLite's ALTER TABLE adds only
                 // one column at a time.
-                var sql = "alter table \"" + map.TableName + "\" add column " + Orm.SqlDecl(newCol, db.StoreDateTimeAsTicks);
+                var sql = "alter table \"" + map.TableName + "\" add column " + Orm.SqlDecl(newCol, db.StoreDateTimeAsTicks, db.StoreTimeSpanAsTicks);
                 db.Execute(sql);
             }
         }

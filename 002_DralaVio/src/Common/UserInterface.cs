@@ -575,7 +575,12 @@ namespace DralaVio.Common
         // ListView -----------------------------------------------------------------------
         public static ListView CreateListView(int intRowHeight = 0)
         {
-            var lv = new ListView(ListViewCachingStrategy.RecycleElement)
+            return CreateListView(ListViewCachingStrategy.RecycleElement, intRowHeight);
+        }
+
+        public static ListView CreateListView(ListViewCachingStrategy enumCachingStrategy, int intRowHeight = 0)
+        {
+            var lv = new ListView(enumCachingStrategy)
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.FillAndExpand,
@@ -966,7 +971,7 @@ namespace DralaVio.Common
             }
         }
 
-        public static ButtonEx CreateButtonActionList(string strText, bool bSelected, double dblWidth = 0)
+        public static ButtonEx CreateButtonActionList(string strText, bool bSelected = false, double dblWidth = 0)
         {
             Color objColorBorder = objColorBorderButton;
             Color objColorText = objColorFgButton;
@@ -1052,7 +1057,7 @@ namespace DralaVio.Common
         /// General.EnableVoiceRecorder or to microphone availability do not update an existing
         /// button.
         /// </summary>
-        public static ButtonEx CreateButtonVoiceRecorder(string strName, bool bSelected)
+        public static ButtonEx CreateButtonVoiceRecorder(string strName, bool bSelected = true)
         {
             Color objColorBorder = objColorBorderButton;
             Color objColorText = objColorFgButton;
@@ -1094,7 +1099,7 @@ namespace DralaVio.Common
             return btn;
         }
 
-        public static ButtonEx CreateButtonNav(string strText, bool bSelected, double dblWidth)
+        public static ButtonEx CreateButtonNav(string strText, bool bSelected, double dblWidth = 120)
         {
             Color objColorBorder = objColorBorderButton;
             Color objColorText = objColorFgButton;
@@ -1621,7 +1626,7 @@ namespace DralaVio.Common
         }
 
         // Switch -----------------------------------------------------------------------
-        public static Switch CreateSwitch(bool bIsToggled)
+        public static Switch CreateSwitch(bool bIsToggled = false)
         {
             Switch sw = new Switch
             {

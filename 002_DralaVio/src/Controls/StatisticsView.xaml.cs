@@ -76,8 +76,7 @@ namespace DralaVio.Controls
         private void DrawChart(SKSurface surface)
         {
             // The clip bounds give the paint area for the current surface size.
-            SKRect bounds = new SKRect();
-            surface.Canvas.GetClipBounds(ref bounds);
+            SKRect bounds = surface.Canvas.LocalClipBounds;
 
             // Get the smallest dimension
             float size = Math.Min(bounds.Width, bounds.Height);

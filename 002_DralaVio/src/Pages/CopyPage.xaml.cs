@@ -207,7 +207,7 @@ namespace DralaVio.Pages
             // beside the switch.
             objGridSource.Children.Add(swSelectAll, 1, intRow);
             lblSelectAll = UserInterface.CreateLabelEx("(Select All)");
-            lblSelectAll.TextColor = UserInterface.objColorLifespanMobile;
+            lblSelectAll.TextColor = UserInterface.objColorDralaVio;
             lblSelectAll.TranslationX = 60;
             objGridSource.Children.Add(lblSelectAll, 1, intRow);
             intRow++;
@@ -337,7 +337,7 @@ namespace DralaVio.Pages
             swCopyAll.Toggled += swCopyAll_Toggled;
             objGridTarget.Children.Add(swCopyAll, 1, intRow);
             lblCopyAll = UserInterface.CreateLabelEx("(Select All)");
-            lblCopyAll.TextColor = UserInterface.objColorLifespanMobile;
+            lblCopyAll.TextColor = UserInterface.objColorDralaVio;
             lblCopyAll.HorizontalOptions = LayoutOptions.EndAndExpand;
             // The label is pulled left of the end-aligned switch that shares this cell.
             lblCopyAll.TranslationX = -70;

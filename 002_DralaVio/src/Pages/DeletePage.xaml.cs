@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Threading.Tasks;
 
 using Xamarin.Forms;
+using Switch = Xamarin.Forms.Switch;
 using Xamarin.Forms.Xaml;
 
 using DralaVio.Common;
@@ -245,7 +246,7 @@ namespace DralaVio.Pages
 			objGridSource.Children.Add(swSelectAll, 1, intRow);
 
 			lblSelectAll = UserInterface.CreateLabelEx("(Select All)", true);
-			lblSelectAll.TextColor = UserInterface.objColorLifespanMobile;
+			lblSelectAll.TextColor = UserInterface.objColorDralaVio;
 			// Shifts the caption right so it sits beside the Select All switch in the same cell
 			// instead of on top of it.
 			lblSelectAll.TranslationX = 60.0;

@@ -238,7 +238,7 @@ namespace DralaVio.Pages
         protected async Task Register()
         {
             // open Lifespan Software Project Webpage in Internet Browser
-            UserInterface.NetworkConnection enumResult =  UserInterface.OpenURL_LifespanSoftwareRegistration();
+            UserInterface.NetworkConnection enumResult =  UserInterface.OpenURL_QuanoVioRegistration();
 
             if (enumResult == UserInterface.NetworkConnection.InvalidNetworkConnection)
                 UserInterface.Alert_InvalidNetworkConnection();

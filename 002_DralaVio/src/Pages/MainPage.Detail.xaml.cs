@@ -6,6 +6,7 @@ using Xamarin.Forms;
 using DralaVio.Common;
 using DralaVio.Core;
 using DralaVio.Core.Modules;
+using Modules = DralaVio.Core.Modules;
 using DralaVio.ViewModels;
 using DralaVio.Access;
 using DralaVio.Access.Entities;

@@ -175,7 +175,7 @@ namespace DralaVio.Pages
             //
             btnAddress = CreateButtonNav("Property Details");
             btnAddress.TextColor = UserInterface.objColorFgSelected;
-            btnAddress.BackgroundColor = UserInterface.objColorLifespanMobileDark;
+            btnAddress.BackgroundColor = UserInterface.objColorDralaVioDark;
             btnAddress.Clicked += OnActivateModule_PropertyAddress;
             GridAddress.Children.Add(btnAddress, x, y);
             //
@@ -196,7 +196,7 @@ namespace DralaVio.Pages
             GridAddress.Children.Add(entFilter, x, y);
             //
             this.btnFilter = UserInterface.CreateButtonActionList("0", false, 0);
-            btnFilter.TextColor = UserInterface.objColorLifespanMobile;
+            btnFilter.TextColor = UserInterface.objColorDralaVio;
             btnFilter.FontAttributes = FontAttributes.Bold;
             btnFilter.HorizontalOptions = LayoutOptions.End;
             btnFilter.WidthRequest = 90;
@@ -516,7 +516,7 @@ namespace DralaVio.Pages
                 {
                     EnableControls(false);
                     objAddress = (Address)btn.CommandParameter;
-                    await this.Navigation.PushAsync(new AppointmentPage(objAddress));
+                    await this.Navigation.PushAsync(new WorksProgrammePage(objAddress));
                     EnableControls(true);
                 }
                 else if (strAction == "Delete the Appointment Details")

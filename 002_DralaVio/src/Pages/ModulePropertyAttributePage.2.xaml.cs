@@ -174,7 +174,7 @@ namespace DralaVio.Pages
                 // The filter button starts with the all-attributes caption and runs its handler
                 // asynchronously.
                 btnFilter = UserInterface.CreateButtonNav(strShowAllAttributes, true, dblWidthListView);
-                btnFilter.BackgroundColor = UserInterface.objColorLifespanMobileDark;
+                btnFilter.BackgroundColor = UserInterface.objColorDralaVioDark;
                 btnFilter.Command = new Command(async () => await btnFilter_OnButtonClicked());
                 objGridListView.Children.Add(btnFilter, 0, intRow);
                 intRow++;

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using DralaVio.Classes;
 using DralaVio.Common;
 using Plugin.Media;
 using Plugin.Media.Abstractions;

@@ -6,14 +6,11 @@ using Plugin.Permissions.Abstractions;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 using Xamarin.Forms;
-using DralaVio.Access.Common;
 using DralaVio.Access.Entities;
 using DralaVio.Common;
 
 
 using DralaVio.Core;
-using DralaVio.Core.Models;
-using DralaVio.Core.Processing;
 using DralaVio.Core.Modules;
 using SkiaSharp;
 using SkiaSharp.Views.Forms;

@@ -7,369 +7,6 @@ namespace DralaVio.Pages
 {
     public partial class ModuleWhiteGoods : ContentPage
     {
-        #region UI_ELEMENTS
-
-        private ToolbarItem objSettings;  //  this needs to be referred to in more than one place
-        private ToolbarItem objShowHelp;  //  this needs to be referred to in more than one place
-
-        private Grid objGridNav;  //  this needs to be referred to in more than one place
-
-        private Button btnNavStart;  //  this needs to be referred to in more than one place
-        private Button btnNav1;  //  this needs to be referred to in more than one place
-        private Button btnNav2;  //  this needs to be referred to in more than one place
-        private Button btnNav3;  //  this needs to be referred to in more than one place
-        private Button btnNav4;  //  this needs to be referred to in more than one place
-        private Button btnNav5;  //  this needs to be referred to in more than one place
-        private Button btnNav6;  //  this needs to be referred to in more than one place
-        private Button btnNavEnd;  //  this needs to be referred to in more than one place
-
-        private Grid objGridStart;  //  this needs to be referred to in more than one place
-
-        private Grid objGridMain1;  //  this needs to be referred to in more than one place
-        private Grid objGridMain2;  //  this needs to be referred to in more than one place
-        private Grid objGridMain3;  //  this needs to be referred to in more than one place
-        private Grid objGridMain4;  //  this needs to be referred to in more than one place
-        private Grid objGridMain5;  //  this needs to be referred to in more than one place
-        private Grid objGridMain6;  //  this needs to be referred to in more than one place
-
-        private Grid objGridAppliance1;  //  this needs to be referred to in more than one place
-        private Grid objGridAppliance2;  //  this needs to be referred to in more than one place
-        private Grid objGridAppliance3;  //  this needs to be referred to in more than one place
-        private Grid objGridAppliance4;  //  this needs to be referred to in more than one place
-        private Grid objGridAppliance5;  //  this needs to be referred to in more than one place
-        private Grid objGridAppliance6;  //  this needs to be referred to in more than one place
-
-        private Grid objGridPhoto1;  //  this needs to be referred to in more than one place
-        private Grid objGridPhoto2;  //  this needs to be referred to in more than one place
-        private Grid objGridPhoto3;  //  this needs to be referred to in more than one place
-        private Grid objGridPhoto4;  //  this needs to be referred to in more than one place
-        private Grid objGridPhoto5;  //  this needs to be referred to in more than one place
-        private Grid objGridPhoto6;  //  this needs to be referred to in more than one place
-
-        private Grid objGridPhotoSelected;  //  this needs to be referred to in more than one place
-
-        private Grid objGridEnd;  //  this needs to be referred to in more than one place
-
-        private Grid objGridFooter;  //  this needs to be referred to in more than one place
-
-        private StackLayout objStackLayoutMain;  //  this needs to be referred to in more than one place
-
-        private StackLayout objStackLayoutContent;  //  this needs to be referred to in more than one place
-
-        //  Cooker
-
-        private Label lblHeader1;
-        private Label lblCooker_Present;
-        private Label lblCooker_Manufacturer;
-        private Label lblCooker_Model;
-        private Label lblCooker_PurchaseDate;
-        private Label lblCooker_WarrantyPeriod;
-        private Label lblCooker_ExtendedWarrantyPeriod;
-        private Label lblCooker_RepairsDuringLastYear;
-        private Label lblCooker_DentsAndScratches;
-        private Label lblCooker_MovingArrangements;
-        private Label lblCooker_PhotoHeader;
-        private Label lblCooker_PhotoFileName;
-        private Label lblCooker_PhotoDescription;
-        private Label lblCooker_PhotoImage;
-
-        private Switch swCooker_Present;
-
-        private EntryEx entCooker_Manufacturer;
-        private EntryEx entCooker_Model;
-        private DatePickerEx dpCooker_PurchaseDate;
-        private ButtonEx btnCooker_WarrantyPeriod;
-        private ButtonEx btnCooker_ExtendedWarrantyPeriod;
-        private EntryEx entCooker_RepairsDuringLastYear;
-        private EntryEx entCooker_DentsAndScratches;
-        private EntryEx entCooker_MovingArrangements;
-        private ButtonEx btnCooker_Manufacturer;
-        private ButtonEx btnCooker_PurchaseDate;
-        private ButtonEx btnCooker_RepairsDuringLastYear;
-        private ButtonEx btnCooker_DentsAndScratches;
-        private ButtonEx btnCooker_MovingArrangements;
-        private ButtonEx btnCooker_SelectPhoto1;
-        private ButtonEx btnCooker_SelectPhoto2;
-        private ButtonEx btnCooker_SelectPhoto3;
-        private ButtonEx btnCooker_Camera1;
-        private ButtonEx btnCooker_Camera2;
-        private ButtonEx btnCooker_Camera3;
-        private EditorEx edCooker_PhotoFileName1;
-        private EditorEx edCooker_PhotoFileName2;
-        private EditorEx edCooker_PhotoFileName3;
-        private EntryEx entCooker_PhotoDescription1;
-        private EntryEx entCooker_PhotoDescription2;
-        private EntryEx entCooker_PhotoDescription3;
-        private FrameEx fraCooker_Photo1;
-        private FrameEx fraCooker_Photo2;
-        private FrameEx fraCooker_Photo3;
-
-        private ImageEx imgCooker_Photo1;
-        private ImageEx imgCooker_Photo2;
-        private ImageEx imgCooker_Photo3;
-
-        //  Dish Washer
-
-        private Label lblHeader2;
-        private Label lblDishWasher_Present;
-        private Label lblDishWasher_Manufacturer;
-        private Label lblDishWasher_Model;
-        private Label lblDishWasher_PurchaseDate;
-        private Label lblDishWasher_WarrantyPeriod;
-        private Label lblDishWasher_ExtendedWarrantyPeriod;
-        private Label lblDishWasher_RepairsDuringLastYear;
-        private Label lblDishWasher_DentsAndScratches;
-        private Label lblDishWasher_MovingArrangements;
-        private Label lblDishWasher_PhotoHeader;
-        private Label lblDishWasher_PhotoFileName;
-        private Label lblDishWasher_PhotoDescription;
-        private Label lblDishWasher_PhotoImage;
-
-        private Switch swDishWasher_Present;
-
-        private EntryEx entDishWasher_Manufacturer;
-        private EntryEx entDishWasher_Model;
-        private DatePickerEx dpDishWasher_PurchaseDate;
-        private ButtonEx btnDishWasher_WarrantyPeriod;
-        private ButtonEx btnDishWasher_ExtendedWarrantyPeriod;
-        private EntryEx entDishWasher_RepairsDuringLastYear;
-        private EntryEx entDishWasher_DentsAndScratches;
-        private EntryEx entDishWasher_MovingArrangements;
-        private ButtonEx btnDishWasher_Manufacturer;
-        private ButtonEx btnDishWasher_PurchaseDate;
-        private ButtonEx btnDishWasher_RepairsDuringLastYear;
-        private ButtonEx btnDishWasher_DentsAndScratches;
-        private ButtonEx btnDishWasher_MovingArrangements;
-        private ButtonEx btnDishWasher_SelectPhoto1;
-        private ButtonEx btnDishWasher_SelectPhoto2;
-        private ButtonEx btnDishWasher_SelectPhoto3;
-        private ButtonEx btnDishWasher_Camera1;
-        private ButtonEx btnDishWasher_Camera2;
-        private ButtonEx btnDishWasher_Camera3;
-        private EditorEx edDishWasher_PhotoFileName1;
-        private EditorEx edDishWasher_PhotoFileName2;
-        private EditorEx edDishWasher_PhotoFileName3;
-        private EntryEx entDishWasher_PhotoDescription1;
-        private EntryEx entDishWasher_PhotoDescription2;
-        private EntryEx entDishWasher_PhotoDescription3;
-        private FrameEx fraDishWasher_Photo1;
-        private FrameEx fraDishWasher_Photo2;
-        private FrameEx fraDishWasher_Photo3;
-
-        private ImageEx imgDishWasher_Photo1;
-        private ImageEx imgDishWasher_Photo2;
-        private ImageEx imgDishWasher_Photo3;
-
-        //  Fridge Freezer
-
-        private Label lblHeader3;
-        private Label lblFridgeFreezer_Present;
-        private Label lblFridgeFreezer_Manufacturer;
-        private Label lblFridgeFreezer_Model;
-        private Label lblFridgeFreezer_PurchaseDate;
-        private Label lblFridgeFreezer_WarrantyPeriod;
-        private Label lblFridgeFreezer_ExtendedWarrantyPeriod;
-        private Label lblFridgeFreezer_RepairsDuringLastYear;
-        private Label lblFridgeFreezer_DentsAndScratches;
-        private Label lblFridgeFreezer_MovingArrangements;
-        private Label lblFridgeFreezer_PhotoHeader;
-        private Label lblFridgeFreezer_PhotoFileName;
-        private Label lblFridgeFreezer_PhotoDescription;
-        private Label lblFridgeFreezer_PhotoImage;
-
-        private Switch swFridgeFreezer_Present;
-
-        private EntryEx entFridgeFreezer_Manufacturer;
-        private EntryEx entFridgeFreezer_Model;
-        private DatePickerEx dpFridgeFreezer_PurchaseDate;
-        private ButtonEx btnFridgeFreezer_WarrantyPeriod;
-        private ButtonEx btnFridgeFreezer_ExtendedWarrantyPeriod;
-        private EntryEx entFridgeFreezer_RepairsDuringLastYear;
-        private EntryEx entFridgeFreezer_DentsAndScratches;
-        private EntryEx entFridgeFreezer_MovingArrangements;
-        private ButtonEx btnFridgeFreezer_Manufacturer;
-        private ButtonEx btnFridgeFreezer_PurchaseDate;
-        private ButtonEx btnFridgeFreezer_RepairsDuringLastYear;
-        private ButtonEx btnFridgeFreezer_DentsAndScratches;
-        private ButtonEx btnFridgeFreezer_MovingArrangements;
-        private ButtonEx btnFridgeFreezer_SelectPhoto1;
-        private ButtonEx btnFridgeFreezer_SelectPhoto2;
-        private ButtonEx btnFridgeFreezer_SelectPhoto3;
-        private ButtonEx btnFridgeFreezer_Camera1;
-        private ButtonEx btnFridgeFreezer_Camera2;
-        private ButtonEx btnFridgeFreezer_Camera3;
-        private EditorEx edFridgeFreezer_PhotoFileName1;
-        private EditorEx edFridgeFreezer_PhotoFileName2;
-        private EditorEx edFridgeFreezer_PhotoFileName3;
-        private EntryEx entFridgeFreezer_PhotoDescription1;
-        private EntryEx entFridgeFreezer_PhotoDescription2;
-        private EntryEx entFridgeFreezer_PhotoDescription3;
-        private FrameEx fraFridgeFreezer_Photo1;
-        private FrameEx fraFridgeFreezer_Photo2;
-        private FrameEx fraFridgeFreezer_Photo3;
-
-        private ImageEx imgFridgeFreezer_Photo1;
-        private ImageEx imgFridgeFreezer_Photo2;
-        private ImageEx imgFridgeFreezer_Photo3;
-
-        //  Separate Freezer
-
-        private Label lblHeader4;
-        private Label lblSeparateFreezer_Present;
-        private Label lblSeparateFreezer_Manufacturer;
-        private Label lblSeparateFreezer_Model;
-        private Label lblSeparateFreezer_PurchaseDate;
-        private Label lblSeparateFreezer_WarrantyPeriod;
-        private Label lblSeparateFreezer_ExtendedWarrantyPeriod;
-        private Label lblSeparateFreezer_RepairsDuringLastYear;
-        private Label lblSeparateFreezer_DentsAndScratches;
-        private Label lblSeparateFreezer_MovingArrangements;
-        private Label lblSeparateFreezer_PhotoHeader;
-        private Label lblSeparateFreezer_PhotoFileName;
-        private Label lblSeparateFreezer_PhotoDescription;
-        private Label lblSeparateFreezer_PhotoImage;
-
-        private Switch swSeparateFreezer_Present;
-
-        private EntryEx entSeparateFreezer_Manufacturer;
-        private EntryEx entSeparateFreezer_Model;
-        private DatePickerEx dpSeparateFreezer_PurchaseDate;
-        private ButtonEx btnSeparateFreezer_WarrantyPeriod;
-        private ButtonEx btnSeparateFreezer_ExtendedWarrantyPeriod;
-        private EntryEx entSeparateFreezer_RepairsDuringLastYear;
-        private EntryEx entSeparateFreezer_DentsAndScratches;
-        private EntryEx entSeparateFreezer_MovingArrangements;
-        private ButtonEx btnSeparateFreezer_Manufacturer;
-        private ButtonEx btnSeparateFreezer_PurchaseDate;
-        private ButtonEx btnSeparateFreezer_RepairsDuringLastYear;
-        private ButtonEx btnSeparateFreezer_DentsAndScratches;
-        private ButtonEx btnSeparateFreezer_MovingArrangements;
-        private ButtonEx btnSeparateFreezer_SelectPhoto1;
-        private ButtonEx btnSeparateFreezer_SelectPhoto2;
-        private ButtonEx btnSeparateFreezer_SelectPhoto3;
-        private ButtonEx btnSeparateFreezer_Camera1;
-        private ButtonEx btnSeparateFreezer_Camera2;
-        private ButtonEx btnSeparateFreezer_Camera3;
-        private EditorEx edSeparateFreezer_PhotoFileName1;
-        private EditorEx edSeparateFreezer_PhotoFileName2;
-        private EditorEx edSeparateFreezer_PhotoFileName3;
-        private EntryEx entSeparateFreezer_PhotoDescription1;
-        private EntryEx entSeparateFreezer_PhotoDescription2;
-        private EntryEx entSeparateFreezer_PhotoDescription3;
-        private FrameEx fraSeparateFreezer_Photo1;
-        private FrameEx fraSeparateFreezer_Photo2;
-        private FrameEx fraSeparateFreezer_Photo3;
-
-        private ImageEx imgSeparateFreezer_Photo1;
-        private ImageEx imgSeparateFreezer_Photo2;
-        private ImageEx imgSeparateFreezer_Photo3;
-
-        //  Washing Machine
-
-        private Label lblHeader5;
-        private Label lblWashingMachine_Present;
-        private Label lblWashingMachine_Manufacturer;
-        private Label lblWashingMachine_Model;
-        private Label lblWashingMachine_PurchaseDate;
-        private Label lblWashingMachine_WarrantyPeriod;
-        private Label lblWashingMachine_ExtendedWarrantyPeriod;
-        private Label lblWashingMachine_RepairsDuringLastYear;
-        private Label lblWashingMachine_DentsAndScratches;
-        private Label lblWashingMachine_MovingArrangements;
-        private Label lblWashingMachine_PhotoHeader;
-        private Label lblWashingMachine_PhotoFileName;
-        private Label lblWashingMachine_PhotoDescription;
-        private Label lblWashingMachine_PhotoImage;
-
-        private Switch swWashingMachine_Present;
-
-        private EntryEx entWashingMachine_Manufacturer;
-        private EntryEx entWashingMachine_Model;
-        private DatePickerEx dpWashingMachine_PurchaseDate;
-        private ButtonEx btnWashingMachine_WarrantyPeriod;
-        private ButtonEx btnWashingMachine_ExtendedWarrantyPeriod;
-        private EntryEx entWashingMachine_RepairsDuringLastYear;
-        private EntryEx entWashingMachine_DentsAndScratches;
-        private EntryEx entWashingMachine_MovingArrangements;
-        private ButtonEx btnWashingMachine_Manufacturer;
-        private ButtonEx btnWashingMachine_PurchaseDate;
-        private ButtonEx btnWashingMachine_RepairsDuringLastYear;
-        private ButtonEx btnWashingMachine_DentsAndScratches;
-        private ButtonEx btnWashingMachine_MovingArrangements;
-        private ButtonEx btnWashingMachine_SelectPhoto1;
-        private ButtonEx btnWashingMachine_SelectPhoto2;
-        private ButtonEx btnWashingMachine_SelectPhoto3;
-        private ButtonEx btnWashingMachine_Camera1;
-        private ButtonEx btnWashingMachine_Camera2;
-        private ButtonEx btnWashingMachine_Camera3;
-        private EditorEx edWashingMachine_PhotoFileName1;
-        private EditorEx edWashingMachine_PhotoFileName2;
-        private EditorEx edWashingMachine_PhotoFileName3;
-        private EntryEx entWashingMachine_PhotoDescription1;
-        private EntryEx entWashingMachine_PhotoDescription2;
-        private EntryEx entWashingMachine_PhotoDescription3;
-        private FrameEx fraWashingMachine_Photo1;
-        private FrameEx fraWashingMachine_Photo2;
-        private FrameEx fraWashingMachine_Photo3;
-
-        private ImageEx imgWashingMachine_Photo1;
-        private ImageEx imgWashingMachine_Photo2;
-        private ImageEx imgWashingMachine_Photo3;
-
-        //  Tumble Dryer
-
-        private Label lblHeader6;
-        private Label lblTumbleDryer_Present;
-        private Label lblTumbleDryer_Manufacturer;
-        private Label lblTumbleDryer_Model;
-        private Label lblTumbleDryer_PurchaseDate;
-        private Label lblTumbleDryer_WarrantyPeriod;
-        private Label lblTumbleDryer_ExtendedWarrantyPeriod;
-        private Label lblTumbleDryer_RepairsDuringLastYear;
-        private Label lblTumbleDryer_DentsAndScratches;
-        private Label lblTumbleDryer_MovingArrangements;
-        private Label lblTumbleDryer_PhotoHeader;
-        private Label lblTumbleDryer_PhotoFileName;
-        private Label lblTumbleDryer_PhotoDescription;
-        private Label lblTumbleDryer_PhotoImage;
-
-        private Switch swTumbleDryer_Present;
-
-        private EntryEx entTumbleDryer_Manufacturer;
-        private EntryEx entTumbleDryer_Model;
-        private DatePickerEx dpTumbleDryer_PurchaseDate;
-        private ButtonEx btnTumbleDryer_WarrantyPeriod;
-        private ButtonEx btnTumbleDryer_ExtendedWarrantyPeriod;
-        private EntryEx entTumbleDryer_RepairsDuringLastYear;
-        private EntryEx entTumbleDryer_DentsAndScratches;
-        private EntryEx entTumbleDryer_MovingArrangements;
-        private ButtonEx btnTumbleDryer_Manufacturer;
-        private ButtonEx btnTumbleDryer_PurchaseDate;
-        private ButtonEx btnTumbleDryer_RepairsDuringLastYear;
-        private ButtonEx btnTumbleDryer_DentsAndScratches;
-        private ButtonEx btnTumbleDryer_MovingArrangements;
-        private ButtonEx btnTumbleDryer_SelectPhoto1;
-        private ButtonEx btnTumbleDryer_SelectPhoto2;
-        private ButtonEx btnTumbleDryer_SelectPhoto3;
-        private ButtonEx btnTumbleDryer_Camera1;
-        private ButtonEx btnTumbleDryer_Camera2;
-        private ButtonEx btnTumbleDryer_Camera3;
-        private EditorEx edTumbleDryer_PhotoFileName1;
-        private EditorEx edTumbleDryer_PhotoFileName2;
-        private EditorEx edTumbleDryer_PhotoFileName3;
-        private EntryEx entTumbleDryer_PhotoDescription1;
-        private EntryEx entTumbleDryer_PhotoDescription2;
-        private EntryEx entTumbleDryer_PhotoDescription3;
-        private FrameEx fraTumbleDryer_Photo1;
-        private FrameEx fraTumbleDryer_Photo2;
-        private FrameEx fraTumbleDryer_Photo3;
-
-        private ImageEx imgTumbleDryer_Photo1;
-        private ImageEx imgTumbleDryer_Photo2;
-        private ImageEx imgTumbleDryer_Photo3;
-
-        #endregion
-
         public ModuleWhiteGoods(WhiteGoods module)
         {
             // The signature flag is set before any control exists and set again while the
@@ -779,7 +416,7 @@ namespace DralaVio.Pages
 
                 RowDefinitions = {
                     new RowDefinition { Height = new GridLength(dblSeparatorTopBottomHeight, GridUnitType.Absolute) },
-                    new RowDefinition { Height = new GridLength(UserInterface.intSeparatorHorizontalHeight1, GridUnitType.Absolute) }
+                    new RowDefinition { Height = new GridLength(UserInterface.intWidthSeparator, GridUnitType.Absolute) }
                 },
 
                 ColumnDefinitions = {
@@ -870,15 +507,15 @@ namespace DralaVio.Pages
 
                 ColumnDefinitions = {
                     new ColumnDefinition { Width = new GridLength(dblWidthLabel, GridUnitType.Absolute) },  //  1
-                    new ColumnDefinition { Width = new GridLength(dblWidthEntry, GridUnitType.Absolute) },  //  2
+                    new ColumnDefinition { Width = new GridLength(dblWidthEntryLong, GridUnitType.Absolute) },  //  2
                     new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) }  //  3
                 }
             };
 
             objGridStart.BackgroundColor = UserInterface.objColorGrid;
 
-            objGridStart.RowSpacing = dblSpacingRowMain;
-            objGridStart.ColumnSpacing = dblSpacingColumn;
+            objGridStart.RowSpacing = dblRowSpacing;
+            objGridStart.ColumnSpacing = dblColSpacing;
 
             // There is no top padding, so the header row sits directly under the navigation bar.
             objGridStart.Padding = new Thickness(dblPadding, 0, dblPadding, dblPadding);
@@ -894,7 +531,7 @@ namespace DralaVio.Pages
 
             intRow++;
 
-            bv = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorBright, UserInterface.intSeparatorHorizontalHeight2);
+            bv = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorBright, UserInterface.intWidthSeparatorMedium);
             objGridStart.Children.Add(bv, 0, 3, intRow, intRow + 1);
 
             // Stepping by two skips the 5-high gap row so that the assessor fields land in row 3.
@@ -904,7 +541,7 @@ namespace DralaVio.Pages
             lblSurveyorName.TextColor = UserInterface.objColorQuestionPrimary;
             objGridStart.Children.Add(lblSurveyorName, 0, intRow);
 
-            entSurveyorName = UserInterface.CreateEntryText(dblWidthEntry);
+            entSurveyorName = UserInterface.CreateEntryText(dblWidthEntryLong);
             objGridStart.Children.Add(entSurveyorName, 1, intRow);
 
             intRow++;
@@ -918,12 +555,12 @@ namespace DralaVio.Pages
             lblOrganisationName.TextColor = UserInterface.objColorQuestionPrimary;
             objGridStart.Children.Add(lblOrganisationName, 0, intRow);
 
-            entOrganisationName = UserInterface.CreateEntryText(dblWidthEntry);
+            entOrganisationName = UserInterface.CreateEntryText(dblWidthEntryLong);
             objGridStart.Children.Add(entOrganisationName, 1, intRow);
 
             intRow++;
 
-            bv = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorAlt, UserInterface.intSeparatorHorizontalHeight1);
+            bv = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorAlt, UserInterface.intWidthSeparator);
             objGridStart.Children.Add(bv, 0, 3, intRow, intRow + 1);
 
             // Together with the previous step, this increment skips nothing. Row 5 is the 1-high
@@ -935,7 +572,7 @@ namespace DralaVio.Pages
 
             // The label colour is set after the entry is created. The label and entry sit in row 6
             // like the other fields.
-            entTenantName = UserInterface.CreateEntryText(dblWidthEntry, true);
+            entTenantName = UserInterface.CreateEntryText(dblWidthEntryLong, true);
             lblTenantName.TextColor = UserInterface.objColorQuestionPrimary;
             objGridStart.Children.Add(entTenantName, 1, intRow);
 
@@ -948,7 +585,7 @@ namespace DralaVio.Pages
             lblTenantTelephone.TextColor = UserInterface.objColorQuestionPrimary;
             objGridStart.Children.Add(lblTenantTelephone, 0, intRow);
 
-            // The telephone entry uses its own, narrower width rather than dblWidthEntry.
+            // The telephone entry uses its own, narrower width rather than dblWidthEntryLong.
             entTenantTelephone = UserInterface.CreateEntryTelephone(dblWidthEntryTelephone, true);
             objGridStart.Children.Add(entTenantTelephone, 1, intRow);
 
@@ -959,7 +596,7 @@ namespace DralaVio.Pages
             lblTenantEmail = UserInterface.CreateLabelEx("Email Address:", true);
             objGridStart.Children.Add(lblTenantEmail, 0, intRow);
 
-            entTenantEmail = UserInterface.CreateEntryEmail(dblWidthEntry);
+            entTenantEmail = UserInterface.CreateEntryEmail(dblWidthEntryLong);
             objGridStart.Children.Add(entTenantEmail, 1, intRow);
 
             #endregion
@@ -1004,8 +641,8 @@ namespace DralaVio.Pages
 
             objGridEnd.BackgroundColor = UserInterface.objColorGrid;
 
-            objGridEnd.RowSpacing = dblSpacingRowMain;
-            objGridEnd.ColumnSpacing = dblSpacingColumn;
+            objGridEnd.RowSpacing = dblRowSpacing;
+            objGridEnd.ColumnSpacing = dblColSpacing;
 
             objGridEnd.Padding = new Thickness(dblPadding, 0, dblPadding, 0);
 
@@ -1019,7 +656,7 @@ namespace DralaVio.Pages
 
             intRow++;
 
-            bv = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorBright, UserInterface.intSeparatorHorizontalHeight2);
+            bv = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorBright, UserInterface.intWidthSeparatorMedium);
             objGridEnd.Children.Add(bv, 0, 2, intRow, intRow + 1);
 
             // Stepping by two skips the zero-height row 2.
@@ -1056,7 +693,7 @@ namespace DralaVio.Pages
             // row 7.
             intRow += 2;
 
-            bv = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorAlt, UserInterface.intSeparatorHorizontalHeight2);
+            bv = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorAlt, UserInterface.intWidthSeparatorMedium);
             objGridEnd.Children.Add(bv, 0, 2, intRow, intRow + 1);
 
             bChangeSignature = true;
@@ -1142,8 +779,8 @@ namespace DralaVio.Pages
 
             objGridPhotoSelected.BackgroundColor = UserInterface.objColorGrid;
 
-            objGridPhotoSelected.RowSpacing = dblSpacingRowMain;
-            objGridPhotoSelected.ColumnSpacing = dblSpacingColumn;
+            objGridPhotoSelected.RowSpacing = dblRowSpacing;
+            objGridPhotoSelected.ColumnSpacing = dblColSpacing;
 
             objGridPhotoSelected.Padding = new Thickness(dblPadding, 0, dblPadding, 0);
 
@@ -1156,7 +793,7 @@ namespace DralaVio.Pages
 
             intRow++;
 
-            bv = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorBright, UserInterface.intSeparatorHorizontalHeight2);
+            bv = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorBright, UserInterface.intWidthSeparatorMedium);
             objGridPhotoSelected.Children.Add(bv, 0, 2, intRow, intRow + 1);
 
             intRow += 2;
@@ -1216,7 +853,7 @@ namespace DralaVio.Pages
                 HorizontalOptions = LayoutOptions.FillAndExpand,
 
                 RowDefinitions = {
-                    new RowDefinition { Height = new GridLength(UserInterface.intSeparatorHorizontalHeight1, GridUnitType.Absolute) },
+                    new RowDefinition { Height = new GridLength(UserInterface.intWidthSeparator, GridUnitType.Absolute) },
                     new RowDefinition { Height = new GridLength(54, GridUnitType.Absolute) }
                 },
 

@@ -1,6 +1,6 @@
 using DralaVio.Common;
 using Xamarin.Forms;
-using DralaVio.Core.Modules.WhiteGoods;
+using static DralaVio.Core.Modules.WhiteGoods;
 
 using Xamarin.Forms.Xaml;
 

@@ -9,12 +9,10 @@ using Xamarin.Forms.Xaml;
 
 using DralaVio.Core;
 using DralaVio.Common;
-using DralaVio.Core.Modules.WhiteGoods;
+using static DralaVio.Core.Modules.WhiteGoods;
 using DralaVio.Access.Entities;
 
 using static DralaVio.Common.UserInterface;
-using static DralaVio.Access.EnumEntities;
-using static DralaVio.Core.Modules.WhiteGoods.ModuleWhiteGoods;
 
 namespace DralaVio.Pages
 {

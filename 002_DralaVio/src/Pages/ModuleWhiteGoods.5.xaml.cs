@@ -2,7 +2,7 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DralaVio.Common;
-using DralaVio.Core.Modules.WhiteGoods;
+using static DralaVio.Core.Modules.WhiteGoods;
 
 namespace DralaVio.Pages
 {

@@ -1,6 +1,6 @@
 using DralaVio.Access.Entities;
 using DralaVio.Common;
-using DralaVio.Core.Modules.WhiteGoods;
+using static DralaVio.Core.Modules.WhiteGoods;
 using SignaturePad.Forms;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using DralaVio.Common;
-using DralaVio.Common.Implementations;
 using DralaVio.Core.Modules;
 using System;
 

@@ -4,13 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
-using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using Xamarin.Forms.Xaml;
 
 using DralaVio.Access.Entities;
 using Common = DralaVio.Common;
 using Core = DralaVio.Core;
-using LifespanMobile.Control;
 using DralaVio.ViewModels;
 
 namespace DralaVio.Pages
@@ -773,7 +771,7 @@ namespace DralaVio.Pages
         {
 			// The lookup list is fetched again on every call.
 			IList<EntityLookupAssignToIXDAZO> lstAssignTo = objModule.FindAssignToList();
-            Color[] listColors = { Common.UserInterface.objColorLifespanMobile, Color.Blue, Common.UserInterface.objColorNeutral, Color.Lime, Color.Olive, Color.Aqua, Color.Teal, Color.Fuchsia, Color.Navy, Color.Maroon };
+            Color[] listColors = { Common.UserInterface.objColorDralaVio, Color.Blue, Common.UserInterface.objColorNeutral, Color.Lime, Color.Olive, Color.Aqua, Color.Teal, Color.Fuchsia, Color.Navy, Color.Maroon };
 
             int maxColors = listColors.Length - 1;
             int intColor = 0;

@@ -10,7 +10,6 @@ using Plugin.Permissions.Abstractions;
 using SignaturePad.Forms;
 
 using DralaVio.Common;
-using DralaVio.Core.Interfaces;
 using DralaVio.Core.Modules;
 
 using DralaVio.Access.Entities;
@@ -176,7 +175,7 @@ namespace DralaVio.Pages
 
 
             btnFilter = UserInterface.CreateButtonNav("FIND", true, dblWidthFilterButton);
-            btnFilter.BackgroundColor = UserInterface.objColorLifespanMobileDark;
+            btnFilter.BackgroundColor = UserInterface.objColorDralaVioDark;
             btnFilter.HorizontalOptions = LayoutOptions.End;
             btnFilter.VerticalOptions = LayoutOptions.CenterAndExpand;
             btnFilter.Clicked += new EventHandler(btnFilter_OnButtonClicked);
@@ -186,7 +185,7 @@ namespace DralaVio.Pages
 
             // 2nd Row is Filter 1 button
             btnFilter1 = UserInterface.CreateButtonNav(strShowAll1, true, dblWidthListView);
-            btnFilter1.BackgroundColor = UserInterface.objColorLifespanMobileDark;
+            btnFilter1.BackgroundColor = UserInterface.objColorDralaVioDark;
             // The three filter buttons use async Commands, not Clicked events, so their handlers
             // can await. An exception from those awaits escapes inside the command lambda.
             btnFilter1.Command = new Command(async () => { await btnFilter1_OnButtonClicked(); });
@@ -196,7 +195,7 @@ namespace DralaVio.Pages
 
             // 3rd Row is Filter 2 button
             btnFilter2 = UserInterface.CreateButtonNav(strShowAll2, true, dblWidthListView);
-            btnFilter2.BackgroundColor = UserInterface.objColorLifespanMobileDark;
+            btnFilter2.BackgroundColor = UserInterface.objColorDralaVioDark;
             btnFilter2.Command = new Command(async () => { await btnFilter2_OnButtonClicked(); });
             objGridListView.Children.Add(btnFilter2, 0, intRow);
             intRow++;
@@ -204,7 +203,7 @@ namespace DralaVio.Pages
 
             // 4th Row is Filter 3 button
             btnFilter3 = UserInterface.CreateButtonNav(strShowAll3, true, dblWidthListView);
-            btnFilter3.BackgroundColor = UserInterface.objColorLifespanMobileDark;
+            btnFilter3.BackgroundColor = UserInterface.objColorDralaVioDark;
             btnFilter3.Command = new Command(async () => { await btnFilter3_OnButtonClicked(); });
             objGridListView.Children.Add(btnFilter3, 0, intRow);
             intRow++;
@@ -458,7 +457,7 @@ namespace DralaVio.Pages
             objGridContent4.Children.Add(lblHeader4, 0, 7, intRow, intRow + 1);
 
             lblComponentId = UserInterface.CreateLabelEx("Component ID: 0 ");
-            lblComponentId.TextColor = UserInterface.objColorLifespanMobile;
+            lblComponentId.TextColor = UserInterface.objColorDralaVio;
             lblComponentId.FontAttributes = FontAttributes.Bold;
             lblComponentId.HorizontalOptions = LayoutOptions.EndAndExpand;
             objGridContent4.Children.Add(lblComponentId, 0, 7, intRow, intRow + 1);
@@ -776,7 +775,7 @@ namespace DralaVio.Pages
             objGridContent4_PI.Children.Add(lblHeader4_PI, 0, 3, intRow, intRow + 1);
 
             lblComponentId_PI = UserInterface.CreateLabelEx("Information ID: 0 ");
-            lblComponentId_PI.TextColor = UserInterface.objColorLifespanMobile;
+            lblComponentId_PI.TextColor = UserInterface.objColorDralaVio;
             lblComponentId_PI.FontAttributes = FontAttributes.Bold;
             lblComponentId_PI.HorizontalOptions = LayoutOptions.EndAndExpand;
             objGridContent4_PI.Children.Add(lblComponentId_PI, 0, 3, intRow, intRow + 1);
@@ -823,7 +822,7 @@ namespace DralaVio.Pages
             objGridContent4_PI.Children.Add(dpAnswer_PI, 1, intRow);
 
             btnToday_PI = UserInterface.CreateButtonInline("Today", true, 90);
-            btnToday_PI.BackgroundColor = UserInterface.objColorLifespanMobileDark;
+            btnToday_PI.BackgroundColor = UserInterface.objColorDralaVioDark;
             btnToday_PI.HorizontalOptions = LayoutOptions.Start;
             // The date picker is 175 wide, so shifting Today right by 180 puts it just past the
             // picker with a 5 px gap.
@@ -1039,7 +1038,7 @@ namespace DralaVio.Pages
             objGridSummary.Children.Add(btnSummaryReview, 1, intRow);
 
             btnSummaryAuth = UserInterface.CreateButtonCamera("Works Authorisation", 250);
-            btnSummaryAuth.BackgroundColor = UserInterface.objColorLifespanMobileDark;
+            btnSummaryAuth.BackgroundColor = UserInterface.objColorDralaVioDark;
             btnSummaryAuth.VerticalOptions = LayoutOptions.Start;
             btnSummaryAuth.HorizontalOptions = LayoutOptions.End;
             btnSummaryAuth.Clicked += new EventHandler(btnSummaryAuth_OnButtonClicked);
@@ -1128,7 +1127,7 @@ namespace DralaVio.Pages
             // Summary Declaration
             // -------------------------------------------
             lblSummaryDeclarationTitle = UserInterface.CreateLabel("CUSTOMER'S DECLARATION:");
-            lblSummaryDeclarationTitle.TextColor = UserInterface.objColorLifespanMobile;
+            lblSummaryDeclarationTitle.TextColor = UserInterface.objColorDralaVio;
             lblSummaryDeclarationTitle.FontAttributes = FontAttributes.Bold;
             lblSummaryDeclarationTitle.VerticalOptions = LayoutOptions.Start;
             objGridSummaryAuth.Children.Add(lblSummaryDeclarationTitle, 0, 3, intRow, intRow + 1);
@@ -1138,7 +1137,7 @@ namespace DralaVio.Pages
             // The declaration text starts empty and is filled in elsewhere. Its row is Auto, so
             // the row height follows the text.
             lblSummaryDeclaration = UserInterface.CreateLabel("");
-            lblSummaryDeclaration.TextColor = UserInterface.objColorLifespanMobile;
+            lblSummaryDeclaration.TextColor = UserInterface.objColorDralaVio;
             lblSummaryDeclaration.VerticalOptions = LayoutOptions.Start;
             objGridSummaryAuth.Children.Add(lblSummaryDeclaration, 0, 2, intRow, intRow + 1);
 
@@ -1192,7 +1191,7 @@ namespace DralaVio.Pages
             // The Today button for the signed date is offset 180, beside the 175-wide picker, in
             // the same way as the property information Today button.
             btnSummarySignedDate = UserInterface.CreateButtonInline("Today", true, 90);
-            btnSummarySignedDate.BackgroundColor = UserInterface.objColorLifespanMobileDark;
+            btnSummarySignedDate.BackgroundColor = UserInterface.objColorDralaVioDark;
             btnSummarySignedDate.HorizontalOptions = LayoutOptions.Start;
             btnSummarySignedDate.TranslationX = 180;
             btnSummarySignedDate.Clicked += new EventHandler(btnSummarySignedDate_OnButtonClicked);
@@ -1314,7 +1313,7 @@ namespace DralaVio.Pages
 
 
             lblSummaryComponentId = UserInterface.CreateLabelEx("Component ID: 0 ");
-            lblSummaryComponentId.TextColor = UserInterface.objColorLifespanMobile;
+            lblSummaryComponentId.TextColor = UserInterface.objColorDralaVio;
             lblSummaryComponentId.FontAttributes = FontAttributes.Bold;
             lblSummaryComponentId.HorizontalOptions = LayoutOptions.EndAndExpand;
             objGridSummaryPhoto.Children.Add(lblSummaryComponentId, 0, 3, intRow, intRow + 1);
@@ -1543,7 +1542,7 @@ namespace DralaVio.Pages
                 lblProjectGroup = UserInterface.CreateLabelEx("");
             }
 
-            lblProjectGroup.TextColor = UserInterface.objColorLifespanMobileDark;
+            lblProjectGroup.TextColor = UserInterface.objColorDralaVioDark;
             lblProjectGroup.FontAttributes = FontAttributes.Bold;
             lblProjectGroup.HorizontalOptions = LayoutOptions.EndAndExpand;
             objGridFooter.Children.Add(lblProjectGroup, 3, intRow);
@@ -1551,7 +1550,7 @@ namespace DralaVio.Pages
             // The project name is used as given. If it is null, the concatenation still gives "
             // ".
             lblProjectName = UserInterface.CreateLabelEx(General.ProjectName + "  ");
-            lblProjectName.TextColor = UserInterface.objColorLifespanMobile;
+            lblProjectName.TextColor = UserInterface.objColorDralaVio;
             lblProjectName.FontAttributes = FontAttributes.Bold;
             lblProjectName.HorizontalOptions = LayoutOptions.EndAndExpand;
             objGridFooter.Children.Add(lblProjectName, 4, intRow);

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 using SignaturePad.Forms;
 using SkiaSharp;
 
-using PrivoVo.Core;
 
 using DralaVio.Common;
 

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 
 using DralaVio.Access;
 using DralaVio.Access.Entities;
-using DralaVio.Access.Queries;
 using DralaVio.Common;
 using DralaVio.Core.Modules;
 
@@ -221,7 +220,7 @@ namespace DralaVio.Pages
               if ((this.objSelectedOverlay != null) && (this.objSelectedOverlay.Name == strName))
               {
                 objBoxViewEx.BackgroundColor = UserInterface.objColorOverlaySelected;
-                objBoxViewEx.Opacity = this.dblOpacitySelected;
+                objBoxViewEx.Opacity = dblOpacitySelected;
                 this.objSelectedOverlay = objBoxViewEx;
               }
 
@@ -266,7 +265,7 @@ namespace DralaVio.Pages
           objBoxViewEx1.BackgroundColor = this.GetOverlayColor(strDescription);
 
           if (bToggled)
-            objBoxViewEx1.Opacity = this.dblOpacitySemi;
+            objBoxViewEx1.Opacity = dblOpacitySemi;
           else
             objBoxViewEx1.Opacity = 0;
         }
@@ -274,7 +273,7 @@ namespace DralaVio.Pages
         {
           // Disabled boxes stay semi-visible in the disabled colour whatever the switch state.
           objBoxViewEx1.BackgroundColor = UserInterface.objColorOverlayDisabled;
-          objBoxViewEx1.Opacity = this.dblOpacitySemi;
+          objBoxViewEx1.Opacity = dblOpacitySemi;
         }
       }
     }
@@ -402,7 +401,7 @@ namespace DralaVio.Pages
 
       // Each layout sets how many cells share a row. intColumn is the last column index, so a new
       // row starts once intCol passes it.
-      if (this.ColumnLayout == this.strColumnLayout1I)
+      if (this.ColumnLayout == strColumnLayout1I)
       {
         intColumnSpan = 1;
         intColumn = 0;
@@ -419,7 +418,7 @@ namespace DralaVio.Pages
           dblPhotoWidth = dblWidthPhoto_1Col_Landscape;
         }
       }
-      else if (this.ColumnLayout == this.strColumnLayout2I)
+      else if (this.ColumnLayout == strColumnLayout2I)
       {
         intColumnSpan = 2;
         intColumn = 1;
@@ -436,7 +435,7 @@ namespace DralaVio.Pages
           dblPhotoWidth = 360;
         }
       }
-      else if ((this.ColumnLayout == this.strColumnLayout3I) || (this.ColumnLayout == this.strColumnLayout3T))
+      else if ((this.ColumnLayout == strColumnLayout3I) || (this.ColumnLayout == strColumnLayout3T))
       {
         intColumnSpan = 3;
         intColumn = 2;
@@ -452,7 +451,7 @@ namespace DralaVio.Pages
           dblPhotoWidth = 236;
         }
       }
-      else if (this.ColumnLayout == this.strColumnLayout4T)
+      else if (this.ColumnLayout == strColumnLayout4T)
       {
         intColumnSpan = 4;
         intColumn = 3;
@@ -537,16 +536,16 @@ namespace DralaVio.Pages
       intRow = 0;
 
       lblHeader1 = UserInterface.CreateLabelHeader(strData, true);
-      lblHeader1.TextColor = UserInterface.objColorLifespanMobileDark;
+      lblHeader1.TextColor = UserInterface.objColorDralaVioDark;
 
       // Header and separator span exactly as many columns as the layout uses.
-      if (this.ColumnLayout == this.strColumnLayout1I)
+      if (this.ColumnLayout == strColumnLayout1I)
         objGridContent1.Children.Add(lblHeader1, 0, 1, intRow, intRow + 1);
-      else if (this.ColumnLayout == this.strColumnLayout2I)
+      else if (this.ColumnLayout == strColumnLayout2I)
         objGridContent1.Children.Add(lblHeader1, 0, 2, intRow, intRow + 1);
-      else if ((this.ColumnLayout == this.strColumnLayout3I) || (this.ColumnLayout == this.strColumnLayout3T))
+      else if ((this.ColumnLayout == strColumnLayout3I) || (this.ColumnLayout == strColumnLayout3T))
         objGridContent1.Children.Add(lblHeader1, 0, 3, intRow, intRow + 1);
-      else if (this.ColumnLayout == this.strColumnLayout4T)
+      else if (this.ColumnLayout == strColumnLayout4T)
         objGridContent1.Children.Add(lblHeader1, 0, 4, intRow, intRow + 1);
       else
         objGridContent1.Children.Add(lblHeader1, 0, 5, intRow, intRow + 1);
@@ -554,13 +553,13 @@ namespace DralaVio.Pages
       intRow++;
       objSeparatorHorizontal = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorBright, 2);
 
-      if (this.ColumnLayout == this.strColumnLayout1I)
+      if (this.ColumnLayout == strColumnLayout1I)
         objGridContent1.Children.Add(objSeparatorHorizontal, 0, 1, intRow, intRow + 1);
-      else if (this.ColumnLayout == this.strColumnLayout2I)
+      else if (this.ColumnLayout == strColumnLayout2I)
         objGridContent1.Children.Add(objSeparatorHorizontal, 0, 2, intRow, intRow + 1);
-      else if ((this.ColumnLayout == this.strColumnLayout3I) || (this.ColumnLayout == this.strColumnLayout3T))
+      else if ((this.ColumnLayout == strColumnLayout3I) || (this.ColumnLayout == strColumnLayout3T))
         objGridContent1.Children.Add(objSeparatorHorizontal, 0, 3, intRow, intRow + 1);
-      else if (this.ColumnLayout == this.strColumnLayout4T)
+      else if (this.ColumnLayout == strColumnLayout4T)
         objGridContent1.Children.Add(objSeparatorHorizontal, 0, 4, intRow, intRow + 1);
       else
         objGridContent1.Children.Add(objSeparatorHorizontal, 0, 5, intRow, intRow + 1);
@@ -607,7 +606,7 @@ namespace DralaVio.Pages
           }
 
           // Text-only layouts (3T, 4T, 5T) never look for a photo.
-          if ((this.ColumnLayout == this.strColumnLayout3T) || (this.ColumnLayout == this.strColumnLayout4T) || (this.ColumnLayout == this.strColumnLayout5T))
+          if ((this.ColumnLayout == strColumnLayout3T) || (this.ColumnLayout == strColumnLayout4T) || (this.ColumnLayout == strColumnLayout5T))
             bImageAvailable = false;
           else
           {
@@ -704,7 +703,7 @@ namespace DralaVio.Pages
             objLabel.Row = intRow;
             objLabel.FontSize = dblFontSize;
 
-            if ((this.ColumnLayout != this.strColumnLayout4T) && (this.ColumnLayout != this.strColumnLayout5T))
+            if ((this.ColumnLayout != strColumnLayout4T) && (this.ColumnLayout != strColumnLayout5T))
               objLabel.FontAttributes = FontAttributes.Bold;
 
             if (strClassification1.ToUpper() == strClassification1Filter.ToUpper())

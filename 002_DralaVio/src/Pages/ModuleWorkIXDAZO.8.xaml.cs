@@ -173,7 +173,7 @@ namespace DralaVio.Pages
 
 			// Add Column Header
 			lblHeader2 = UserInterface.CreateLabelHeader(strHeader, true);
-			lblHeader2.TextColor = UserInterface.objColorLifespanMobileDark;
+			lblHeader2.TextColor = UserInterface.objColorDralaVioDark;
 			// The header and separator span exactly the number of columns in use for the layout.
 			if (ColumnLayout == strColumnLayout1I)
 				objGridContent2.Children.Add(lblHeader2, 0, 1, intRow, intRow + 1);

@@ -204,7 +204,7 @@ namespace DralaVio.Pages
                 strData = strShowAll3;
             }
             intRow = 0;
-            lblHeader3 = UserInterface.CreateLabelHeader(strData, true); lblHeader3.TextColor = UserInterface.objColorLifespanMobileDark;
+            lblHeader3 = UserInterface.CreateLabelHeader(strData, true); lblHeader3.TextColor = UserInterface.objColorDralaVioDark;
             // The header and underline span as many columns as the layout uses, so they line up
             // with the item cells and not the unused columns.
             if (ColumnLayout == strColumnLayout1I)

@@ -13,8 +13,6 @@ using Plugin.Permissions.Abstractions;
 using SignaturePad.Forms;
 
 using DralaVio.ViewModels;
-using DralaVio.Access.Storage;
-using DralaVio.Access.Email;
 using DralaVio.Access.Entities;
 using DralaVio.Common;
 

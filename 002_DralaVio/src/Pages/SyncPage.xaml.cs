@@ -4,7 +4,7 @@ using System.IO;
 using Xamarin.Forms;
 
 using DralaVio.Core.Dependency;
-using DralaVio.Core.Modules.Mobile.Synchronized;
+using Modules = DralaVio.Core.Modules;
 using DralaVio.Core;
 using DralaVio.ViewModels;
 using DralaVio.Util;

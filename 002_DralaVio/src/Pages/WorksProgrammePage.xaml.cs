@@ -1,8 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using DralaVio.Core.Modules.Mobile.Synchronized;
+using Modules = DralaVio.Core.Modules;
 using Xamarin.Forms;
+using Switch = Xamarin.Forms.Switch;
 using System.Diagnostics;
 using DralaVio.Common;
 using DralaVio.Core;

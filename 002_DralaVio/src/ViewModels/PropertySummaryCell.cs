@@ -10,8 +10,6 @@ using System;
 using Xamarin.Forms;
 
 using DralaVio.Common;
-using DralaVio.Common.Language;
-using DralaVio.Core.ClassStructures;
 using DralaVio.Core;
 using System.Runtime.CompilerServices;
 using Decimal = System.Decimal;

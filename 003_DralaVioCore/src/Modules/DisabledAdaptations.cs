@@ -193,9 +193,9 @@ namespace DralaVio.Core.Modules
         {
             DisabledAdaptations da = new DisabledAdaptations(address);
 
-            // Assumes the base constructor leaves Entity non-null; every field is then overwritten
-            // from the transfer object, and PropertyId comes from the address rather than the
-            // transfer data.
+            // Every field is filled from the transfer object, and PropertyId comes from the
+            // address rather than the transfer data.
+            da.Entity = new EntityDisabledAdaptations();
             da.Entity.Comments = String.Empty;
             da.Entity.IllnessDisability = to.IllnessDisability;
             // Marks the record as freshly synced and unmodified, so IsModified is false until the

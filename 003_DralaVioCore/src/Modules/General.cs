@@ -3,8 +3,6 @@ using System.Text.RegularExpressions;
 using System.Net.Http;
 using Xamarin.Forms;
 
-using DralaVio.Core.Classes;
-
 namespace DralaVio.Core.Modules
 {
     /// <summary>
@@ -17,6 +15,7 @@ namespace DralaVio.Core.Modules
         public const string strAppTitle = "Lifespan Projects Mobile";
         public const string strUnspecified = "(UNSPECIFIED)";
         public const string strNotRecorded = "(NOT RECORDED)";
+        public const string strBlank = "";
         public const int intErrorInt = -999;
         public const float dblErrorFloat = (float)-999.99;
 

@@ -12,7 +12,7 @@ namespace DralaVio.Core.Modules
     }
 
     /// <summary>
-    /// Values are explicit and contiguous from 0 to 27, so inserting a member would shift any
+    /// Values are explicit and contiguous from 0 to 30, so inserting a member would shift any
     /// stored or transmitted numbers.
     /// </summary>
     public enum ModuleEnum
@@ -60,6 +60,15 @@ namespace DralaVio.Core.Modules
 
         Fire = 26,
 
-        Attachment = 27
+        Attachment = 27,
+
+        ATTRIBUTES = PropertyAttribute,
+        DECENT_HOMES = DecentHomes,
+        RDSAP = Energy,
+        FRA = Fire,
+        ATTACHMENTS = Attachment,
+        OCCUPANCY = 28,
+        WMH = 29,
+        SURVEY_DETAILS = 30
     }
 }

@@ -31,7 +31,8 @@ namespace DralaVio.Core.Modules
             Unknown = 0,
             Quantity = 1,
             Cost = 2,
-            Life = 3
+            Life = 3,
+            None = Unknown
         }//CalculatedField
 
         public enum InputType : short // values must be in ascending order
@@ -40,7 +41,13 @@ namespace DralaVio.Core.Modules
             Button = 1,
             Entry = 2,
             Editor = 3,
-            DatePicker = 4
+            DatePicker = 4,
+            None = Unknown,
+            Picklist = Button,
+            PickList = Button,
+            Text = Entry,
+            MultilineText = Editor,
+            Date = DatePicker
         }//InputType
 
 		public const string strDataType_TextSingleLine = "FreeText";

@@ -57,7 +57,16 @@ namespace DralaVio.Core.Modules
 			Part6 = 6,
 			Part7 = 7,
 			Review = 8,
-			End = 9
+			End = 9,
+			Facias = Part1,
+			Worktops = Part2,
+			Handles = Part3,
+			Paint = Part4,
+			Flooring = Part5,
+			Tiles = Part6,
+			WetRoomFlooring = Part7,
+			Finish = End,
+			_Invalid = None
 		}
 
 		public TenantChoiceKB(Address address)
@@ -102,8 +111,8 @@ namespace DralaVio.Core.Modules
 			interior = new EntityTenantChoiceKB();
 
 			interior.PropertyId = this.Property.Id;
-			interior.SurveyorName = this.General.SurveyorName;
-			interior.OrganisationName = this.General.OrganisationName;
+			interior.SurveyorName = General.SurveyorName;
+			interior.OrganisationName = General.OrganisationName;
 			interior.TenantName = "";
 			interior.TenantTelephone = "";
 			interior.TenantEmail = "";
@@ -281,6 +290,8 @@ namespace DralaVio.Core.Modules
 
 			mdl = new TenantChoiceKB(address);
 			mdl.Entity = new EntityTenantChoiceKB();
+			mdl.Entity.PropertyId = address.Id;
+			mdl.Entity.LastSyncDate = DateTime.Now;
 			var lookupAll = mdl.objEntityLookupTenantChoiceKB.GetAll();
 			lstFasciaDescription = new Dictionary<string, int>();
 			lstHandleDescription = new Dictionary<string, int>();

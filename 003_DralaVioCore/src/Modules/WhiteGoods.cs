@@ -520,7 +520,14 @@ namespace DralaVio.Core.Modules
 			Part4 = 4,
 			Part5 = 5,
 			Part6 = 6,
-			End = 7
+			End = 7,
+			Cooker = Part1,
+			DishWasher = Part2,
+			FridgeFreezer = Part3,
+			SeparateFreezer = Part4,
+			WashingMachine = Part5,
+			TumbleDryer = Part6,
+			OverallComment = End
 		}
 	}
 }

@@ -3,7 +3,7 @@ using System.Net;
 
 using Xamarin.Forms;
 
-using DralaVio.Access.Net.RestService;
+using static DralaVio.Access.Net.RestService;
 using DralaVio.Core.Dependency;
 
 namespace DralaVio.Core.Sync

@@ -76,7 +76,10 @@ namespace DralaVio.Core.Sync
         {
             Minor = 0,
             Serious = 1,
-            Fatal = 2
+            Fatal = 2,
+            UserError = Minor,
+            ServerError = Serious,
+            ApplicationError = Fatal
         }
         #endregion LEVEL_DEF
 
@@ -85,7 +88,8 @@ namespace DralaVio.Core.Sync
             Failed = 0,
             DownloadedOnly = 1,
             UploadedOnly = 2,
-            FullSync = 3
+            FullSync = 3,
+            Success = FullSync
         }
 
         public struct UploadResult

@@ -15,6 +15,12 @@ namespace DralaVio.Access.Entities
         Date,
         Boolean,
         Signature,
-        CalculatedField
+        CalculatedField,
+        Switch = Boolean,
+        YesNo = Boolean,
+        Choice = List,
+        Lookup = List,
+        Input_Blank_Answer = NotApplicable,
+        Building = NotApplicable
     }
 }

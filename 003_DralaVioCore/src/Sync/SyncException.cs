@@ -1,0 +1,15 @@
+using System;
+
+namespace DralaVio.Core.Sync
+{
+    public class SyncException : Exception
+    {
+        public SyncException(string message) : base(message)
+        {
+        }
+
+        public SyncException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+}

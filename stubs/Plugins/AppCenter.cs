@@ -1,0 +1,21 @@
+// Stand-in for Microsoft.AppCenter (+ .Analytics, .Crashes): Start only records that it was called.
+using System;
+
+namespace Microsoft.AppCenter
+{
+    public static class AppCenter
+    {
+        public static bool Configured { get; private set; }
+        public static void Start(string appSecret, params Type[] services) { Configured = true; }
+    }
+}
+
+namespace Microsoft.AppCenter.Analytics
+{
+    public static class Analytics { }
+}
+
+namespace Microsoft.AppCenter.Crashes
+{
+    public static class Crashes { }
+}
