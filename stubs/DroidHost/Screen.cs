@@ -48,7 +48,7 @@ namespace DralaVio.Host
             foreach (var flyout in path.OfType<FlyoutPage>().Where(f => !f.IsPresented))
                 Add(0, "menu", "open the side menu", flyout);
             foreach (var item in path.SelectMany(p => p.ToolbarItems))
-                Add(0, "toolbar", item.Text + (item.IsEnabled ? "" : " (disabled)"), item);
+                Add(0, "toolbar", (string.IsNullOrEmpty(item.Text) ? ImageName(item.IconImageSource) : item.Text) + (item.IsEnabled ? "" : " (disabled)"), item);
             Walk(path.Last(), 0, false);
         }
 

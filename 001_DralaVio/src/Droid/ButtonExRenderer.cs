@@ -10,6 +10,8 @@ using Android.Graphics.Drawables.Shapes;
 
 using DralaVio.Common;
 
+[assembly: ExportRenderer(typeof(DralaVio.Common.ButtonEx), typeof(DralaVio.Droid.ButtonExRenderer))]
+
 namespace DralaVio.Droid
 {
 

@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using PrivoVo;
 using Android.Content.PM;
 using System.Collections.Generic;
 using Xamarin.Forms;

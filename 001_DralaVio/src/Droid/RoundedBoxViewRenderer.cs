@@ -4,6 +4,8 @@ using DralaVio.Common;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms.Platform.Android.AppCompat;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(DralaVio.Common.RoundedBoxView), typeof(DralaVio.Droid.RoundedBoxViewRenderer))]
+
 namespace DralaVio.Droid
 {
     /// <summary>

@@ -4,6 +4,8 @@ using DralaVio.Common;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms.Platform.Android.AppCompat;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(DralaVio.Common.ShapedBoxView), typeof(DralaVio.Droid.ShapedBoxViewRenderer))]
+
 namespace DralaVio.Droid
 {
     public class ShapedBoxViewRenderer : BoxRenderer

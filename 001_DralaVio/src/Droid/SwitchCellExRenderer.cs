@@ -5,6 +5,8 @@ using Android.Content;
 
 using Xamarin.Forms;
 
+[assembly: ExportCell(typeof(DralaVio.Controls.SwitchCellEx), typeof(DralaVio.Droid.SwitchCellExRenderer))]
+
 namespace DralaVio.Droid
 {
     /// <summary>

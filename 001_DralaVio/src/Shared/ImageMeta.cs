@@ -6,6 +6,8 @@ using System.Threading.Tasks;
 
 using Android.Graphics;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Shared.ImageMeta))]
+
 namespace DralaVio.Shared
 {
 

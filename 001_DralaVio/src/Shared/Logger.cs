@@ -3,6 +3,8 @@ using System.IO;
 using DralaVio.Core;
 using DralaVio.Core.Dependency;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Shared.Logger))]
+
 namespace DralaVio.Shared
 {
     /// <summary>

@@ -10,6 +10,8 @@ using Android.Content.PM;
 using Xamarin.Forms;
 using DralaVio.Core.Dependency;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Shared.ServiceUtility))]
+
 namespace DralaVio.Shared
 {
     public class ServiceUtility : IServiceUtility

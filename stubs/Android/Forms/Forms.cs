@@ -39,17 +39,17 @@ namespace Xamarin.Forms
     public static class Forms
     {
         public static global::Android.Content.Context Context { get; private set; }
-        public static bool IsInitialized { get; private set; }
+        static bool s_initialized;
 
         public static void Init(global::Android.Content.Context activity, global::Android.OS.Bundle bundle)
         {
             Context = activity;
-            if (IsInitialized) return;
+            if (s_initialized) return;
             Device.PlatformServices = new Platform.Android.AndroidPlatformServices();
             Device.Info = new Platform.Android.AndroidDeviceInfo();
             Device.SetIdiom(TargetIdiom.Phone);
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute), typeof(ExportCellAttribute), typeof(ExportImageSourceHandlerAttribute) });
-            IsInitialized = true;
+            s_initialized = true;
         }
     }
 }

@@ -2,7 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 
 namespace Android.Host
@@ -37,7 +37,7 @@ namespace Android.Host
             using var done = new ManualResetEventSlim();
             Post(s => { try { d(s); } catch (Exception e) { error = e; } finally { done.Set(); } }, state);
             done.Wait();
-            if (error != null) throw new TargetInvocationException(error);
+            if (error != null) ExceptionDispatchInfo.Throw(error);
         }
 
         public int Pump(TimeSpan settle, TimeSpan max)

@@ -9,6 +9,8 @@ using Java.IO;
 using Environment = Android.OS.Environment;
 using Android.OS;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Droid.Dependencies.CameraProvider))]
+
 namespace DralaVio.Droid.Dependencies
 {
     /// <summary>

@@ -2,6 +2,8 @@ using Android.Content;
 using DralaVio.Common;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Droid.Dependencies.Clipboard))]
+
 namespace DralaVio.Droid.Dependencies
 {
     public class Clipboard : IClipboard

@@ -7,6 +7,8 @@ using Android.Widget;
 using DralaVio.Common;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Droid.Dependencies.CloseApp))]
+
 namespace DralaVio.Droid.Dependencies
 {
     public class CloseApp : ICloseApp

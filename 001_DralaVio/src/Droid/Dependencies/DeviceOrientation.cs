@@ -4,6 +4,8 @@ using Android.Runtime;
 using Android.Views;
 using DralaVio.Common;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Droid.Dependencies.DeviceOrientation))]
+
 namespace DralaVio.Droid.Dependencies
 {
     public class DeviceOrientation : IDeviceOrientation

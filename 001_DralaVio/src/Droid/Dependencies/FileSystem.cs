@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Droid.Dependencies.FileSystem))]
+
 namespace DralaVio.Droid.Dependencies
 {
     /// <summary>

@@ -7,6 +7,8 @@ using Android.Media;
 using XamarinForms = Xamarin.Forms.Forms;
 using DralaVio.Common;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Droid.Dependencies.MyTextToSpeech))]
+
 namespace DralaVio.Droid.Dependencies
 {
 	/// <summary>

@@ -6,6 +6,8 @@ using Xamarin.Forms;
 using Java.Net;
 using Java.IO;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Droid.Dependencies.NetworkConnection))]
+
 namespace DralaVio.Droid.Dependencies
 {
     public class NetworkConnection : INetworkConnection

@@ -7,6 +7,9 @@ using Xamarin.Forms;
 using static Android.Graphics.Bitmap;
 using static Android.Graphics.Paint;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Droid.Dependencies.MyOpenFile))]
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Droid.Dependencies.MyResizeImage))]
+
 namespace DralaVio.Droid.Dependencies
 {
     public class MyOpenFile : Java.Lang.Object, IOpenFile

@@ -16,6 +16,8 @@ using System.Threading.Tasks;
 using Android.Content.Res;
 using XamarinForms = Xamarin.Forms.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Droid.Dependencies.SpeechToText))]
+
 namespace DralaVio.Droid.Dependencies
 {
     /// <summary>

@@ -1,6 +1,8 @@
 using DralaVio.Access;
 using SQLite;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DralaVio.Droid.Services.SQLiteAndroid))]
+
 namespace DralaVio.Droid.Services
 {
     public class SQLiteAndroid : ISQLite
