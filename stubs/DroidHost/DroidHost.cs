@@ -230,7 +230,8 @@ namespace DralaVio.Host
         {
             object dialog = dialogs.LastOrDefault();
             string match(params string[] options) =>
-                options.FirstOrDefault(o => o != null && string.Equals(o, text, StringComparison.OrdinalIgnoreCase));
+                options.FirstOrDefault(o => o != null && string.Equals(o, text, StringComparison.OrdinalIgnoreCase)) ??
+                options.FirstOrDefault(o => o != null && string.Equals(o.Trim(), text, StringComparison.OrdinalIgnoreCase));   // a console line loses edge spaces
             string chosen = dialog switch
             {
                 AlertArguments a => match(a.Accept, a.Cancel),
@@ -432,6 +433,7 @@ namespace DralaVio.Host
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
             MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName);
             MessagingCenter.Unsubscribe<Page, PromptArguments>(this, Page.PromptSignalName);
+            AndroidHost.EndProcess();
         }
 
         public void Dispose() => End(true);

@@ -139,7 +139,7 @@ namespace Xamarin.Forms.Platform.Android
                 if (codec != null) return new SizeRequest(new Size(codec.Info.Width / 3.0, codec.Info.Height / 3.0));
             }
             if (text == null) return new SizeRequest(view is Switch ? new Size(56, 48) : new Size(40, 40));
-            double em = view.GetType().GetProperty("FontSize")?.GetValue(view) as double? ?? 14;
+            double em = view.GetType().GetProperty("FontSize", typeof(double))?.GetValue(view) as double? ?? 14;
             double width = text.Length * em * 0.55 + (view is Label ? 0 : 16);
             int lines = 0;
             foreach (var line in text.Split('\n'))

@@ -41,6 +41,15 @@ namespace Android.Host
             Recorded?.Invoke(line);
         }
 
+        /// <summary>The app's process has ended: a later start in this .NET process begins as a fresh process on the device.</summary>
+        public static void EndProcess()
+        {
+            Callbacks.Clear();
+            lock (Records) Records.Clear();
+            ProcessKilled = false;
+            NetworkConnected = true;
+        }
+
         internal static void Kill(int pid) { ProcessKilled = true; Record("kill: " + pid); }
         internal static void RequestActivity(Activity from, Intent intent) => ActivityRequested?.Invoke(from, intent);
         internal static void RequestActivityForResult(Activity from, Intent intent, int code) => ActivityForResultRequested?.Invoke(from, intent, code);

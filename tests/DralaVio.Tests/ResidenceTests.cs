@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+using System.Linq;
+using DralaVio.Pages;
+using Xunit;
+
+namespace DralaVio.Tests
+{
+    public class ResidenceTests
+    {
+        [Fact]
+        public void Scratch()
+        {
+            using var d = Open("kx-2001");
+            try { var p = new ModuleTenantChoiceKB(new DralaVio.Core.Modules.TenantChoiceKB(new DralaVio.Core.Address("kx-2001"))); }
+            catch (Exception ex) { File.WriteAllText("/tmp/h6/scratch/ex.txt", ex.ToString()); throw; }
+        }
+
+        // Signs in as surveyor, downloads both projects, makes the first active and opens the property.
+        static Device Open(string uprn)
+        {
+            var d = new Device();
+            d.Boot();
+            d.Run("type 5 surveyor", "type 7 surveyor1", "tap 8", "wait 2000", "answer Yes", "answer OK", "tap 1", "tap 1", "answer Yes", "wait 3000");
+            d.Run("tap " + d.N("Finished"), "back", "back", "tap 1", "tap " + d.N("Settings"));
+            d.Run("answer Change the Active Project", "answer Planned Works : Kitchens 2024", "wait 500");
+            d.Run("row " + d.N(uprn));
+            return d;
+        }
+    }
+}
