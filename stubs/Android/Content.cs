@@ -49,6 +49,8 @@ namespace Android.Content
 
         public void StartActivity(Intent intent)
         {
+            if (!(this is Android.App.Activity) && !intent.Flags.HasFlag(ActivityFlags.NewTask))
+                throw new Java.Lang.Exception("AndroidRuntimeException: Calling startActivity() from outside of an Activity context requires the FLAG_ACTIVITY_NEW_TASK flag.");
             if (intent.ComponentType != null) AndroidHost.RequestActivity(this as Android.App.Activity, intent);
             else AndroidHost.Record(intent.Describe());
         }
@@ -56,7 +58,7 @@ namespace Android.Content
         public void SendBroadcast(Intent intent)
         {
             AndroidHost.Record("broadcast: " + intent.Action);
-            HostLooper.Main.Post(_ => AndroidHost.Broadcast(this, intent), null);
+            HostLooper.Main.Post(_ => AndroidHost.Broadcast(Android.App.Application.Context, intent), null);
         }
     }
 

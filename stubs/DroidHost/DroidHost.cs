@@ -61,6 +61,8 @@ namespace DralaVio.Host
             HostLooper.Main.Install();
             string root = Environment.GetEnvironmentVariable("DRALAVIO_DEVICE_ROOT");
             if (!string.IsNullOrEmpty(root)) AndroidHost.DeviceRoot = Path.GetFullPath(root);
+            // Android hands .NET the phone's locale; this phone is set to UK English unless DRALAVIO_LOCALE names another.
+            CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo(Environment.GetEnvironmentVariable("DRALAVIO_LOCALE") ?? "en-GB");
             AndroidHost.AssetsRoot = Path.Combine(AppContext.BaseDirectory, "Assets");
             AndroidHost.Recorded += OnRecorded;
             AndroidHost.ActivityRequested += OnActivityRequested;
@@ -91,7 +93,7 @@ namespace DralaVio.Host
             string rest = space < 0 ? "" : command.Substring(space + 1).Trim();
             try
             {
-                if (dialogs.Count > 0 && verb != "answer" && verb != "back" && verb != "show" && verb != "quit" && verb != "wait")
+                if (dialogs.Count > 0 && verb != "answer" && verb != "back" && verb != "show" && verb != "quit" && verb != "wait" && verb != "network")
                     Note("a dialog is open: answer it or go back");
                 else Run(verb, rest);
             }
@@ -109,7 +111,8 @@ namespace DralaVio.Host
                 case "type": Type(Item(First(rest)), After(rest)); break;
                 case "toggle":
                     var t = Item(rest).Target;
-                    if (t is Switch sw) sw.IsToggled = !sw.IsToggled;
+                    if (t is Switch { IsEnabled: false }) Note("disabled");
+                    else if (t is Switch sw) sw.IsToggled = !sw.IsToggled;
                     else if (t is SwitchCell sc) sc.On = !sc.On;
                     else Note("not a switch");
                     break;

@@ -94,7 +94,7 @@ namespace DralaVio.Host
                 case Button b: Add(depth, "button", b.Text + (b.IsEnabled ? "" : " (disabled)"), b); return;
                 case Entry en: Add(depth, "entry", Quote(en.IsPassword ? new string('*', (en.Text ?? "").Length) : en.Text, en.Placeholder), en); return;
                 case Editor ed: Add(depth, "editor", Quote(ed.Text, ed.Placeholder), ed); return;
-                case Switch sw: Add(depth, "switch", sw.IsToggled ? "on" : "off", sw); return;
+                case Switch sw: Add(depth, "switch", (sw.IsToggled ? "on" : "off") + (sw.IsEnabled ? "" : " (disabled)"), sw); return;
                 case Picker p:
                     Add(depth, "picker", Quote(p.SelectedIndex >= 0 && p.SelectedIndex < p.Items.Count ? p.Items[p.SelectedIndex] : "", p.Title) +
                         " options: " + string.Join(" | ", p.Items), p);

@@ -16,13 +16,17 @@ namespace DralaVio.Tests
             catch (Exception ex) { File.WriteAllText("/tmp/h6/scratch/ex.txt", ex.ToString()); throw; }
         }
 
+        static int B(Device d, string text) => d.Host.Items.First(i => i.Kind == "button" && i.Text == text).Number;
+
         // Signs in as surveyor, downloads both projects, makes the first active and opens the property.
         static Device Open(string uprn)
         {
             var d = new Device();
             d.Boot();
             d.Run("type 5 surveyor", "type 7 surveyor1", "tap 8", "wait 2000", "answer Yes", "answer OK", "tap 1", "tap 1", "answer Yes", "wait 3000");
-            d.Run("tap " + d.N("Finished"), "back", "back", "tap 1", "tap " + d.N("Settings"));
+            while (d.Host.Dialogs.Count > 0) d.Run("answer Ok");
+            d.Run("tap " + B(d, "Finished"), "back", "back", "tap 1");
+            d.Run("tap " + d.N("Settings"));
             d.Run("answer Change the Active Project", "answer Planned Works : Kitchens 2024", "wait 500");
             d.Run("row " + d.N(uprn));
             return d;

@@ -784,6 +784,8 @@ namespace DralaVio.Pages
             }
 
             objData.Id = objModule.Id;
+            // A new property joins the active project, whose addresses the list shows.
+            if (objData.Id == 0) objData.ProjectId = Core.Modules.General.ProjectId;
             objData.UPRN = entUPRN.Text;
             objData.Address1 = entAddress1.Text;
             objData.Address2 = entAddress2.Text;
@@ -1038,16 +1040,12 @@ namespace DralaVio.Pages
         {
             if (SaveData())
             {
-                // The list's selected item is refreshed only when the list shows stats or a
-                // schedule. The flag is set even when no master page is open, so the list can
-                // refresh later.
-                if (Core.Modules.General.AddressListShowStats || Core.Modules.General.AddressListShowSchedule)
+                // The list's selected item always shows the edited address lines. The flag is set
+                // even when no master page is open, so the list can refresh later.
+                Core.Modules.General.AddressListRefresh_SelectedItem = true;
+                if (UserInterface.MasterPage != null)
                 {
-                    Core.Modules.General.AddressListRefresh_SelectedItem = true;
-                    if (UserInterface.MasterPage != null)
-                    {
-                        UserInterface.MasterPage.lvAddressList_RefreshSelectedItem();
-                    }
+                    UserInterface.MasterPage.lvAddressList_RefreshSelectedItem();
                 }
                 // The page is popped only after a successful save. A failed validation keeps the
                 // user on the page with the highlights showing.

@@ -650,7 +650,8 @@ namespace DralaVio.Pages
                                         }
                                         else
                                         {
-                                            objDstJob.Id = objJobSource.Id;
+                                            // The target's own work row is overwritten; the source's stays where it is.
+                                            objDstJob.Id = objJobAccess.Find(f => f.PropertyAttributeId == intPropertyAttributeId_Source).First().Id;
                                             objJobAccess.Update(objDstJob);
                                         }
                                     }

@@ -30,8 +30,10 @@ namespace DralaVio.Pages
 
             // objData is filled before validation because ValidateDataReview reads AssignTo and
             // Quantity from objData, not from the controls. When validation fails, objData still
-            // holds these values but nothing is saved.
+            // holds these values but nothing is saved. It is the reviewed work's stored row, so
+            // its sync fields stay as they were.
             objModule.WorkId = objSelectedItemSummary.WorkId;
+            objData = objModule.FindData(objModule.WorkId);
             objData.AssignTo = intAssignTo;
             objData.Quantity = ((float)intQuantity);
             objData.Comments = intComments;

@@ -232,7 +232,7 @@ namespace DralaVio.Pages
             var bResult = SaveDataReview();
             if (bResult)
             {
-                if (objSelectedItem != null)
+                if (objSelectedItem != null && objSelectedItem.WorkId == objData.Id)
                 {
                     // update rate IXDAZO
                     objSelectedItem.AssignTo = objData.AssignTo;

@@ -62,7 +62,7 @@ namespace DralaVio.Pages
                     var objServiceUtility = DependencyService.Get<IServiceUtility>();
                     var objFileSystem = DependencyService.Get<IFileSystem>();
                     var objSqlite = DependencyService.Get<DralaVio.Access.ISQLite>();
-                    var strDatabaseFile = objSqlite.GetDatabasePath("lifespanprojects.db");
+                    var strDatabaseFile = objSqlite.GetDatabasePath(DralaVio.Access.LifespanSimpleDatabaseAccess.DATABASE_NAME);
                     var strPath = objFileSystem.FolderPathDocuments;
                     // The name carries the minute but no seconds, and "hh" is a 12-hour clock, so
                     // a second backup in the same minute, or twelve hours later, gets the same

@@ -686,10 +686,10 @@ namespace DralaVio.Pages
             if (SaveData())
             {
                 // Refresh the Owner Data
-                if (Modules.General.AddressListShowStats || Modules.General.AddressListShowSchedule)
+                if (Modules.General.AddressListShowAppointments || Modules.General.AddressListShowSchedule)
                 {
-                    // The refresh flag is raised only when the address list is showing stats or
-                    // the schedule.
+                    // The refresh flag is raised only when the address list is showing the
+                    // appointments or the schedule.
                     Modules.General.AddressListRefresh_SelectedItem = true;
 
                     if(UserInterface.MasterPage != null)

@@ -34,10 +34,12 @@ namespace DralaVio.Core.Modules
 			Phase4_CompletedCorrected = 404
 		}
 
-		// Stage 4 outcomes for the review names; PHASEn/PHASEnM are Exclude/Include, whose recorded Quantity may be 0 or less.
+		// The review names. A review (works summary, before the works start) sets the recorded
+		// Quantity, so REVIEWED is a recorded stage 1 work; REJECTED/AMENDED/NO_WORK are stage 4
+		// outcomes; PHASEn/PHASEnM are Exclude/Include, whose recorded Quantity may be 0 or less.
 		public enum StatusText : short
 		{
-			REVIEWED = (short)Status.Phase4_CompletedSatisfactory,
+			REVIEWED = (short)Status.Phase1_Recorded,
 			REJECTED = (short)Status.Phase4_CompletedUnsatisfactory,
 			AMENDED = (short)Status.Phase4_CompletedCorrected,
 			NO_WORK = (short)Status.Phase4_NotCompleted,
@@ -47,19 +49,34 @@ namespace DralaVio.Core.Modules
 			PHASE3M = (short)Status.Phase3_Include
 		}
 
+		/// <summary>
+		/// The page's parts; several names stand for one part. The page takes the photo number as
+		/// part - 3 (Photo1 = 4 .. Photo5 = 8) and names the summary parts Index9-11.
+		/// </summary>
 		public enum PartIndex
 		{
-			House, C1, C2, C3, Component, Details, Sundries, Work,
-			Photo1, Photo2, Photo3, Photo4, Photo5, BPhotoBefore, BPhotoDuring, BPhotoAfter,
-			Summary, Summary2, Summary3, SummaryAuthorised, Index9_Summary, Index10_SummaryAuth, Index11_SummaryReview,
-			Maintenance, Construction, MaintenanceInspection, ConstructionInspection,
-			Register, Supervisor, QuantitySurveyor,
-			MAIN_SCHEDULE_OF_WORKS, SCHEDULE_OF_RATES, TENDER_SCHEDULE_OF_RATES, ADDITIONAL_WORK_SCHEDULE_OF_RATES,
-			AMENDING_WORK, REVIEWING_WORK, VIEWING_SUMMARY
+			House = 0, C1 = 1, C2 = 2, C3 = 3, Photo1 = 4, Photo2 = 5, Photo3 = 6, Photo4 = 7, Photo5 = 8,
+			Summary = 9, Summary2 = 10, Summary3 = 11,
+			MAIN_SCHEDULE_OF_WORKS = House, SCHEDULE_OF_RATES = C1, TENDER_SCHEDULE_OF_RATES = C2, ADDITIONAL_WORK_SCHEDULE_OF_RATES = C3,
+			Details = C1, Sundries = C2, Component = C3, BPhotoBefore = Photo1, BPhotoDuring = Photo2, BPhotoAfter = Photo3,
+			// The parts Save acts on: the component and its photos, the authorisation and the review.
+			Work = C3, Maintenance = Photo1, Construction = Photo2, MaintenanceInspection = Photo3, ConstructionInspection = Photo4, QuantitySurveyor = Photo5,
+			Index9_Summary = Summary, AMENDING_WORK = Summary,
+			Index10_SummaryAuth = Summary2, SummaryAuthorised = Summary2, REVIEWING_WORK = Summary2, Register = Summary2,
+			Index11_SummaryReview = Summary3, VIEWING_SUMMARY = Summary3, Supervisor = Summary3
 		}
 
 		private const string strAttachmentType = "Project - Building Components";
 		private const string strAttachmentType_PI = "Project - Property Information";
+
+		/// <summary>
+		/// ScheduleOfRates.ProcessRates shows a rate's '0' classification as "(NOT CATEGORISED)" in
+		/// the classification lookups, so that label finds the rates stored with '0'.
+		/// </summary>
+		private static string Stored(string c)
+		{
+			return c == "(NOT CATEGORISED)" ? "0" : c;
+		}
 
 		private static readonly Dictionary<Status, string> StatusDescriptions = new Dictionary<Status, string>
 		{
@@ -102,9 +119,13 @@ namespace DralaVio.Core.Modules
 		/// </summary>
 		public int AttachmentId { get; set; }
 
+		/// <summary>
+		/// 0 when the module has no address (Main_Detail before a property is chosen), so its photo
+		/// strip finds none.
+		/// </summary>
 		public int GetPropertyId()
 		{
-			return this.Property.Id;
+			return (this.Property == null) ? 0 : this.Property.Id;
 		}
 
 		#region Status
@@ -225,7 +246,7 @@ namespace DralaVio.Core.Modules
 			for (int i = 0; i < astrClassification.Length; i++)
 			{
 				strSQL += " AND L.Classification" + (i + 1) + " = ?";
-				args.Add(astrClassification[i]);
+				args.Add(Stored(astrClassification[i]));
 			}
 			return this.Access.Database.Connection.ExecuteScalar<int>(strSQL, args.ToArray());
 		}
@@ -315,17 +336,17 @@ namespace DralaVio.Core.Modules
 
 		public IList<EntityLookupRateIXDAZO> FindLookupRateIXDAZOList(string c1)
 		{
-			return FindLookupRateIXDAZOList().Where(w => w.Classification1 == c1).ToList();
+			return FindLookupRateIXDAZOList().Where(w => w.Classification1 == Stored(c1)).ToList();
 		}
 
 		public IList<EntityLookupRateIXDAZO> FindLookupRateIXDAZOList(string c1, string c2)
 		{
-			return FindLookupRateIXDAZOList(c1).Where(w => w.Classification2 == c2).ToList();
+			return FindLookupRateIXDAZOList(c1).Where(w => w.Classification2 == Stored(c2)).ToList();
 		}
 
 		public IList<EntityLookupRateIXDAZO> FindLookupRateIXDAZOList(string c1, string c2, string c3)
 		{
-			return FindLookupRateIXDAZOList(c1, c2).Where(w => w.Classification3 == c3).ToList();
+			return FindLookupRateIXDAZOList(c1, c2).Where(w => w.Classification3 == Stored(c3)).ToList();
 		}
 
 		public IList<EntityLookupRateIXDAZO> FindLookupRateIXDAZOList_Description()
@@ -360,17 +381,17 @@ namespace DralaVio.Core.Modules
 
 		public IList<EntityLookupAttributeIXDAZO> FindLookupAttributeIXDAZOList(string c1)
 		{
-			return FindLookupAttributeIXDAZOList().Where(w => w.Classification1 == c1).ToList();
+			return FindLookupAttributeIXDAZOList().Where(w => w.Classification1 == Stored(c1)).ToList();
 		}
 
 		public IList<EntityLookupAttributeIXDAZO> FindLookupAttributeIXDAZOList(string c1, string c2)
 		{
-			return FindLookupAttributeIXDAZOList(c1).Where(w => w.Classification2 == c2).ToList();
+			return FindLookupAttributeIXDAZOList(c1).Where(w => w.Classification2 == Stored(c2)).ToList();
 		}
 
 		public IList<EntityLookupAttributeIXDAZO> FindLookupAttributeIXDAZOList(string c1, string c2, string c3)
 		{
-			return FindLookupAttributeIXDAZOList(c1, c2).Where(w => w.Classification3 == c3).ToList();
+			return FindLookupAttributeIXDAZOList(c1, c2).Where(w => w.Classification3 == Stored(c3)).ToList();
 		}
 
 		public IList<EntityLookupAttributeIXDAZO> FindLookupAttributeIXDAZOListForComponentId(string componentId)
@@ -402,7 +423,8 @@ namespace DralaVio.Core.Modules
 		public IList<EntityLookupClassification3IXDAZO> FindLookupClassification3IXDAZOList(string c1, string c2)
 		{
 			int intProjectId = General.ProjectId;
-			return GetAccessFor<EntityLookupClassification3IXDAZO>().Find(f => f.ProjectId == intProjectId && f.Classification1 == c1 && f.Classification2 == c2).OrderBy(o => o.Classification3).ToList();
+			string strC2 = Stored(c2);
+			return GetAccessFor<EntityLookupClassification3IXDAZO>().Find(f => f.ProjectId == intProjectId && f.Classification1 == c1 && f.Classification2 == strC2).OrderBy(o => o.Classification3).ToList();
 		}
 
 		public IList<EntityLookupAssignToIXDAZO> FindAssignToList()
@@ -487,7 +509,8 @@ namespace DralaVio.Core.Modules
 			string strType = (strFilter == General.strAttachmentType_Project_SOR) ? strAttachmentType
 				: (strFilter == General.strAttachmentType_Project_SOR_PI) ? strAttachmentType_PI
 				: (strFilter == General.strAttachmentType_Project_WhiteGoods) ? "Project - White Goods" : null;
-			return this.objEntityAttachment.Find(f => f.PropertyId == this.Property.Id && f.AttachmentId > 0 && f.IsDeleted == false)
+			int intPropertyId = GetPropertyId();
+			return this.objEntityAttachment.Find(f => f.PropertyId == intPropertyId && f.AttachmentId > 0 && f.IsDeleted == false)
 				.Where(w => strFilter != General.strAttachmentType_None && (strType == null || w.AttachmentType == strType))
 				.OrderBy(o => o.Description).ToList();
 		}

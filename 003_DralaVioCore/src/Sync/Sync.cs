@@ -203,6 +203,9 @@ namespace DralaVio.Core.Sync
             }
             else
             {
+                // A project not yet on the device has nothing to upload, so the upload counts as
+                // done, as a disabled one does.
+                uploaded = true;
                 // Without an upload, its steps are removed from the progress total. For example,
                 // 12 + 5 = 17 becomes 12. The field is not reset in this method, so each project
                 // that skips the upload lowers it again.
@@ -215,7 +218,7 @@ namespace DralaVio.Core.Sync
                 downloaded = await DownloadProject(project);
             }
 
-            // Mapping, where "ok" means success or disabled: download ok and upload ok gives
+            // Mapping, where "ok" means success, disabled or skipped: download ok and upload ok gives
             // FullSync. Download ok and upload tried but failed gives DownloadedOnly. Upload ok
             // and download tried but failed gives UploadedOnly. Anything else gives Failed,
             // including a null project.

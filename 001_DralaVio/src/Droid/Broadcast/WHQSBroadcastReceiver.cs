@@ -15,6 +15,8 @@ namespace DralaVio.Droid.Broadcast
         public override void OnReceive(Context context, Intent intent)
         {
             Intent sendIntent = new Intent(context, typeof(MainActivity));
+            // A receiver's context is not an activity, so Android requires NewTask here.
+            sendIntent.SetFlags(ActivityFlags.NewTask);
             context.StartActivity(sendIntent);
         }
         #endregion
