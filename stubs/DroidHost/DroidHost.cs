@@ -59,6 +59,7 @@ namespace DralaVio.Host
         public string Start()
         {
             HostLooper.Main.Install();
+            DralaVio.Common.UserInterface.StartupSyncCheckRun = false;   // each start is a new process: the once-per-process sync offer is not yet made
             string root = Environment.GetEnvironmentVariable("DRALAVIO_DEVICE_ROOT");
             if (!string.IsNullOrEmpty(root)) AndroidHost.DeviceRoot = Path.GetFullPath(root);
             // Android hands .NET the phone's locale; this phone is set to UK English unless DRALAVIO_LOCALE names another.

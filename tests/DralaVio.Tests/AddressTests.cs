@@ -270,10 +270,13 @@ namespace DralaVio.Tests
         {
             var d = new Device();
             d.Boot();
-            d.Run("type 5 " + user, "type 7 " + password, "tap 8", "wait 1000", "answer Yes", "answer OK", "tap 1");
+            d.Run("type 5 " + user, "type 7 " + password, "tap 8", "wait 1000");
+            while (d.Host.Dialogs.Count > 0) d.Run(d.Host.Dialogs.Last() is Xamarin.Forms.Internals.AlertArguments { Accept: "Yes" } ? "answer No" : "answer OK");
+            d.Run("tap 1");
+            d.Run("tap " + d.N("Sync"), "tap 1");
             d.Run("row " + d.N("Kitchens 2024"), "back");
             d.Run("tap " + d.N("Sync Project"), "answer Yes", "wait 2000", "answer Ok");
-            d.Run("tap " + d.N("Finished"), "back", "tap 1");
+            d.Run("tap " + d.Host.Items.Last(i => i.Text == "Finished").Number, "back", "tap 1");
             return d;
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.Host;
 using DralaVio.Common;
 using DralaVio.Core.Dependency;
@@ -21,10 +22,12 @@ namespace DralaVio.Tests
             using var d = SignedIn();
             d.Run("tap " + d.N("Settings"), "answer Close this App");
             Assert.DoesNotContain("speak:", d.Screen);
-            d.Run("answer No", "tap " + d.N("Settings"), "answer Enable Speech Commentary");
-            d.Run("tap " + d.N("Settings"), "answer Close this App");
+            d.Run("answer No");
+            d.Run("tap " + d.N("Settings"), "answer Enable Speech Commentary", "tap " + d.N("Settings"), "answer Close this App");
             Assert.Contains("speak: When NOT in Use, it is Highly Recommended", d.Screen);
-            d.Run("answer No", "tap " + d.N("Sign out"), "tap " + d.N("Sign in"), "tap " + d.N("Keep me signed in"));
+            d.Run("answer No", "tap " + d.N("Sign out"));
+            d.Run("tap " + d.N("Sign in"));
+            d.Run("tap " + d.N("Keep me signed in"));
             Assert.Contains("speak: Keep me signed in", d.Screen);
         }
 
@@ -32,7 +35,8 @@ namespace DralaVio.Tests
         public void DictationFillsTheCommentsThroughActivityResult101()
         {
             using var d = Open(dictation: true);
-            d.Run("tap " + d.N("SCHEDULE OF RATES"), "answer (√) STAGE 2", "row " + d.N("AIRBRICK"));
+            d.Run("tap " + d.N("SCHEDULE OF RATES"), "answer (√) STAGE 2");
+            d.Run("row " + d.N("AIRBRICK"));
             d.Run("tap " + d.N("Begin Dictation"));
             Assert.Contains("intent: android.speech.action.RECOGNIZE_SPEECH", d.Screen);
             d.Run("say the airbrick is cracked", "tap " + d.N("Begin Dictation"), "say why is it cracked");
@@ -56,7 +60,8 @@ namespace DralaVio.Tests
             const string alert = "ALERT PrivoVo: Your Android Tablet is NOT Connected to the Internet";
             d.Run("network off", "tap " + d.N("Sync"));
             Assert.Contains(alert, d.Screen);
-            d.Run("answer OK", "tap " + d.N("Sign out"), "tap " + d.N("Sign in"));
+            d.Run("answer OK", "tap " + d.N("Sign out"));
+            d.Run("tap " + d.N("Sign in"));
             Assert.Contains(alert, d.Screen);
             d.Run("network on", "answer OK", "tap " + d.N("Sign in"));
             Assert.IsType<LoginPage>(d.Host.CurrentPage);
@@ -89,7 +94,8 @@ namespace DralaVio.Tests
             using var d = Open(dictation: false);
             string photo = Jpeg(d, 2000, 1500);
             General.PhotoStamp = true;
-            d.Run("tap " + d.N("RESIDENCE"), "answer (√) Tenant's White Appliances Assessment", "tap " + d.N("Part 1"));
+            d.Run("tap " + d.N("RESIDENCE"), "answer (√) Tenant's White Appliances Assessment");
+            d.Run("tap " + d.N("Part 1"));
             d.Run("tap " + d.N("Camera"), "photo " + photo);
             var (stamped, image) = Shown(d);
             Assert.Equal((2000, 1500), (stamped.Width, stamped.Height));
@@ -171,9 +177,9 @@ namespace DralaVio.Tests
             string big = Jpeg(d, 1500, 2000), small = Jpeg(d, 800, 600);
             Assert.Equal(Size.Zero, meta.GetImageDimensions(Path.Combine(d.Root, "missing.jpg")));
             Assert.Equal(new Size(1500, 2000), meta.GetImageDimensions(big));
-            using var scaled = SKCodec.Create(new MemoryStream(meta.ScaleImage(big, 1500, 2000, 1024).Result));
+            using var scaled = SKCodec.Create(new MemoryStream(Task.Run(() => meta.ScaleImage(big, 1500, 2000, 1024)).Result));
             Assert.Equal((SKEncodedImageFormat.Jpeg, 768, 1024), (scaled.EncodedFormat, scaled.Info.Width, scaled.Info.Height));
-            Assert.Equal(File.ReadAllBytes(small), meta.ScaleImage(small, 800, 600, 1024).Result);
+            Assert.Equal(File.ReadAllBytes(small), Task.Run(() => meta.ScaleImage(small, 800, 600, 1024)).Result);
         }
 
         [Fact]
@@ -214,8 +220,10 @@ namespace DralaVio.Tests
         {
             var d = SignedIn();
             if (dictation) d.Run("tap " + d.N("Settings"), "answer Enable Dictation");
-            d.Run("tap " + d.N("Sync"), "tap 1", "tap " + d.N("Sync All"), "answer Yes", "wait 3000");
-            d.Run("tap " + d.Host.Items.First(i => i.Kind == "button" && i.Text == "Finished").Number, "back", "back", "tap 1");
+            d.Run("tap " + d.N("Sync"), "tap 1", "tap 1", "answer Yes", "wait 3000");
+            if (d.Host.Dialogs.Count > 0) d.Run("answer OK");
+            d.Run("tap " + d.Host.Items.First(i => i.Kind == "button" && i.Text == "Finished").Number, "back", "back");
+            if (d.Host.Find("Settings") == null) d.Run("tap 1");
             d.Run("tap " + d.N("Settings"), "answer Change the Active Project", "answer Planned Works : Kitchens 2024", "wait 500");
             d.Run("row " + d.N("53 Elm Road"));
             return d;
@@ -234,7 +242,7 @@ namespace DralaVio.Tests
         static (SKBitmap, Image) Shown(Device d)
         {
             var image = d.Host.Items.Select(i => i.Target).OfType<Image>().First(i => i.Source is StreamImageSource);
-            var stream = ((StreamImageSource)image.Source).Stream(CancellationToken.None).Result;
+            var stream = Task.Run(() => ((StreamImageSource)image.Source).Stream(CancellationToken.None)).Result;
             return (SKBitmap.Decode(stream), image);
         }
 

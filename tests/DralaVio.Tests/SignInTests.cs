@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -90,9 +91,9 @@ namespace DralaVio.Tests
             {
                 first.Boot();
                 SignIn(first, "surveyor", "surveyor1", keep: true);
-                first.Run("answer No", "answer OK", "tap " + first.N("open the side menu"), "tap " + first.N("Sign out"));
+                first.Run("answer No", "answer OK", "tap " + first.N("open the side menu"));
+                first.Run("tap " + first.N("Sign out"));
                 Assert.True(User.IsUserGuest);
-                first.N("Sign in");
                 first.Run("tap " + first.N("Sign in"));
                 Assert.IsType<LoginPage>(first.Host.CurrentPage);
                 root = first.Root;
@@ -132,7 +133,7 @@ namespace DralaVio.Tests
             if (wrongColumn == null)
                 Assert.Equal(new[] { "Bathrooms Phase 2", "Kitchens 2024" }, call.Result.Select(p => p.Name).OrderBy(n => n));
             else
-                Assert.Contains("signature is not valid", Assert.IsType<SyncException>(call.Exception.InnerException).InnerException.Message);
+                Assert.Contains("signature is not valid", Assert.IsType<SyncException>(Assert.Throws<AggregateException>(() => call.Wait()).InnerException).InnerException.Message);
         }
 
         [Theory]

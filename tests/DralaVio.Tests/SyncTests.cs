@@ -26,7 +26,9 @@ namespace DralaVio.Tests
             {
                 root = d.Root;
                 FirstSync(d);
+                d.Run("tap 1");
                 Assert.Equal(new[] { "Kitchens 2024 - Planned Works", "Bathrooms Phase 2 - Not in any group" }, Rows(d));
+                d.Run("back");
                 SyncSelected(d, "Kitchens 2024");
             }
             using (var d = new Device(withApi: false, root: root))
@@ -43,7 +45,8 @@ namespace DralaVio.Tests
         {
             using var d = Downloaded();
             Db().Execute("UPDATE WorkIXDAZO SET Quantity = 9, ModifiedOn = " + DateTime.Now.Ticks + " WHERE ComponentId = 'KT201'");
-            d.Run("tap 1", "row " + d.N("Kitchens 2024"), "back");
+            d.Run("tap 1");
+            d.Run("row " + d.N("Kitchens 2024"), "back");
             d.N("Planned Works");
             var stats = d.Host.Items.Where(i => i.Target is Label l && l.Parent?.Parent is StatisticsView)
                 .ToDictionary(i => i.Text, i => ((StatisticsView)((Label)i.Target).Parent.Parent).StatsValue);
@@ -185,7 +188,9 @@ namespace DralaVio.Tests
         // Picks the project in the Sync page's list and syncs it with its default switches.
         static void SyncSelected(Device d, string project)
         {
-            d.Run("tap 1", "row " + d.N(project), "back", "tap " + d.N("Sync Project"), "answer Yes", "wait 3000");
+            d.Run("tap 1");
+            d.Run("row " + d.N(project), "back");
+            d.Run("tap " + d.N("Sync Project"), "answer Yes", "wait 3000");
         }
 
         static Device Downloaded()
@@ -193,7 +198,8 @@ namespace DralaVio.Tests
             var d = new Device();
             FirstSync(d);
             SyncSelected(d, "Kitchens 2024");
-            d.Run("answer Ok", "tap " + d.N("Finished"), "wait 500");
+            d.Run("answer Ok");
+            d.Run("tap " + d.Host.Items.Single(i => i.Kind == "button" && i.Text == "Finished").Number, "wait 500");
             return d;
         }
 

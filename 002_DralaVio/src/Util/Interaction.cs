@@ -56,7 +56,12 @@ namespace DralaVio.Util
             {
                 case Modals.SyncProgress:
                     // A view model that is not a SyncProgressViewModel reaches the page as null.
-                    await mPage.Navigation.PushModalAsync(new SyncPage_Progress(model as SyncProgressViewModel));
+                    var page = new SyncPage_Progress(model as SyncProgressViewModel);
+                    var closed = new TaskCompletionSource<bool>();
+                    page.Disappearing += (s, e) => closed.TrySetResult(true);
+                    await mPage.Navigation.PushModalAsync(page);
+                    // Returns once the modal is closed, so the caller's refresh sees the finished sync.
+                    await closed.Task;
                     return true;
             }
 

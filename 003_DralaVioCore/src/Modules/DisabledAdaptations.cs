@@ -30,8 +30,8 @@ namespace DralaVio.Core.Modules
             objData.TenantName = objData.TenantName;
             objData.TenantTelephone = objData.TenantTelephone;
             objData.TenantEmail = objData.TenantEmail;
-            objData.WorksRequired = objData.WorksRequired;
-            objData.IllnessDisability = objData.IllnessDisability;
+            objData.WorksRequired = "";
+            objData.IllnessDisability = "";
 
             // The signature date defaults to the moment the referral is created.
             objData.TenantSignatureDate = System.DateTime.Now;

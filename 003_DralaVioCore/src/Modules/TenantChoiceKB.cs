@@ -292,7 +292,7 @@ namespace DralaVio.Core.Modules
 			mdl.Entity = new EntityTenantChoiceKB();
 			mdl.Entity.PropertyId = address.Id;
 			mdl.Entity.LastSyncDate = DateTime.Now;
-			var lookupAll = mdl.objEntityLookupTenantChoiceKB.GetAll();
+			var lookupAll = mdl.objEntityLookupTenantChoiceKB.GetAll().OrderBy(o => o.ListOrder);
 			lstFasciaDescription = new Dictionary<string, int>();
 			lstHandleDescription = new Dictionary<string, int>();
 			lstPaintDescription = new Dictionary<string, int>();
@@ -301,38 +301,39 @@ namespace DralaVio.Core.Modules
 			lstWorktopDescription = new Dictionary<string, int>();
 			lstWetRoomFlooringDescription = new Dictionary<string, int>();
 
-			// Descriptions map to the stored ChoiceId here. Dictionary.Add throws if two lookup
+			// Descriptions map to the 1-based position in ListOrder within the category, the id the
+			// page stores and ToTransferObject reads. Dictionary.Add throws if two lookup
 			// rows in one category share a description. Rows whose category matches none of the
 			// constants are ignored.
 			foreach (var i in lookupAll)
 			{
 				if (i.Category == strCategoryFacias)
 				{
-					lstFasciaDescription.Add(i.Description, i.ChoiceId);
+					lstFasciaDescription.Add(i.Description, lstFasciaDescription.Count + 1);
 				}
 				else if (i.Category == strCategoryFlooring)
 				{
-					lstFlooringDescription.Add(i.Description, i.ChoiceId);
+					lstFlooringDescription.Add(i.Description, lstFlooringDescription.Count + 1);
 				}
 				else if (i.Category == strCategoryHandles)
 				{
-					lstHandleDescription.Add(i.Description, i.ChoiceId);
+					lstHandleDescription.Add(i.Description, lstHandleDescription.Count + 1);
 				}
 				else if (i.Category == strCategoryPaint)
 				{
-					lstPaintDescription.Add(i.Description, i.ChoiceId);
+					lstPaintDescription.Add(i.Description, lstPaintDescription.Count + 1);
 				}
 				else if (i.Category == strCategoryTiles)
 				{
-					lstTileDescription.Add(i.Description, i.ChoiceId);
+					lstTileDescription.Add(i.Description, lstTileDescription.Count + 1);
 				}
 				else if (i.Category == strCategoryWetRoomFlooring)
 				{
-					lstWetRoomFlooringDescription.Add(i.Description, i.ChoiceId);
+					lstWetRoomFlooringDescription.Add(i.Description, lstWetRoomFlooringDescription.Count + 1);
 				}
 				else if (i.Category == strCategoryWorktops)
 				{
-					lstWorktopDescription.Add(i.Description, i.ChoiceId);
+					lstWorktopDescription.Add(i.Description, lstWorktopDescription.Count + 1);
 				}
 			}
 
