@@ -112,7 +112,7 @@ namespace DralaVio.Host
                 case "type": Type(Item(First(rest)), After(rest)); break;
                 case "toggle":
                     var t = Item(rest).Target;
-                    if (t is Switch { IsEnabled: false }) Note("disabled");
+                    if (t is Switch { IsEnabled: false } || t is Cell { IsEnabled: false }) Note("disabled");
                     else if (t is Switch sw) sw.IsToggled = !sw.IsToggled;
                     else if (t is SwitchCell sc) sc.On = !sc.On;
                     else Note("not a switch");

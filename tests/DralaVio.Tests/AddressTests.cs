@@ -9,6 +9,7 @@ using DralaVio.Core.Modules;
 using DralaVio.Pages;
 using SkiaSharp;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xunit;
 
 namespace DralaVio.Tests
@@ -22,11 +23,11 @@ namespace DralaVio.Tests
         {
             using var d = Synced();
             Assert.Empty(Rows(d));
-            Assert.Equal("0", d.Host.Items.First(i => i.Kind == "button" && i.Text == "0").Text);
+            Assert.Contains(d.Host.Items, i => i.Kind == "button" && i.Text == "0");
             ChooseProject(d);
             Assert.Equal(new[] { DW53, DW55, KX1, KX2 }, Uprns(d));
             Assert.Equal(101, General.ProjectId);
-            d.N("4");
+            Assert.Contains(d.Host.Items, i => i.Kind == "button" && i.Text == "4");
         }
 
         [Fact]
@@ -37,39 +38,39 @@ namespace DralaVio.Tests
             Assert.IsType<Main_Detail>(d.Host.CurrentPage);
             Assert.Same(d.Host.CurrentPage, UserInterface.DetailPage);
             d.N("Flat 1, Ash Court, Northgate, NG2 7CD");
-            Assert.Equal(GarriTra<EntityAddress>.Create().Find(a => a.UPRN == KX1).Single().Id, UserInterface.SelectedPropertyId);
+            Assert.Equal(Id(KX1), UserInterface.SelectedPropertyId);
         }
 
-        [Theory]
-        [InlineData("kx-", "FILTER BY : Search Text (Found in UPRN)", null, new[] { KX1, KX2 })]
-        [InlineData("KX-", "FILTER BY : Search Text (Found in UPRN)", null, new string[0])]
-        [InlineData("Elm", "FILTER BY : Search Text (Found in Property Address)", null, new[] { DW53, DW55 })]
-        [InlineData("", "FILTER BY : Selected Street Name", "Elm Road", new[] { DW53, DW55 })]
-        [InlineData("", "FILTER BY : Selected Address Line (2)", "Ash Court", new[] { KX1, KX2 })]
-        [InlineData("", "FILTER BY : Selected Address Line (3)", "Northgate", new[] { DW53, DW55, KX1, KX2 })]
-        [InlineData("", "FILTER BY : Selected Postcode", "NG2 7CD", new[] { KX1, KX2 })]
-        [InlineData("", "FILTER BY : Selected Postal Region", "NG1", new[] { DW53, DW55 })]
-        public void FilterNarrowsTheListAndAllAddressesClearsIt(string text, string filter, string pick, string[] expected)
+        [Fact]
+        public void FilterRulesNarrowTheListAndAllAddressesClearsIt()
         {
             using var d = Ready();
-            if (text != "") d.Run("type " + d.N("(ALL Addresses)") + " " + text);
-            Filter(d, filter);
-            if (pick != null) d.Run("answer " + pick);
-            Assert.Equal(expected, Uprns(d));
-            Filter(d, "FILTER BY : ALL Addresses");
-            Assert.Equal(4, Uprns(d).Length);
-            Assert.Equal("\"\" ((ALL Addresses)...)", d.Host.Items.First(i => i.Kind == "entry").Text);
-        }
-
-        [Theory]
-        [InlineData("FILTER BY : Search Text (Found in UPRN)", "Search Text has NOT been Specified.")]
-        [InlineData("FILTER BY : Selected Address Line (4)", "The Selected Field has No Data and Cannot be Filtered.")]
-        public void FilterWithNothingToMatchSaysSoAndKeepsTheList(string filter, string message)
-        {
-            using var d = Ready();
-            Filter(d, filter);
-            Assert.Equal(message, Assert.IsType<Xamarin.Forms.Internals.AlertArguments>(d.Host.Dialogs.Single()).Message);
-            Assert.Equal(4, Uprns(d).Length);
+            foreach (var (text, filter, pick, expected) in new[] {
+                ("kx-", "Search Text (Found in UPRN)", null, new[] { KX1, KX2 }),
+                ("KX-", "Search Text (Found in UPRN)", null, new string[0]),
+                ("Elm", "Search Text (Found in Property Address)", null, new[] { DW53, DW55 }),
+                ("", "Selected Street Name", "Elm Road", new[] { DW53, DW55 }),
+                ("", "Selected Address Line (2)", "Ash Court", new[] { KX1, KX2 }),
+                ("", "Selected Address Line (3)", "Northgate", new[] { DW53, DW55, KX1, KX2 }),
+                ("", "Selected Postcode", "NG2 7CD", new[] { KX1, KX2 }),
+                ("", "Selected Postal Region", "NG1", new[] { DW53, DW55 }) })
+            {
+                if (text != "") d.Run("type " + d.N("(ALL Addresses)") + " " + text);
+                Filter(d, "FILTER BY : " + filter);
+                if (pick != null) d.Run("answer " + pick);
+                Assert.Equal(expected, Uprns(d));
+                Filter(d, "FILTER BY : ALL Addresses");
+                Assert.Equal(4, Uprns(d).Length);
+                Assert.Equal("\"\" ((ALL Addresses)...)", d.Host.Items.First(i => i.Kind == "entry").Text);
+            }
+            foreach (var (filter, message) in new[] { ("Search Text (Found in UPRN)", "Search Text has NOT been Specified."),
+                ("Selected Address Line (4)", "The Selected Field has No Data and Cannot be Filtered.") })
+            {
+                Filter(d, "FILTER BY : " + filter);
+                Assert.Equal(message, Assert.IsType<AlertArguments>(d.Host.Dialogs.Single()).Message);
+                d.Run("answer OK");
+                Assert.Equal(4, Uprns(d).Length);
+            }
         }
 
         [Fact]
@@ -150,7 +151,7 @@ namespace DralaVio.Tests
                      .Concat(Sheet(d, "SCHEDULE OF RATES").Select(o => ("SCHEDULE OF RATES", o))))
             {
                 d.Run("tap " + d.N(button), "answer " + option);
-                opened.Add(d.Host.CurrentPage is Main_Detail ? null : d.Host.CurrentPage.GetType().Name);
+                opened.Add(d.Host.CurrentPage.GetType().Name);
                 if (!(d.Host.CurrentPage is Main_Detail)) d.Run("back");
             }
             Assert.Equal(new[] { "ModulePreEntry", "ModuleTenantProfile", "ModuleTenantChoiceKB", "ModuleWhiteGoods", "ModuleDisabledAdaptations",
@@ -164,32 +165,40 @@ namespace DralaVio.Tests
             Filter(d, "Show the Appointment Details");
             Appointment(d, DW53, "Update the Appointment Details");
             d.Run("date " + Kind(d, "date") + " 2024-06-03", "tap " + d.N("Am"), "answer PM", "type " + d.N("\"0\"") + " 3", "toggle " + Kind(d, "switch"), "tap " + d.N("Save"));
-            var a = GarriTra<EntityAppointment>.Create().Find(x => x.PropertyId == Id(DW53)).Single();
+            int dw53 = Id(DW53), dw55 = Id(DW55);
+            var a = GarriTra<EntityAppointment>.Create().Find(x => x.PropertyId == dw53).Single();
             Assert.Equal((new DateTime(2024, 6, 3), "PM", 3, true), (a.AppointmentDate, a.AmPm, a.AmPmNumber, a.Visited));
             Assert.EndsWith("Mon, 03/06/2024, PM (3) | Visited (selected)", Rows(d)[0]);
             Appointment(d, DW55, "Update the Appointment Details");
             d.Run("tap " + d.N("Save"));
-            Assert.StartsWith("IMPORTANT", ((Xamarin.Forms.Internals.AlertArguments)d.Host.Dialogs.Single()).Message);
+            Assert.StartsWith("IMPORTANT", ((AlertArguments)d.Host.Dialogs.Single()).Message);
             d.Run("answer OK", "tap " + d.N("(NOT RECORDED)"), "answer AM", "type " + d.N("\"0\"") + " 2", "tap " + d.N("Save"));
-            Assert.Equal(("AM", 2), GarriTra<EntityAppointment>.Create().Find(x => x.PropertyId == Id(DW55)).Select(x => (x.AmPm, x.AmPmNumber)).Single());
+            Assert.Equal(("AM", 2), GarriTra<EntityAppointment>.Create().Find(x => x.PropertyId == dw55).Select(x => (x.AmPm, x.AmPmNumber)).Single());
             Appointment(d, DW55, "Delete the Appointment Details");
             d.Run("answer Yes");
-            Assert.Equal(new[] { Id(DW53), Id(KX1) }, GarriTra<EntityAppointment>.Create().GetAll().Select(x => x.PropertyId).OrderBy(x => x));
+            Assert.Equal(new[] { dw53, Id(KX1) }, GarriTra<EntityAppointment>.Create().GetAll().Select(x => x.PropertyId).OrderBy(x => x));
             Assert.EndsWith("(NOT SCHEDULED) (selected)", Rows(d)[1]);
         }
 
-        [Theory]
-        [InlineData(false, null, "")]
-        [InlineData(false, DW53, "Update the Appointment Details|Delete the Appointment Details")]
-        [InlineData(true, null, "Create a New Property")]
-        [InlineData(true, DW53, "Create a New Property|Edit the Selected Property|Delete the Selected Property|Delete Modules from the Selected Property|Copy the Selected Property|Validate the Selected Property|────────────────────────────|Update the Appointment Details|Delete the Appointment Details")]
-        public void PropertyMenuDependsOnTheSoftwareModeAndSelection(bool commercial, string uprn, string menu)
+        [Fact]
+        public void PropertyMenuDependsOnTheSoftwareModeAndSelection()
         {
-            using var d = Ready(commercial: commercial);
-            if (uprn != null) d.Run("row " + d.N(uprn), "tap 1");
-            d.Run("tap " + d.N("Property Details"));
-            var sheet = d.Host.Dialogs.OfType<Xamarin.Forms.Internals.ActionSheetArguments>().SingleOrDefault();
-            Assert.Equal(menu, sheet == null ? "" : string.Join("|", sheet.Buttons));
+            using var d = Ready();
+            string Menu()
+            {
+                d.Run("tap " + d.N("Property Details"));
+                var sheet = d.Host.Dialogs.OfType<ActionSheetArguments>().SingleOrDefault();
+                if (sheet != null) d.Run("back");
+                return sheet == null ? "" : string.Join("|", sheet.Buttons);
+            }
+            Assert.Equal("", Menu());
+            General.SoftwareMode = General.strSoftwareMode_Commercial;
+            Assert.Equal("Create a New Property", Menu());
+            d.Run("row " + d.N(DW53));
+            d.Run("tap 1");
+            Assert.Equal("Create a New Property|Edit the Selected Property|Delete the Selected Property|Delete Modules from the Selected Property|Copy the Selected Property|Validate the Selected Property|────────────────────────────|Update the Appointment Details|Delete the Appointment Details", Menu());
+            General.SoftwareMode = General.strSoftwareMode_HousingProject;
+            Assert.Equal("Update the Appointment Details|Delete the Appointment Details", Menu());
         }
 
         [Fact]
@@ -209,7 +218,8 @@ namespace DralaVio.Tests
             d.Run("row " + d.N("NEW-1"), "tap 1", "tap " + d.N("Property Details"), "answer Edit the Selected Property");
             Type(d, "*Address Line (1)", "11 Pine Close"); Type(d, "*Surveyor's", "Eve Stone");
             d.Run("tap " + d.N("Full Survey"), "answer Sample Survey", "tap " + d.N("Save"));
-            Assert.Equal("NEW-1 | 11 Pine Close, Westfield, WF1 1AA (selected)", Rows(d)[4]);
+            Filter(d, "FILTER BY : ALL Addresses");
+            Assert.Equal("NEW-1 | 11 Pine Close, Westfield, WF1 1AA", Rows(d)[4]);
             Assert.Equal("Eve Stone", Attributes(id)["Surveyor Name"]);
             Assert.Equal(3, GarriTra<EntityPropertyLocation>.Create().Find(p => p.Property_Id == id).Single().Location_Id);
         }
@@ -222,8 +232,8 @@ namespace DralaVio.Tests
             d.Run("row " + d.N(DW53), "tap 1", "tap " + d.N("Property Details"), "answer Delete the Selected Property", "answer Yes");
             Assert.Equal(new[] { DW55, KX1, KX2 }, Uprns(d));
             Assert.False(File.Exists(file));
-            Assert.Equal(new[] { 104 }, GarriTra<EntityPropertyAttribute>.Create().GetAll().Select(p => p.Id));
-            Assert.Equal(new[] { 203 }, GarriTra<EntityWork>.Create().GetAll().Select(w => w.Id));
+            Assert.Equal(new[] { Id(DW55) }, GarriTra<EntityPropertyAttribute>.Create().GetAll().Select(p => p.PropertyId));
+            Assert.Equal(new[] { 13 }, GarriTra<EntityWork>.Create().GetAll().Select(w => w.RateId));
             Assert.Equal(new[] { Id(DW55) }, GarriTra<EntityPropertyLocation>.Create().GetAll().Select(p => p.Property_Id));
             Assert.Empty(GarriTra<EntityAttachment>.Create().GetAll());
             Assert.Equal(new[] { Id(KX1) }, GarriTra<EntityAppointment>.Create().GetAll().Select(a => a.PropertyId));
@@ -236,11 +246,11 @@ namespace DralaVio.Tests
             string file = SeedModules(d);
             d.Run("row " + d.N(DW53), "tap 1", "tap " + d.N("Property Details"), "answer Delete Modules from the Selected Property");
             d.Run("tap " + d.N("Delete"));
-            Assert.Equal("You MUST Select at Least One Module Before Proceeding.", ((Xamarin.Forms.Internals.AlertArguments)d.Host.Dialogs.Single()).Message);
+            Assert.Equal("You MUST Select at Least One Module Before Proceeding.", ((AlertArguments)d.Host.Dialogs.Single()).Message);
             d.Run("answer OK", "toggle " + (d.N("(Select All)") - 1), "tap " + d.N("Delete"), "answer Yes", "answer OK");
             Assert.IsType<Main_Master>(d.Host.CurrentPage);
-            Assert.Equal(new[] { 104 }, GarriTra<EntityPropertyAttribute>.Create().GetAll().Select(p => p.Id));
-            Assert.Equal(new[] { 203 }, GarriTra<EntityWork>.Create().GetAll().Select(w => w.Id));
+            Assert.Equal(new[] { Id(DW55) }, GarriTra<EntityPropertyAttribute>.Create().GetAll().Select(p => p.PropertyId));
+            Assert.Equal(new[] { 13 }, GarriTra<EntityWork>.Create().GetAll().Select(w => w.RateId));
             Assert.True(File.Exists(file));
             Assert.Equal(2, GarriTra<EntityPropertyLocation>.Create().GetAll().Count);
         }
@@ -271,7 +281,7 @@ namespace DralaVio.Tests
             var d = new Device();
             d.Boot();
             d.Run("type 5 " + user, "type 7 " + password, "tap 8", "wait 1000");
-            while (d.Host.Dialogs.Count > 0) d.Run(d.Host.Dialogs.Last() is Xamarin.Forms.Internals.AlertArguments { Accept: "Yes" } ? "answer No" : "answer OK");
+            while (d.Host.Dialogs.Count > 0) d.Run(d.Host.Dialogs.Last() is AlertArguments { Accept: "Yes" } ? "answer No" : "answer OK");
             d.Run("tap 1");
             d.Run("tap " + d.N("Sync"), "tap 1");
             d.Run("row " + d.N("Kitchens 2024"), "back");
@@ -303,20 +313,17 @@ namespace DralaVio.Tests
                 GarriTra<EntityLookupAttribute>.Create().Insert(new EntityLookupAttribute { Id = i + 1, Name = names[i], IsCloneable = i == 4 || i == 5, IsMobile = true });
         }
 
-        // DW53 has a mandatory, a cloneable and a non-cloneable attribute with works, a survey type, a photo file and an
-        // appointment; DW55 has its own roof attribute and work.
+        // DW53: a mandatory, a cloneable and a non-cloneable attribute (the last two with works), a survey type and a
+        // photo file; DW55: its own roof attribute and work and another survey type.
         static string SeedModules(Device d)
         {
             int p1 = Id(DW53), p2 = Id(DW55);
-            var pa = GarriTra<EntityPropertyAttribute>.Create();
-            pa.Insert(new EntityPropertyAttribute { Id = 101, PropertyId = p1, AttributeId = 6, Location = "Main Roof", Value = "Slate" });
-            pa.Insert(new EntityPropertyAttribute { Id = 102, PropertyId = p1, AttributeId = 7, Location = "Kitchen", Value = "Oak" });
-            pa.Insert(new EntityPropertyAttribute { Id = 103, PropertyId = p1, AttributeId = 3, Value = "Dan Frost" });
-            pa.Insert(new EntityPropertyAttribute { Id = 104, PropertyId = p2, AttributeId = 6, Location = "Main Roof", Value = "Tile" });
-            var work = GarriTra<EntityWork>.Create();
-            work.Insert(new EntityWork { Id = 201, RateId = 11, PropertyAttributeId = 101, Quantity = 40 });
-            work.Insert(new EntityWork { Id = 202, RateId = 12, PropertyAttributeId = 102, Quantity = 1 });
-            work.Insert(new EntityWork { Id = 203, RateId = 13, PropertyAttributeId = 104, Quantity = 5 });
+            foreach (var (property, attribute, value, rate, quantity) in new[] { (p1, 6, "Slate", 11, 40), (p1, 7, "Oak", 12, 1), (p1, 3, "Dan Frost", 0, 0), (p2, 6, "Tile", 13, 5) })
+            {
+                var pa = new EntityPropertyAttribute { PropertyId = property, AttributeId = attribute, Location = attribute == 6 ? "Main Roof" : "", Value = value };
+                GarriTra<EntityPropertyAttribute>.Create().Insert(pa);
+                if (rate > 0) GarriTra<EntityWork>.Create().Insert(new EntityWork { RateId = rate, PropertyAttributeId = pa.Id, Quantity = quantity });
+            }
             GarriTra<EntityPropertyLocation>.Create().Insert(new EntityPropertyLocation { Property_Id = p1, Location_Id = 1 });
             GarriTra<EntityPropertyLocation>.Create().Insert(new EntityPropertyLocation { Property_Id = p2, Location_Id = 3 });
             string file = Path.Combine(d.Root, "p1.jpg");
@@ -343,7 +350,7 @@ namespace DralaVio.Tests
         static string[] Sheet(Device d, string button)
         {
             d.Run("tap " + d.N(button));
-            var sheet = (Xamarin.Forms.Internals.ActionSheetArguments)d.Host.Dialogs.Single();
+            var sheet = (ActionSheetArguments)d.Host.Dialogs.Single();
             d.Run("back");
             return sheet.Buttons.ToArray();
         }

@@ -92,20 +92,20 @@ namespace DralaVio.Tests
         public void PhotosAreStampedWithTheSettingAndPickedOnesResized()
         {
             using var d = Open(dictation: false);
-            string photo = Jpeg(d, 2000, 1500);
+            string photo = Jpeg(d, 2000, 1000);
             General.PhotoStamp = true;
             d.Run("tap " + d.N("RESIDENCE"), "answer (√) Tenant's White Appliances Assessment");
             d.Run("tap " + d.N("Part 1"));
             d.Run("tap " + d.N("Camera"), "photo " + photo);
             var (stamped, image) = Shown(d);
-            Assert.Equal((2000, 1500), (stamped.Width, stamped.Height));
+            Assert.Equal((2000, 1000), (stamped.Width, stamped.Height));
             Assert.True(Dark(stamped.GetPixel(200, 3)) && Dark(stamped.GetPixel(3, 15)), "black date box at the top left");
             Assert.True(stamped.GetPixel(145, 20).Red > 200 && stamped.GetPixel(145, 20).Green < 80, "red divider at x=145");
             Assert.True(Sky(stamped.GetPixel(400, 100)), "the rest of the photo unchanged");
-            Assert.Equal(image.WidthRequest * 0.75, image.HeightRequest, 3);
+            Assert.Equal((true, image.WidthRequest * 0.5), (image.WidthRequest > 0, image.HeightRequest));
             d.Run("tap " + d.N("Sel"), "photo " + photo);
             var (picked, _) = Shown(d);
-            Assert.Equal((180, 135), (picked.Width, picked.Height));
+            Assert.Equal((180, 90), (picked.Width, picked.Height));
             Assert.False(Dark(picked.GetPixel(5, 5)));
         }
 

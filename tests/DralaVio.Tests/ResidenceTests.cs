@@ -27,14 +27,15 @@ namespace DralaVio.Tests
             Type(d, "*Telephone Number:", "01234 567890");
             foreach (var (part, choice) in new[] { ("Part 1", "Maple"), ("Part 2", "Patmos"), ("Part 3", "Satin Arched"), ("Part 4", "Magnolia"),
                                                    ("Part 5", "Bone"), ("Part 6", "Barley"), ("Part 7", "Reef") })
-                d.Run("tap " + B(d, part), "tap " + L(d, choice));
+                { d.Run("tap " + B(d, part)); d.Run("tap " + L(d, choice)); }
             d.Run("tap " + B(d, "Review"));
             Assert.Equal("Magnolia", Choice(d, "Paint (Kitchen)"));               // a bathroom pick also picks the kitchen's
             d.Run("tap " + (L(d, "Flooring (Kitchen)") - 1));                     // tapping a review picture opens its part
             Assert.NotNull(d.Host.Find("PART 5 : Flooring (Kitchen)"));
             d.Run("tap " + d.Host.Items.Last(i => i.Text == "Black (tap)").Number); // and a pick there goes back to the review
             Assert.Equal("Black", Choice(d, "Flooring (Kitchen)"));
-            d.Run("tap " + B(d, "Finish"), "sign " + Kind(d, "signature"), "tap " + B(d, "Save"));
+            d.Run("tap " + B(d, "Finish"));
+            d.Run("sign " + Kind(d, "signature"), "tap " + B(d, "Save"));
             Assert.IsType<Main_Detail>(d.Host.CurrentPage);
 
             Reopen(d, KB);
@@ -48,6 +49,8 @@ namespace DralaVio.Tests
             Assert.EndsWith("KitchenBathroomPreferences_TenantsSignature_kx-2002.png", d.Host.Items.Single(i => i.Kind == "image").Text);
             Assert.Equal(SKEncodedImageFormat.Png, SKCodec.Create(row.TenantSignatureFilename).EncodedFormat);
             SettingsAndHelp(d, "TenantChoiceKB_LargeText");
+            d.Run("tap " + B(d, "CLEAR SIGNATURE"));                               // a cleared signature must be signed again
+            Assert.Equal("FINISH", SaveFails(d));
         }
 
         [Fact]
@@ -71,11 +74,11 @@ namespace DralaVio.Tests
             d.Run("toggle " + Kind(d, "switch"));
             Assert.Equal("PART 1", SaveFails(d));
             foreach (var (part, choice) in new[] { ("Part 1", "Oak"), ("Part 2", "Granite"), ("Part 3", "Satin Mitred") })
-                d.Run("tap " + B(d, part), "tap " + L(d, choice));
+                { d.Run("tap " + B(d, part)); d.Run("tap " + L(d, choice)); }
             Assert.Equal("PART 4", SaveFails(d));
             Assert.Null(d.Host.Find("Paint (Kitchen)"));
             foreach (var (part, choice) in new[] { ("Part 4", "Gardenia"), ("Part 5", "Cloud"), ("Part 6", "White"), ("Part 7", "Tide") })
-                d.Run("tap " + B(d, part), "tap " + L(d, choice));
+                { d.Run("tap " + B(d, part)); d.Run("tap " + L(d, choice)); }
             Assert.Equal("FINISH", SaveFails(d));
             d.Run("sign " + Kind(d, "signature"), "tap " + B(d, "Save"));
             var row = Row<EntityTenantChoiceKB>(KX2);
@@ -89,9 +92,11 @@ namespace DralaVio.Tests
             Type(d, "*Assessor's Name:", "Sam Ward");
             Type(d, "*Tenant's Name:", "Ann Tenant");
             Type(d, "*Telephone Number:", "01234 567890");
-            d.Run("tap " + B(d, "Part 1"), "tap " + (L(d, "*Brand Name:") + 2), "answer Beko");
+            d.Run("tap " + B(d, "Part 1"));
+            d.Run("tap " + (L(d, "*Brand Name:") + 2), "answer Beko");
             Type(d, "*Model Name and Number:", "KDC611");
-            d.Run("date " + Kind(d, "date") + " 2021-06-01", "tap " + B(d, "(NOT RECORDED)"), "answer 2 years", "tap " + B(d, "(NOT RECORDED)"), "answer None");
+            d.Run("date " + Kind(d, "date") + " 2021-06-01", "tap " + B(d, "(NOT RECORDED)"), "answer 2 years");
+            d.Run("tap " + B(d, "(NOT RECORDED)"), "answer None");
             Type(d, "*Were there any Repairs During the Last Year?", "No");
             Type(d, "*Are there any Dents and/or Scratches?", "Yes");
             d.Run("tap " + (L(d, "*Are there any Moving Arrangements?") + 2), "answer No");
@@ -100,8 +105,9 @@ namespace DralaVio.Tests
             d.Run("tap " + d.Host.Items.First(i => i.Kind == "image").Number);    // enlarge the first photo
             Assert.NotNull(d.Host.Find("Selected Photograph"));
             Assert.EndsWith("cooker.jpg", d.Host.Items.Last(i => i.Kind == "image").Text);
-            d.Run("tap " + B(d, "Part 3"), "toggle " + Kind(d, "switch"), "tap " + B(d, "Part 5"), "toggle " + Kind(d, "switch"));
-            d.Run("tap " + B(d, "Finish"), "sign " + Kind(d, "signature"), "tap " + B(d, "Save"));
+            foreach (var part in new[] { "Part 3", "Part 5" }) { d.Run("tap " + B(d, part)); d.Run("toggle " + Kind(d, "switch")); }
+            d.Run("tap " + B(d, "Finish"));
+            d.Run("sign " + Kind(d, "signature"), "tap " + B(d, "Save"));
             Assert.IsType<Main_Detail>(d.Host.CurrentPage);
 
             Reopen(d, WG);
@@ -219,12 +225,12 @@ namespace DralaVio.Tests
             Assert.Equal((3, true, "Asthma", true), (row.NoOfAdults, row.HasMedicalIssues, row.HasMedicalIssuesComments, row.HasPets));
         }
 
-        // Signs in, downloads "Kitchens 2024" through the Sync page, makes it the active project, opens the property and the module.
-        static Device Open(string uprn, string module, bool dictation = false)
+        // A device that signed in (kept signed in), downloaded "Kitchens 2024" through the Sync page and made it the active project.
+        static readonly System.Lazy<string> Template = new(() =>
         {
-            var d = new Device();
+            using var d = new Device();
             d.Boot();
-            d.Run("type 5 surveyor", "type 7 surveyor1", "tap 8", "wait 1000");
+            d.Run("type 5 surveyor", "type 7 surveyor1", "toggle 9", "tap 8", "wait 1000");
             while (d.Host.Dialogs.Count > 0) d.Run(d.Host.Dialogs.Last() is Xamarin.Forms.Internals.AlertArguments { Accept: "Yes" } ? "answer No" : "answer OK");
             d.Run("tap 1");
             d.Run("tap " + d.N("Sync"), "tap 1");
@@ -232,8 +238,24 @@ namespace DralaVio.Tests
             d.Run("tap " + d.N("Sync Project"), "answer Yes", "wait 2000", "answer Ok");
             d.Run("tap " + d.Host.Items.Last(i => i.Text == "Finished").Number, "back", "tap 1");
             d.Run("tap " + d.N("Settings"), "answer Change the Active Project", "answer Planned Works : Kitchens 2024");
+            return d.Root;
+        });
+
+        // A copy of the template device, started again (signed in at once), with the property and the module open.
+        static Device Open(string uprn, string module, bool dictation = false)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "dralavio-test-" + System.Guid.NewGuid().ToString("N"));
+            foreach (var f in Directory.GetFiles(Template.Value, "*", SearchOption.AllDirectories))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(f.Replace(Template.Value, root)));
+                File.Copy(f, f.Replace(Template.Value, root));
+            }
+            var d = new Device(root: root);
+            d.Boot();
+            d.Run("tap 1");
             if (dictation) d.Run("tap " + d.N("Settings"), "answer Enable Dictation");
             d.Run("row " + d.N(uprn));
+            d.Host.Settle = System.TimeSpan.FromMilliseconds(50);              // the module pages call no server
             if (module != null) Reopen(d, module);
             return d;
         }

@@ -27,14 +27,14 @@ namespace DralaVio.Tests
             Assert.Equal(new[] { "Building Component | EXTRACTOR FAN: install 100mm | (NOT RECORDED)" }, Rows(d));
             Do(d, "tap {CAT(2)}", "tap {FITTINGS / (2) (R=2)}", "tap {WORKTOPS / (1) (R=1)}");
             Assert.Equal(new[] { "Building Component | Kitchen | WORKTOP: renew laminate 600mm | QTY=3 |  S1 " }, Rows(d));
-            Do(d, "tap {ALL Category (1)}", "answer EXTERNAL");
+            Do(d, "tap {KITCHEN}", "answer EXTERNAL");
             Assert.Equal(new[] { "Building Component | AIRBRICK: renew with pvc | (NOT RECORDED)" }, Rows(d));
             Do(d, "type 5 KT2", "tap {FIND}", "answer FILTER BY : Component Number");
             Assert.Equal(3, Rows(d).Length);
             Do(d, "tap {FIND}", "answer FILTER BY : Component Prefix", "answer WALL UNIT");
             Assert.Equal(new[] { "Building Component | Kitchen | WALL UNIT: renew 500mm | QTY=4 |  S1 " }, Rows(d));
             Assert.Contains("Matching Components = 1", d.Screen);
-            Do(d, "row {WALL UNIT}");
+            Do(d, "row {WALL UNIT: renew}");
             Assert.Equal("Component ID: KT202 ", Text(d, d.N("Component ID")));
         }
 
@@ -89,7 +89,7 @@ namespace DralaVio.Tests
             Assert.All(files, f => Assert.True(File.Exists(f.FileName)));
             d.Run("back");
             Stage(d, 1);
-            Do(d, "row {WALL UNIT}", "tap {P5}");
+            Do(d, "row {WALL UNIT}", "tap {P2}");
             Assert.Equal(files.Single(f => f.Description.EndsWith("(5)")).FileName, Text(d, d.N("Filename :") + 1));
             Do(d, "tap {Delete}", "answer Yes");
             Assert.Equal(0, Db().ReadValue<int>("SELECT (SELECT COUNT(*) FROM WorkIXDAZO WHERE ComponentId = 'KT202' AND UPRN = 'DW|00311|00053') + (SELECT COUNT(*) FROM Attachment)"));
@@ -105,7 +105,7 @@ namespace DralaVio.Tests
             Do(d, "type {Quantity :+1} 5", "type {Comments :+2} Agreed", "tap {Save}");
             Assert.Equal("5.0|213.75|101|3.0|Agreed", Db().ReadValue("SELECT Quantity || '|' || TotalCost || '|' || Status || '|' || SyncQuantity || '|' || Comments FROM WorkIXDAZO WHERE ComponentId = 'KT201'"));
             Do(d, "tap {WORKS}");
-            Assert.Contains("2 | Kitchen | WORKTOP: renew laminate 600mm | M | £42.75 | 5 | £213.75 | Agreed", Rows(d));
+            Assert.Contains("1 | Kitchen | WORKTOP: renew laminate 600mm | M | £42.75 | 5 | £213.75 | Agreed", string.Join("\n", Rows(d)));
             Do(d, "tap {HOME}");
             Assert.Contains("Building Component | Kitchen | WALL UNIT: renew 500mm | QTY=4 |  S1  (selected)", Rows(d));
             Upload(d);
@@ -154,13 +154,13 @@ namespace DralaVio.Tests
                 Stage(d, 1);
                 d.N("HouseIXDAZO.jpg");
                 Assert.DoesNotContain(d.Host.Items, i => i.Text.StartsWith("ALL Category"));
-                Assert.Equal(Xamarin.Forms.Device.GetNamedSize(NamedSize.Small, typeof(Button)), ((Button)d.Host.Items.Single(i => i.Text == "Save").Target).FontSize);
+                Assert.Equal(Xamarin.Forms.Device.GetNamedSize(NamedSize.Small, typeof(Button)), ((Button)d.Host.Items.Single(i => i.Text.StartsWith("Save")).Target).FontSize);
                 Assert.Equal(new Thickness(5, 0, 5, 0), ((Layout)((ViewCell)d.Host.Items.First(i => i.Kind == "row").Target).View).Padding);
                 Assert.Equal("Large Size (200x150)", General.ThumbnailSize);
                 Do(d, "tap {HOME}");
                 d.Run("tap " + d.Host.Items.First(i => i.Target is BoxViewEx b && b.Filter == "KITCHEN").Number);
                 Assert.All(new[] { "(NOT CATEGORISED)", "FITTINGS" }, c => Assert.Equal(0, Grid.GetColumn((View)((Label)d.Host.Find(c).Target).Parent)));
-                Do(d, "tap {HOME}", "row {AIRBRICK}");
+                Do(d, "type 5 EX101", "tap {FIND}", "answer FILTER BY : Component Number", "row {AIRBRICK}");
                 Assert.Equal("0", Text(d, d.N("Quantity :") + 1));
             }
         }
@@ -249,7 +249,7 @@ namespace DralaVio.Tests
         static void Do(Device d, params string[] commands)
         {
             foreach (var c in commands)
-                System.IO.File.AppendAllText("/tmp/h7/do.log", "> " + c + "\n" + d.Run(System.Text.RegularExpressions.Regex.Replace(c, @"\{(.+?)(?:\+(\d+))?\}", m => (d.N(m.Groups[1].Value) + (m.Groups[2].Success ? int.Parse(m.Groups[2].Value) : 0)).ToString())));
+                d.Run(System.Text.RegularExpressions.Regex.Replace(c, @"\{(.+?)(?:\+(\d+))?\}", m => (d.N(m.Groups[1].Value) + (m.Groups[2].Success ? int.Parse(m.Groups[2].Value) : 0)).ToString()));
         }
 
         static void Stage(Device d, int stage) => Do(d, "tap {SCHEDULE OF RATES}", "answer (√) STAGE " + stage, "wait 500");

@@ -196,11 +196,15 @@ namespace DralaVio.Tests
         static Device Downloaded()
         {
             var d = new Device();
-            FirstSync(d);
-            SyncSelected(d, "Kitchens 2024");
-            d.Run("answer Ok");
-            d.Run("tap " + d.Host.Items.Single(i => i.Kind == "button" && i.Text == "Finished").Number, "wait 500");
-            return d;
+            try
+            {
+                FirstSync(d);
+                SyncSelected(d, "Kitchens 2024");
+                d.Run("answer Ok");
+                d.Run("tap " + d.Host.Items.Single(i => i.Kind == "button" && i.Text == "Finished").Number, "wait 500");
+                return d;
+            }
+            catch { d.Dispose(); throw; }
         }
 
         static string[] Rows(Device d) => d.Host.Items.Where(i => i.Kind == "row").Select(i => i.Text).ToArray();

@@ -1040,12 +1040,16 @@ namespace DralaVio.Pages
         {
             if (SaveData())
             {
-                // The list's selected item always shows the edited address lines. The flag is set
-                // even when no master page is open, so the list can refresh later.
-                Core.Modules.General.AddressListRefresh_SelectedItem = true;
-                if (UserInterface.MasterPage != null)
+                // The list's selected item is refreshed only when the list shows stats or a
+                // schedule. The flag is set even when no master page is open, so the list can
+                // refresh later.
+                if (Core.Modules.General.AddressListShowStats || Core.Modules.General.AddressListShowSchedule)
                 {
-                    UserInterface.MasterPage.lvAddressList_RefreshSelectedItem();
+                    Core.Modules.General.AddressListRefresh_SelectedItem = true;
+                    if (UserInterface.MasterPage != null)
+                    {
+                        UserInterface.MasterPage.lvAddressList_RefreshSelectedItem();
+                    }
                 }
                 // The page is popped only after a successful save. A failed validation keeps the
                 // user on the page with the highlights showing.

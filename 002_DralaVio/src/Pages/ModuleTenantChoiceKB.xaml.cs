@@ -2143,8 +2143,9 @@ namespace DralaVio.Pages
 					// tile.
 					bAutoSelectKitchen		= objData.KitchenRequired;
 
+					// Without a kitchen the list holds the bathroom tiles only.
 					intIndexStart	= 0;
-					intIndexEnd		= intRowCount / 2 - 1;
+					intIndexEnd		= objData.KitchenRequired ? intRowCount / 2 - 1 : intRowCount - 1;
 				}
 			}
 			else

@@ -8,16 +8,17 @@ using Xamarin.Forms;
 
 namespace DralaVio.Pages
 {
-    public partial class ModulePreEntry : ContentPage
+    /// <summary>
+    /// A module page that edits every field of its module's entity (the Pre-Entry and Tenant Profile pages).
+    /// </summary>
+    public class ModuleFormPage<T> : ContentPage where T : EntityBase, new()
     {
-        public const string strClassName = "ModulePreEntry.xaml.cs";
-
         private const double dblWidthEntry = 300;
 
-        private PreEntry objModule;
-        private EntityPreEntry objData;
-
-        private bool bEditMode;
+        private readonly Func<T> fnLoad;
+        private readonly Action<T> fnSet;
+        private readonly Action fnSave;
+        private T objData;
 
         private Grid objGridContent;
         private Dictionary<PropertyInfo, View> dicFields = new Dictionary<PropertyInfo, View>();
@@ -35,21 +36,21 @@ namespace DralaVio.Pages
             UserInterface.ModulePage = null;
         }
 
-        public ModulePreEntry(PreEntry module)
+        public ModuleFormPage(ModuleBase module, string strTitle, Func<T> load, Action<T> set, Action save)
         {
-            InitializeComponent();
-
             this.BindingContext = module;
-            this.objModule = module;
+            this.fnLoad = load;
+            this.fnSet = set;
+            this.fnSave = save;
             UserInterface.ModulePage = this;
 
-            this.Title = "Pre-Entry Assessment".ToUpper() + " (" + this.objModule.Property.FormattedAddress + ")";
+            this.Title = strTitle.ToUpper() + " (" + module.Property.FormattedAddress + ")";
 
             // One row per field of the entity: a switch for yes/no, a date picker for dates, an entry otherwise.
             this.objGridContent = new Grid { Padding = new Thickness(10), ColumnSpacing = 5, RowSpacing = 5, BackgroundColor = UserInterface.objColorGrid };
-            this.objGridContent.Children.Add(UserInterface.CreateLabelHeader("Pre-Entry Assessment", true), 0, 2, 0, 1);
+            this.objGridContent.Children.Add(UserInterface.CreateLabelHeader(strTitle, true), 0, 2, 0, 1);
             int intRow = 1;
-            foreach (PropertyInfo p in typeof(EntityPreEntry).GetProperties())
+            foreach (PropertyInfo p in typeof(T).GetProperties())
             {
                 if (p.Name == "Id" || p.Name == "PropertyId" || p.Name == "LastSyncDate" || p.Name == "ModifiedOn")
                     continue;
@@ -75,7 +76,7 @@ namespace DralaVio.Pages
 
         private void LoadData()
         {
-            this.bEditMode = this.objModule.LoadData(ref this.objData);
+            this.objData = this.fnLoad();
             this.ShowData();
         }
 
@@ -93,10 +94,9 @@ namespace DralaVio.Pages
         private void SetData()
         {
             if (this.objData == null) {
-                this.objData = new EntityPreEntry();
+                this.objData = new T();
             }
 
-            this.objData.PropertyId = this.objModule.GetPropertyId();
             foreach (var f in this.dicFields)
             {
                 if (f.Value is Switch sw) f.Key.SetValue(this.objData, sw.IsToggled);
@@ -105,13 +105,13 @@ namespace DralaVio.Pages
                 else f.Key.SetValue(this.objData, ((Entry)f.Value).Text);
             }
 
-            this.objModule.SetData(this.objData);
+            this.fnSet(this.objData);
         }
 
         private void SaveData()
         {
             this.SetData();
-            this.objModule.SaveData();
+            this.fnSave();
         }
 
         protected async void btnSave_OnButtonClicked(Object sender, EventArgs e)
@@ -124,6 +124,28 @@ namespace DralaVio.Pages
                 }
             }
             await this.Navigation.PopAsync();
+        }
+    }
+
+    public class ModulePreEntry : ModuleFormPage<EntityPreEntry>
+    {
+        public const string strClassName = "ModulePreEntry.cs";
+
+        public ModulePreEntry(PreEntry module)
+            : base(module, "Pre-Entry Assessment", () => { EntityPreEntry objData = null; module.LoadData(ref objData); return objData; },
+                   objData => { objData.PropertyId = module.GetPropertyId(); module.SetData(objData); }, module.SaveData)
+        {
+        }
+    }
+
+    public class ModuleTenantProfile : ModuleFormPage<EntityTenantProfile>
+    {
+        public const string strClassName = "ModuleTenantProfile.cs";
+
+        public ModuleTenantProfile(TenantProfile module)
+            : base(module, "Tenant Profile", () => { EntityTenantProfile objData = null; module.LoadData(ref objData); return objData; },
+                   objData => { objData.PropertyId = module.GetPropertyId(); module.SetData(objData); }, module.SaveData)
+        {
         }
     }
 }
