@@ -141,6 +141,7 @@ namespace DralaVio.Tests
             SyncSelected(d, "Kitchens 2024");
             Assert.Contains(d.Host.Items, i => i.Kind == "row" && i.Text.Contains("Database unavailable"));
             Assert.DoesNotContain("Sync Complete", d.Screen);
+            Assert.Contains("ALERT Sync Failed", d.Screen);
             Assert.Equal(0, Db().ReadValue<int>("SELECT (SELECT COUNT(*) FROM LookupProjectIXDAZO) + (SELECT COUNT(*) FROM Address) + " +
                 "(SELECT COUNT(*) FROM TenantDetail) + (SELECT COUNT(*) FROM LookupRateIXDAZO) + (SELECT COUNT(*) FROM WorkIXDAZO)"));
         }

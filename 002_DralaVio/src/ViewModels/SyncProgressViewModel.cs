@@ -196,10 +196,9 @@ namespace DralaVio.ViewModels
                         break;
                 }
 
-                // A false result only comes from a caught exception; a sync that finished with
-                // failed states still returns true and ends as "Finished" with the error state
-                // cleared.
-                if (returnState == false)
+                // A false result comes from a caught exception; a sync that finished with failed
+                // states (the error state set above) has failed as well.
+                if (returnState == false || InErrorState)
                 {
                     ProjectStep = "Finished with errors.";
                     SetErrorState("Sync failed due to errors.");
