@@ -18,7 +18,7 @@ namespace DralaVio.Access
         private const int intUserId = 1;
 
         private const ushort MIN_DATABASE_VERSION = 1;
-        private const uint DATABASE_VERSION = 6;
+        private const uint DATABASE_VERSION = 7;
         private const uint VERSION_ID = 1;
 
         #endregion

@@ -262,10 +262,35 @@ namespace DralaVio.Access
                 mConnection.CreateTable<EntityLookupRate>();
                 mConnection.CreateTable<EntityTranslation>();
             }
+            if (newVersion == 7)
+            {
+                // lookups
+                FillLookupTables_Survey();
+            }
         }
 
         /// <summary>
-        /// Opens the connection, reads the stored version, and brings the schema up to 6 step by
+        /// The survey lookups that AddressPage and CopyPage read and nothing downloads: the
+        /// "Survey Type" location group with its locations, and the survey's own attributes.
+        /// </summary>
+        protected void FillLookupTables_Survey()
+        {
+            EntityLocationGroup objGroup = new EntityLocationGroup { Name = "Survey Type", IsMobile = true };
+            mConnection.Insert(objGroup);
+            foreach (string strName in new[] { "Full Survey", "Cloned", "Sample Survey" })
+            {
+                mConnection.Insert(new EntityLocation { Name = strName, Group_Id = objGroup.Id });
+            }
+
+            string[] strAttributes = { "Survey Date", "Consultant Name", "Surveyor Name", "Surveyor Notes", "Cloned From" };
+            for (int intId = 1; intId <= strAttributes.Length; intId++)
+            {
+                mConnection.Insert(new EntityLookupAttribute { Id = intId, Name = strAttributes[intId - 1] });
+            }
+        }
+
+        /// <summary>
+        /// Opens the connection, reads the stored version, and brings the schema up to 7 step by
         /// step. A missing row or a version below 1 is treated as a new database and built at
         /// version 1 first.
         /// </summary>
@@ -287,9 +312,9 @@ namespace DralaVio.Access
                 dbVersion = ver.Version;
             }
 
-            // The loop runs no steps when the stored version is already 6 or higher. For example,
-            // a stored 4 runs the 4 to 5 step and then the 5 to 6 step.
-            for (uint nextVersion = dbVersion + 1; nextVersion <= 6; nextVersion++)
+            // The loop runs no steps when the stored version is already 7 or higher. For example,
+            // a stored 5 runs the 5 to 6 step and then the 6 to 7 step.
+            for (uint nextVersion = dbVersion + 1; nextVersion <= 7; nextVersion++)
             {
                 UpgradeDatabase(nextVersion - 1, nextVersion);
             }

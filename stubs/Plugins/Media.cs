@@ -1,9 +1,11 @@
 // Stand-in for Xam.Plugin.Media (Plugin.Media, Plugin.Media.Abstractions): the device's camera and gallery.
-// A photo or video is the file the host names through MediaHost; it is copied under the device's Pictures folder.
+// A photo or video is the file the host names through MediaHost; it is copied under the device's Pictures folder,
+// a camera photo of PhotoSize.Custom scaled to CustomPhotoSize percent and encoded at CompressionQuality.
 using System;
 using System.IO;
 using System.Threading.Tasks;
 using Plugin.Media.Abstractions;
+using SkiaSharp;
 
 namespace Plugin.Media.Abstractions
 {
@@ -79,13 +81,13 @@ namespace Plugin.Media
         public bool IsPickPhotoSupported => true;
         public bool IsTakeVideoSupported => true;
         public bool IsPickVideoSupported => true;
-        public Task<MediaFile> TakePhotoAsync(StoreCameraMediaOptions options) => Fetch(options?.Directory, options?.Name);
+        public Task<MediaFile> TakePhotoAsync(StoreCameraMediaOptions options) => Fetch(options?.Directory, options?.Name, options);
         public Task<MediaFile> PickPhotoAsync(PickMediaOptions options = null) => Fetch(null, null);
         public Task<MediaFile> TakeVideoAsync(StoreVideoOptions options) => Fetch(options?.Directory, options?.Name);
         public Task<MediaFile> PickVideoAsync() => Fetch(null, null);
 
         // Waits for the host's file, then copies it to Pictures/<directory>/<name>, numbered if that name is taken.
-        static async Task<MediaFile> Fetch(string directory, string name)
+        static async Task<MediaFile> Fetch(string directory, string name, StoreCameraMediaOptions photo = null)
         {
             string source = await MediaHost.Wait().ConfigureAwait(false);
             if (source == null) return null;
@@ -95,8 +97,18 @@ namespace Plugin.Media
             string target = Path.Combine(folder, file);
             for (int i = 1; File.Exists(target); i++)
                 target = Path.Combine(folder, Path.GetFileNameWithoutExtension(file) + "_" + i + Path.GetExtension(file));
-            File.Copy(source, target);
+            if (photo?.PhotoSize == PhotoSize.Custom) Scale(source, target, photo.CustomPhotoSize, photo.CompressionQuality);
+            else File.Copy(source, target);
             return new MediaFile(Path.GetFullPath(target));
+        }
+
+        static void Scale(string source, string target, int percent, int quality)
+        {
+            using var picture = SKBitmap.Decode(source);
+            using var scaled = picture.Resize(new SKImageInfo(picture.Width * percent / 100, picture.Height * percent / 100), SKFilterQuality.High);
+            using var image = SKImage.FromBitmap(scaled);
+            using var data = image.Encode(SKEncodedImageFormat.Jpeg, quality);
+            File.WriteAllBytes(target, data.ToArray());
         }
     }
 

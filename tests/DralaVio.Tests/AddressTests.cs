@@ -205,6 +205,7 @@ namespace DralaVio.Tests
         public void CreatesAndEditsAPropertyWithItsSurveyDetails()
         {
             using var d = Ready(commercial: true);
+            Filter(d, "Show the Property Summary Details");          // before any property is opened
             d.Run("tap " + d.N("Property Details"), "answer Create a New Property");
             d.Run("tap " + d.N("Save"), "answer OK");
             Assert.Equal(4, GarriTra<EntityAddress>.Create().Count("Address", "ProjectId = 101"));
@@ -298,25 +299,15 @@ namespace DralaVio.Tests
             var d = Synced(user, password);
             if (commercial) General.SoftwareMode = General.strSoftwareMode_Commercial;
             ChooseProject(d);
-            if (commercial) SeedLookups();
             return d;
-        }
-
-        // The survey lookups AddressPage, DeletePage and CopyPage read; nothing in the app downloads them.
-        static void SeedLookups()
-        {
-            var group = new EntityLocationGroup { Name = "Survey Type", IsMobile = true };
-            GarriTra<EntityLocationGroup>.Create().Insert(group);
-            foreach (var n in new[] { "Full Survey", "Cloned", "Sample Survey" }) GarriTra<EntityLocation>.Create().Insert(new EntityLocation { Name = n, Group_Id = group.Id });
-            var names = new[] { "Survey Date", "Consultant Name", "Surveyor Name", "Surveyor Notes", "Cloned From", "Roof Covering", "Kitchen Units" };
-            for (int i = 0; i < names.Length; i++)
-                GarriTra<EntityLookupAttribute>.Create().Insert(new EntityLookupAttribute { Id = i + 1, Name = names[i], IsCloneable = i == 4 || i == 5, IsMobile = true });
         }
 
         // DW53: a mandatory, a cloneable and a non-cloneable attribute (the last two with works), a survey type and a
         // photo file; DW55: its own roof attribute and work and another survey type.
         static string SeedModules(Device d)
         {
+            GarriTra<EntityLookupAttribute>.Create().Insert(new EntityLookupAttribute { Id = 6, Name = "Roof Covering", IsCloneable = true, IsMobile = true });
+            GarriTra<EntityLookupAttribute>.Create().Insert(new EntityLookupAttribute { Id = 7, Name = "Kitchen Units", IsMobile = true });
             int p1 = Id(DW53), p2 = Id(DW55);
             foreach (var (property, attribute, value, rate, quantity) in new[] { (p1, 6, "Slate", 11, 40), (p1, 7, "Oak", 12, 1), (p1, 3, "Dan Frost", 0, 0), (p2, 6, "Tile", 13, 5) })
             {

@@ -98,7 +98,7 @@ namespace DralaVio.Tests
             d.Run("tap " + d.N("Part 1"));
             d.Run("tap " + d.N("Camera"), "photo " + photo);
             var (stamped, image) = Shown(d);
-            Assert.Equal((2000, 1000), (stamped.Width, stamped.Height));
+            Assert.Equal((500, 250), (stamped.Width, stamped.Height));          // the camera takes it at the app's 25%
             Assert.True(Dark(stamped.GetPixel(200, 3)) && Dark(stamped.GetPixel(3, 15)), "black date box at the top left");
             Assert.True(stamped.GetPixel(145, 20).Red > 200 && stamped.GetPixel(145, 20).Green < 80, "red divider at x=145");
             Assert.True(Sky(stamped.GetPixel(400, 100)), "the rest of the photo unchanged");

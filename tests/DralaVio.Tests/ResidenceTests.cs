@@ -222,7 +222,7 @@ namespace DralaVio.Tests
             Reopen(d, "Tenant's Profile Assessment");
             Assert.Equal(("\"3\"", "on", "\"Asthma\""), (Text(d, "NoOfAdults:"), Text(d, "HasMedicalIssues:"), Text(d, "HasMedicalIssuesComments:")));
             var row = Row<EntityTenantProfile>(DW53);
-            Assert.Equal((3, true, "Asthma", true), (row.NoOfAdults, row.HasMedicalIssues, row.HasMedicalIssuesComments, row.HasPets));
+            Assert.Equal((3, true, "Asthma", true, new System.DateTime(2024, 4, 2, 10, 45, 0)), (row.NoOfAdults, row.HasMedicalIssues, row.HasMedicalIssuesComments, row.HasPets, row.SurveyDate));
         }
 
         // A device that signed in (kept signed in), downloaded "Kitchens 2024" through the Sync page and made it the active project.

@@ -172,7 +172,9 @@ namespace DralaVio.Tests
             Do(d, "row {WALL UNIT}", "tap {Save}");
             Assert.Contains("You MUST Complete ALL the Highlighted Fields", d.Screen);
             Do(d, "answer OK", "tap {S1-Component Recorded}", "answer S2-Corrected Quantity", "tap {6}", "tap {Save}");
-            Do(d, "row {EXTRACTOR FAN}", "tap {(NOT RECORDED)}", "answer Kitchen", "tap {(NOT RECORDED)}", "answer S2-Component OK", "tap {Save}");
+            Do(d, "row {EXTRACTOR FAN}");
+            Assert.Equal(("0", "0"), (Text(d, d.N("Quantity :") + 1), Text(d, d.N("Quantity (Adjusted) :") + 1)));    // not the wall unit's
+            Do(d, "tap {(NOT RECORDED)}", "answer Kitchen", "tap {(NOT RECORDED)}", "answer S2-Component OK", "tap {Save}");
             Assert.Contains("You MUST Complete ALL the Highlighted Fields", d.Screen);
             Do(d, "answer OK", "tap {S2-Component OK}", "answer S2-Include Component (Corrected Description)", "tap {2}", "tap {Save}");
             Assert.Equal(new[] { "Building Component | Kitchen | WALL UNIT: renew 500mm | A.QTY=6 |  S2 ", "Building Component | Kitchen | EXTRACTOR FAN: install 100mm | A.QTY=2 |  S2  (selected)" }, Rows(d).Skip(7));

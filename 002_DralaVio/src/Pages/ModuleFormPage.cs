@@ -100,7 +100,7 @@ namespace DralaVio.Pages
             foreach (var f in this.dicFields)
             {
                 if (f.Value is Switch sw) f.Key.SetValue(this.objData, sw.IsToggled);
-                else if (f.Value is DatePicker dp) f.Key.SetValue(this.objData, dp.Date);
+                else if (f.Value is DatePicker dp) f.Key.SetValue(this.objData, dp.Date + ((DateTime)f.Key.GetValue(this.objData)).TimeOfDay);
                 else if (f.Key.PropertyType == typeof(int)) f.Key.SetValue(this.objData, General.StringToInt(((Entry)f.Value).Text));
                 else f.Key.SetValue(this.objData, ((Entry)f.Value).Text);
             }

@@ -296,8 +296,11 @@ namespace DralaVio.Pages
                     entDescription.Text = objSelectedItem.Description;
                     entUOM.Text = objSelectedItem.UOM;
                     entUnitCost.Text = objSelectedItem.AdjustedRate.ToString();
-                    entQuantity.Text = objData.Quantity.ToString();
+                    // Each entry's TextChanged recalculates objData from both entries, so the
+                    // record's adjusted quantity goes in before its quantity.
+                    string strQuantity = objData.Quantity.ToString();
                     entAdjustedQuantity.Text = objData.AdjustedQuantity.ToString();
+                    entQuantity.Text = strQuantity;
                     entTotalCost.Text = objData.TotalCost.ToString();
                     btnStatus.Text = WorkIXDAZO.StatusCodeToStatusDescription(objData.Status);
                     edComments.Text = objData.Comments;
