@@ -24,6 +24,8 @@ namespace DralaVio.Droid.Dependencies
             ClipboardManager clipboard = (ClipboardManager)Forms.Context.GetSystemService(Context.ClipboardService);
             // Only the first item is read, and its Text is null when that item holds something
             // other than text.
+            if (clipboard.PrimaryClip == null)
+                return null;
             var item = clipboard.PrimaryClip.GetItemAt(0);
             string strTextToPaste = item.Text;
             return strTextToPaste;
