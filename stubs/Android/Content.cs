@@ -142,6 +142,8 @@ namespace Android.Content.PM
     public class PackageManager : Java.Lang.Object
     {
         public const string FeatureMicrophone = "android.hardware.microphone";
+        // The host phone has a microphone (dictation comes from the host's `say` command).
+        public bool HasSystemFeature(string featureName) => featureName == FeatureMicrophone;
         static readonly Lazy<XDocument> s_manifest = new(() =>
         {
             var path = Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml");

@@ -59,7 +59,7 @@ namespace DralaVio.Droid.Dependencies
         public bool HasMicrophone()
         {
             const string feature = Android.Content.PM.PackageManager.FeatureMicrophone;
-            return feature == Android.Content.PM.PackageManager.FeatureMicrophone;
+            return XamarinForms.Context.PackageManager.HasSystemFeature(feature);
         }
 
         public bool HasBluetoothHeadset()
@@ -116,7 +116,7 @@ namespace DralaVio.Droid.Dependencies
 
             // Only undoes the routing that SpeechToTextAsync set up. mAudioManager stays null when
             // no headset was used.
-            if (HasBluetoothHeadset() && mAudioManager != null)
+            if (mAudioManager != null)
             {
                 mAudioManager.Mode = Mode.Normal;
                 mAudioManager.StopBluetoothSco();
