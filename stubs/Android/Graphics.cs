@@ -81,6 +81,7 @@ namespace Android.Graphics
         public bool Compress(CompressFormat format, int quality, Stream stream) => SK.Encode(stream, SKEncodedImageFormat.Jpeg, quality);
         public Task<bool> CompressAsync(CompressFormat format, int quality, Stream stream) => Task.Run(() => Compress(format, quality, stream));
         public Bitmap Copy(Config config, bool isMutable) => new(SK.Copy(SKImageInfo.PlatformColorType));
+        public void Recycle() => SK.Dispose();
     }
 
     public static class BitmapFactory

@@ -65,6 +65,11 @@ namespace DralaVio.Shared
                 objReturn = memStream.ToArray();
             }
 
+            resizedImage.Recycle();
+            resizedImage.Dispose();
+            originalImage.Recycle();
+            originalImage.Dispose();
+
             return objReturn;
         }
     }
