@@ -2276,10 +2276,11 @@ namespace DralaVio.Common
                     if (objMediaFile != null)
                     {
                         strAppPath = objMediaFile.Path;
+                        MediaFile objPhotoFile = objMediaFile;
 
-                        // These sources reopen the file through the shared static objMediaFile
-                        // each time the image loads. A later capture or pick replaces that field,
-                        // and so changes what an earlier source reads.
+                        // These sources reopen the file through their own reference to this
+                        // capture each time the image loads, so a later capture or pick that
+                        // replaces the shared static objMediaFile does not change what they read.
                         System.GC.Collect();
                         // A width of 0 means no resize. The stamp is applied only when
                         // General.PhotoStamp is set, and in the resize branch the stamp goes on
@@ -2290,14 +2291,14 @@ namespace DralaVio.Common
                             {
                                 imgPhoto.Source = ImageSource.FromStream(() =>
                                 {
-                                    return StampImageStream(objMediaFile.GetStream());
+                                    return StampImageStream(objPhotoFile.GetStream());
                                 });
                             }
                             else
                             {
                                 imgPhoto.Source = ImageSource.FromStream(() =>
                                 {
-                                    return objMediaFile.GetStream();
+                                    return objPhotoFile.GetStream();
                                 });
                             }
                         }
@@ -2305,7 +2306,7 @@ namespace DralaVio.Common
                         {
                             imgPhoto.Source = ImageSource.FromStream(() =>
                             {
-                                return ResizeImageStream(objMediaFile.GetStream(), dblImageWidth, General.PhotoStamp);
+                                return ResizeImageStream(objPhotoFile.GetStream(), dblImageWidth, General.PhotoStamp);
                             });
                         }
                         System.GC.Collect();
@@ -2341,20 +2342,21 @@ namespace DralaVio.Common
                 if (objMediaFile != null)
                 {
                     strAppPath = objMediaFile.Path;
+                    MediaFile objPhotoFile = objMediaFile;
 
                     System.GC.Collect();
                     if (dblImageWidth == 0)
                     {
                         imgPhoto.Source = ImageSource.FromStream(() =>
                         {
-                            return objMediaFile.GetStream();
+                            return objPhotoFile.GetStream();
                         });
                     }
                     else
                     {
                         imgPhoto.Source = ImageSource.FromStream(() =>
                         {
-                            return ResizeImageStream(objMediaFile.GetStream(), dblImageWidth, false);
+                            return ResizeImageStream(objPhotoFile.GetStream(), dblImageWidth, false);
                         });
                     }
                     System.GC.Collect();
