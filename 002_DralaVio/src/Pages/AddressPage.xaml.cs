@@ -671,8 +671,8 @@ namespace DralaVio.Pages
         #endregion
         #region -----[ Methods: Data ]-----
         /// <summary>
-        /// objModule.GetData may give null. ShowData reads objData without a check, while SetData
-        /// creates a new object when it is null.
+        /// objModule.GetData may give null. ShowData then leaves the address entries blank, while
+        /// SetData creates a new object when it is null.
         /// </summary>
         private void GetData()
         {
@@ -758,12 +758,15 @@ namespace DralaVio.Pages
         }
         private void ShowData()
         {   
-            entUPRN.Text = objData.UPRN;
-            entAddress1.Text = objData.Address1;
-            entAddress2.Text = objData.Address2;
-            entAddress3.Text = objData.Address3;
-            entAddress4.Text = objData.Address4;
-            entPostcode.Text = objData.Postcode;
+            if (objData != null)
+            {
+                entUPRN.Text = objData.UPRN;
+                entAddress1.Text = objData.Address1;
+                entAddress2.Text = objData.Address2;
+                entAddress3.Text = objData.Address3;
+                entAddress4.Text = objData.Address4;
+                entPostcode.Text = objData.Postcode;
+            }
 
             dpSurveyDate.Date = objSurveyDetails.objSurveyDate;                
             btnSurveyType.Text = objSurveyDetails.strSurveyType;            
