@@ -219,6 +219,9 @@ namespace DralaVio.Pages
                     {
                         bExistingData = true;
                         intAttributeWorkId = objPropertyAttributeColumn.Id;
+                        intWorkId = 0;
+                        bExistingDataWork = false;
+                        strStatusCode = "";
                         strLocation = objPropertyAttributeColumn.Location;
                         strSubLocation = objPropertyAttributeColumn.SubLocation;
 
