@@ -255,6 +255,7 @@ namespace DralaVio.Pages
             lblRotationY.TextColor = UserInterface.objColorLabelEnabled;
             lblAnchorY.TextColor = UserInterface.objColorLabelEnabled;
 
+            slModel.ValueChanged -= slModel_ValueChanged;
             if (strStackID == lblWidth.Name)
             {
                 intAdjustmentType = 1;
@@ -319,6 +320,7 @@ namespace DralaVio.Pages
                 strValue = lblAnchorY.Value;
             }
 
+            slModel.ValueChanged += slModel_ValueChanged;
             slModel.Value = Convert.ToDouble(strValue);
             entModel.Text = strValue;
         }
@@ -329,7 +331,7 @@ namespace DralaVio.Pages
             // does not write the slider's value back into the entry the user just typed in; it is
             // set back to true afterwards so slider drags update the entry again.
             bEntModelUpdate = false;
-            slModel.Value = Convert.ToDouble(entModel.Text);
+            if (double.TryParse(entModel.Text, out double dblEntValue)) { slModel.Value = dblEntValue; }
             bEntModelUpdate = true;
         }
 
