@@ -269,9 +269,8 @@ namespace DralaVio.Pages {
                     objDataWork.ModifiedOn = DateTime.Now;
                     objModule.SaveDataWork(objDataWork);
                     intWorkId = objDataWork.Id;
-                    // Convert.ToInt32 throws on blank or non-numeric text, so the life field must
-                    // hold a whole number here.
-                    intLife = Convert.ToInt32(entLife.Text);
+                    // Blank or non-numeric text in the life field is taken as a life of 0.
+                    if (!Int32.TryParse(entLife.Text, out intLife)) { intLife = 0; }
                     // Repeats are scheduled up to 50 years beyond the current year. For example,
                     // with a life of 10 and the first action in the current year N, repeats fall
                     // in N+10, N+20 up to N+50: five extra work records.
@@ -737,6 +736,7 @@ namespace DralaVio.Pages {
         /// afterwards.
         /// </summary>
         protected void ShowHouseExternal_Clicked() {
+            bool bWasShown = ShowHouse;
             if (ShowHouse && bShowExternal) {
                 ShowHouse = false;
             } else {
@@ -744,12 +744,13 @@ namespace DralaVio.Pages {
             }
             bShowExternal = true;
             bInitialized = false;
-            ShowHouse_Clicked();
+            if (!bWasShown || !ShowHouse) { ShowHouse_Clicked(); }
             ShowOverlays();
             bInitialized = true;
         }
 
         protected void ShowHouseInternal_Clicked() {
+            bool bWasShown = ShowHouse;
             if (ShowHouse && !bShowExternal) {
                 ShowHouse = false;
             } else {
@@ -757,7 +758,7 @@ namespace DralaVio.Pages {
             }
             bShowExternal = false;
             bInitialized = false;
-            ShowHouse_Clicked();
+            if (!bWasShown || !ShowHouse) { ShowHouse_Clicked(); }
             ShowOverlays();
             bInitialized = true;
         }

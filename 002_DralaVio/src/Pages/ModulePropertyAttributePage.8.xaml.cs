@@ -449,7 +449,7 @@ namespace DralaVio.Pages
 		{
 			Boolean bCompleted = swCompleted.IsToggled;
 			String strCondition = btnCondition.Text;
-			double dblLife = Convert.ToDouble(entLife.Text);
+			double.TryParse(entLife.Text, out double dblLife);
 			if (bCompleted)
 			{
 				dpActionDate.Date = System.DateTime.Now;
