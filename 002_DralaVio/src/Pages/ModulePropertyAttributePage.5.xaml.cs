@@ -146,8 +146,7 @@ namespace DralaVio.Pages
                 {
                     aOptions[0] = "Property Attribute Details";
                 }
-                // The separator is an option like any other. Picking it falls into the photo
-                // branch, where its text is passed to Convert.ToInt32.
+                // The separator is offered like any other option, but picking it does nothing.
                 aOptions[1] = "────────────────────────────";
                 for (int i = 1; i <= MaxPhotos; i++)
                 {
@@ -163,7 +162,7 @@ namespace DralaVio.Pages
                 }
 
                 strAction = await UserInterface.ActionSheet_Select("GOTO", aOptions);
-                if (UserInterface.IsActionValid(strAction))
+                if (UserInterface.IsActionValid(strAction) && strAction != aOptions[1])
                 {
                     // The current photo is saved only once a valid choice is made, so cancelling
                     // the sheet leaves everything as it was.
@@ -656,19 +655,19 @@ namespace DralaVio.Pages
                 intMaxPhotos = Convert.ToInt32(strAction);
                 MaxPhotos = intMaxPhotos;
 
-                // Uses objSelectedItem without a null check, so this assumes an item is selected.
-                lstPhoto_Fill(objSelectedItem.PropertyAttributeId);
+                // The photo list is refilled only when an item is selected.
+                if (objSelectedItem != null)
+                {
+                    lstPhoto_Fill(objSelectedItem.PropertyAttributeId);
+                }
 
                 // If the photo being viewed is now above the new limit, the view returns to the
                 // details view (0). For example, with photo 8 open and MaxPhotos set to 5, the
-                // number becomes 0. Only the photo panel is refreshed here, not the grids.
+                // number becomes 0. ShowPart then switches the grids to the details view.
                 if (intSelectedPhotoNumber > MaxPhotos)
                 {
                     intSelectedPhotoNumber = 0;
-                    SelectPhoto();
-
-                    ChangeTitle();
-                    ShowPhoto();
+                    ShowPart();
                 }
             }
 
