@@ -554,9 +554,8 @@ namespace DralaVio.Pages
 		{
 			if (bInitialized)
 			{
-				if ((entQuantity.Text != null) && (entQuantity.Text != ""))
+				if ((entQuantity.Text != null) && (entQuantity.Text != "") && double.TryParse(entQuantity.Text, out double dblImpactQuantity))
 				{
-					double dblImpactQuantity = Convert.ToDouble(entQuantity.Text);
 					double dblImpactCost = dblUnitCost * dblImpactQuantity;
 					entCost.Text = dblImpactCost.ToString();
 				}
