@@ -482,14 +482,6 @@ namespace DralaVio.Pages
             objGridAppliance.ColumnSpacing          = 5;
             objGridAppliance.Padding                = new Thickness(dblPadding, 0, dblPadding, 0);
 
-            intRow                                  = 0;
-            UserInterface.ChangeLabelHeader(ref lblHeader, strHeader, true);
-            objGridAppliance.Children.Add(lblHeader, 0, 3, intRow, intRow + 1);
-
-            intRow++;
-            boxSeparator = UserInterface.CreateSeparatorHorizontal(UserInterface.objColorSeparatorBright, 2);
-            objGridAppliance.Children.Add(boxSeparator, 0, 3, intRow, intRow + 1);
-
             objGridPhoto.VerticalOptions            = LayoutOptions.FillAndExpand;
             objGridPhoto.HorizontalOptions          = LayoutOptions.FillAndExpand;
             objGridPhoto.RowDefinitions             = new RowDefinitionCollection
@@ -796,7 +788,7 @@ namespace DralaVio.Pages
 
             intRow += 2;
             imgPhoto2.ClassId               = intIndex.ToString();
-            imgPhoto2.Name                  = 1.ToString();
+            imgPhoto2.Name                  = 2.ToString();
             imgPhoto2.AttachmentId          = 0;
             imgPhoto2.Aspect                = Aspect.AspectFit;
             imgPhoto2.BackgroundColor       = UserInterface.objColorGrid;
@@ -851,7 +843,7 @@ namespace DralaVio.Pages
 
             intRow += 2;
             imgPhoto3.ClassId               = intIndex.ToString();
-            imgPhoto3.Name                  = 1.ToString();
+            imgPhoto3.Name                  = 3.ToString();
             imgPhoto3.AttachmentId          = 0;
             imgPhoto3.Aspect                = Aspect.AspectFit;
             imgPhoto3.BackgroundColor       = UserInterface.objColorGrid;
