@@ -19,7 +19,8 @@ namespace DralaVio.Pages
         private bool SaveDataReview()
         {
             String intAssignTo = btnSummaryAssignTo.Text;
-            Double intQuantity = System.Convert.ToDouble(entSummaryQuantity.Text);
+            Double intQuantity;
+            Double.TryParse(entSummaryQuantity.Text, out intQuantity);
             // The unit cost comes from the selected summary row, not from the on-screen entry.
             // Only the quantity comes from what the user typed.
             Double intUnitCost = System.Convert.ToDouble(Core.Modules.General.RemoveCurrencyFormatting(objSelectedItemSummary.UnitCost));
