@@ -797,6 +797,11 @@ namespace DralaVio.Pages
             // List of summary records.
             DataTemplate objDataTemplate = new DataTemplate(typeof(PropertySummaryCell));
             lstSummary = new ObservableCollection<PropertySummaryCellData>();
+            if (lvSummary != null)
+            {
+                lvSummary.ItemTapped -= lvSummary_ItemTapped;
+                objGridSummary.Children.Remove(lvSummary);
+            }
             lvSummary = UserInterface.CreateListView(ListViewCachingStrategy.RetainElement);
             lvSummary.ItemTemplate = objDataTemplate;
             lvSummary.ItemTapped += lvSummary_ItemTapped;
