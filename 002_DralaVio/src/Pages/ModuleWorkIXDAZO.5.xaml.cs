@@ -472,6 +472,10 @@ namespace DralaVio.Pages
                 {
                     dQtyAdj = 0;
                 }
+                else if ((entAdjustedQuantity.Text == "-") || (entAdjustedQuantity.Text == "."))
+                {
+                    dQtyAdj = 0;
+                }
                 else
                 {
                     dQtyAdj = Convert.ToDouble(entAdjustedQuantity.Text);
@@ -494,7 +498,7 @@ namespace DralaVio.Pages
                     {
                         dQty = 0;
                     }
-                    else if (entQuantity.Text == "-")
+                    else if ((entQuantity.Text == "-") || (entQuantity.Text == "."))
                     {
                         dQty = 0;
                     }
