@@ -761,12 +761,22 @@ namespace DralaVio.Pages
                     }
                 }
 
-                // This scan does not set the intSelectedIndex1 selection. It also never uses the
+                intSelectedIndex1 = -1;
+                objSelectedFrame1 = null;
+                objSelectedLabel1 = null;
+                objSelectedBackground1 = null;
+
+                // This scan also sets the intSelectedIndex1 selection. It never uses the
                 // highlighted colour for recorded frames, unlike ApplyFilter1.
                 foreach (FrameEx objFrameEx in lstPictureFrame1)
                 {
                     if (objFrameEx.Description == strFilter)
                     {
+                        intSelectedIndex1 = intIndex;
+                        objSelectedFrame1 = lstPictureFrame1[intIndex];
+                        objSelectedLabel1 = lstClassification1[intIndex];
+                        objSelectedBackground1 = lstBackground1[intIndex];
+
                         objFrameEx.BackgroundColor = UserInterface.objColorFrameSelected;
 
                         if (string.IsNullOrWhiteSpace(objFrameEx.FileName))
