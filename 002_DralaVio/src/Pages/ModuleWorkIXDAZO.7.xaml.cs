@@ -51,7 +51,7 @@ namespace DralaVio.Pages
       double dblScaleFactor;
 
       // Overlay sizes and offsets in the asset are in landscape units. Portrait scales every
-      // numeric field, anchors and rotations included, by dblScaleFactorHousePortrait.
+      // numeric field except the anchors, rotations included, by dblScaleFactorHousePortrait.
       if (this.Width > this.Height)
         dblScaleFactor = 1;
       else
@@ -159,11 +159,11 @@ namespace DralaVio.Pages
                 else if (intItem == 10)
                   dblRotationX = General.RoundUp((Convert.ToDouble(strValue) * dblScaleFactor), 0);
                 else if (intItem == 11)
-                  dblAnchorX = General.RoundUp((Convert.ToDouble(strValue) * dblScaleFactor), 0);
+                  dblAnchorX = Convert.ToDouble(strValue);
                 else if (intItem == 12)
                   dblRotationY = General.RoundUp((Convert.ToDouble(strValue) * dblScaleFactor), 0);
                 else if (intItem == 13)
-                  dblAnchorY = General.RoundUp((Convert.ToDouble(strValue) * dblScaleFactor), 0);
+                  dblAnchorY = Convert.ToDouble(strValue);
 
                 // Moves past the pipe. The loop ends when the search finds nothing further.
                 intItemPos = intItemPos2 + 1;
