@@ -541,7 +541,7 @@ namespace DralaVio.Pages
                 else
                 {
                     objList = objModule.FindLookupRateIXDAZOListForDescription(strFilter);
-                    objAttribList = objModule.FindLookupAttributeIXDAZOListForComponentId(strFilter);
+                    objAttribList = objModule.FindLookupAttributeIXDAZOListForDescription(strFilter);
                 }
 
                 // The filter type is reset after one search, so the next fill without a fresh

@@ -399,6 +399,11 @@ namespace DralaVio.Core.Modules
 			return FindLookupAttributeIXDAZOList().Where(w => w.ComponentId == componentId).ToList();
 		}
 
+		public IList<EntityLookupAttributeIXDAZO> FindLookupAttributeIXDAZOListForDescription(string description)
+		{
+			return FindLookupAttributeIXDAZOList().Where(w => (w.Name ?? "").IndexOf(description, StringComparison.OrdinalIgnoreCase) >= 0).ToList();
+		}
+
 		public int CountLookupAttributeIXDAZO(string c1) { return FindLookupAttributeIXDAZOList(c1).Count; }
 		public int CountLookupAttributeIXDAZO(string c1, string c2) { return FindLookupAttributeIXDAZOList(c1, c2).Count; }
 		public int CountLookupAttributeIXDAZO(string c1, string c2, string c3) { return FindLookupAttributeIXDAZOList(c1, c2, c3).Count; }
