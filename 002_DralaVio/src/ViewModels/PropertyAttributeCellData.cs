@@ -76,8 +76,8 @@ namespace DralaVio.ViewModels
 		{
 			get
 			{
-				// Trim throws if Value was assigned null, since the setter stores null as is.
-				return strValue.Trim();
+				// The setter stores null as is, so null is returned untrimmed.
+				return strValue?.Trim();
 			}
 			set
 			{
