@@ -229,8 +229,8 @@ namespace DralaVio.ViewModels
 
         private bool bBoldText = false;
         /// <summary>
-        /// Starts true, but _FontSize is only set in the LargeText setter, so it stays 0 until
-        /// LargeText is assigned.
+        /// Starts true; the constructor sets _FontSize to match, and the LargeText setter updates
+        /// it afterwards.
         /// </summary>
         private bool bLargeText = true;
 
@@ -406,6 +406,7 @@ namespace DralaVio.ViewModels
 
         public PropertySummaryCellData()
         {
+            _FontSize = Xamarin.Forms.Device.GetNamedSize(NamedSize.Medium, typeof(Label));
         }
     }
 }
