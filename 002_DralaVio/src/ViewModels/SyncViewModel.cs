@@ -236,12 +236,12 @@ namespace DralaVio.ViewModels
         }
 
         /// <summary>
-        /// Needs ActiveProject to be set, since it is read without a null check; the command can
-        /// run before any project is selected.
+        /// Does nothing while ActiveProject is unset, since the command can run before any
+        /// project is selected.
         /// </summary>
         public async Task<bool> SyncSelectedProject()
         {
-            if (Interaction != null)
+            if (Interaction != null && ActiveProject != null)
             {
                 StringBuilder builder = new StringBuilder();
                 builder.AppendFormat("Are you sure you want to sync project '{0}'?\n\n", ActiveProject.Project.Name);
