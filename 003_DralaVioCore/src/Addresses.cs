@@ -53,6 +53,7 @@ namespace DralaVio.Core
             GarriTra<EntityAddress> objAccess = GarriTra<EntityAddress>.Create();
 
             objEA = objAccess.Get(intPropertyId);
+            objAccess.CloseConnection();
             if (objEA != null)
             {
                 obj = new Address(objEA);
@@ -79,7 +80,7 @@ namespace DralaVio.Core
                 // The second OrderBy replaces the first as the primary key, so the result is
                 // sorted by date alone and AmPmNumber does not act as a tie-breaker. A property
                 // with two appointments appears twice.
-                var lstAppts = GarriTra<EntityAppointment>.Create().GetAll().OrderBy(o => o.AmPmNumber).OrderBy(o => o.AppointmentDate).ToList();
+                var lstAppts = objAccessAppt.GetAll().OrderBy(o => o.AmPmNumber).OrderBy(o => o.AppointmentDate).ToList();
 
                 for (int n = 0; n < lstAppts.Count; n++)
                 {
@@ -213,6 +214,7 @@ namespace DralaVio.Core
 
             }
 
+            objAccess.CloseConnection();
             Compute_End();
             return list;
         }
@@ -309,6 +311,15 @@ namespace DralaVio.Core
         /// </summary>
         private void Compute_End()
         {
+            objAccessPE.CloseConnection();
+            objAccessTP.CloseConnection();
+            objAccessTCKB.CloseConnection();
+            objAccessWG.CloseConnection();
+            objAccessDA.CloseConnection();
+            objAccessSOR.CloseConnection();
+            objAccessSOR_PI.CloseConnection();
+            objAccessAttachment.CloseConnection();
+            objAccessAppt.CloseConnection();
             objAccessPE = null;
             objAccessTP = null;
             objAccessTCKB = null;
