@@ -168,8 +168,8 @@ namespace DralaVio.Core
                 if (ForStage == STAGE_VALIDATE)
                 {
                     // The tag is added only when it is not already present, so repeated
-                    // conversions do not stack it. A null Description would throw here.
-                    if (!transfer.Description.Contains(SNAG_TAG))
+                    // conversions do not stack it. A null Description is treated as empty.
+                    if (!(transfer.Description ?? string.Empty).Contains(SNAG_TAG))
                     {
                         transfer.Description = transfer.Description + " " + SNAG_TAG;
                     }
