@@ -27,6 +27,8 @@ namespace DralaVio.Core
             EntityUser user = null;
 
             bool isNewUser = false;
+            bool serverRejected = false;
+            RestService service = null;
             string passwordHash = String.Empty;
 
             try
@@ -51,7 +53,7 @@ namespace DralaVio.Core
                 passwordHash = util.Hash(password);
 
                 //Authenticate using the API
-                RestService service = new RestService();
+                service = new RestService();
                 service.SetCredentials(username, passwordHash);
                 UserDetail detail = await service.Get<UserDetail>(RestService.Url(Config.Active.UrlApi, "users"));
 
@@ -84,6 +86,8 @@ namespace DralaVio.Core
 
                 if (restEx.HasError)
                 {
+                    // Only a refusal of the credentials rules out the stored password below.
+                    serverRejected = service.StatusCode == System.Net.HttpStatusCode.Unauthorized;
                     this.FailedToAuthenticateReason = restEx.Error.Message;
                 }
                 else
@@ -100,7 +104,7 @@ namespace DralaVio.Core
             }
 
             //If failed authentication, see if we still have a local user
-            if (!result && !isNewUser && user != null && !String.IsNullOrWhiteSpace(user.PasswordHash) && !String.IsNullOrWhiteSpace(user.Username))
+            if (!result && !serverRejected && !isNewUser && user != null && !String.IsNullOrWhiteSpace(user.PasswordHash) && !String.IsNullOrWhiteSpace(user.Username))
             {
                 if (user.PasswordHash == passwordHash && user.Username.Equals(username, StringComparison.CurrentCultureIgnoreCase))
                 {
