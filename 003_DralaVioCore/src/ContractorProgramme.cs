@@ -27,7 +27,7 @@ namespace DralaVio.Core
                 ToDictionary(k => k.UPRN, v => v.Id);
             Dictionary<string, AppointmentWrapper> existingAppointments = simpleAccess.ReadIntoList<AppointmentWrapper>(
                 "SELECT A.*, AD.UPRN FROM Appointment A INNER JOIN Address AD ON A.PropertyId = AD.Id WHERE AD.ProjectId = " + this.ProjectId).
-                ToDictionary(k => k.UPRN, v => v);
+                GroupBy(k => k.UPRN).ToDictionary(g => g.Key, g => g.First());
 
             //Match appointments to UPRNs
             foreach (var date in dates)
