@@ -47,6 +47,7 @@ namespace DralaVio.Core
 SELECT  P.UPRN, P.Address1, P.Address2, P.Address3, P.Address4, P.Postcode, 
         P.ModifiedOn, P.LastSyncDate,
         V.Changes AS VariationCount,
+        A.TotalAttachments AS HasAttachments, A.Modified AS AttachmentsModified, A.Downloaded AS AttachmentsDownloaded,
         FTC.PropertyId AS HasFormTenantChoice, FTC.ModifiedOn AS FormTCModified, FTC.LastSyncDate AS FormTCDownloaded,
         FTD.PropertyId AS HasFormTenantDetails, FTD.ModifiedOn AS FormTDModified, FTD.LastSyncDate AS FormTDDownloaded,
         FPE.PropertyId AS HasFormPreEntry, FPE.ModifiedOn AS FormPEModified, FPE.LastSyncDate AS FormPEDownloaded,
@@ -89,6 +90,11 @@ SELECT  P.UPRN, P.Address1, P.Address2, P.Address3, P.Address4, P.Postcode,
                 if (row.VariationCount.HasValue && (row.VariationCount ?? 0) > 0)
                 {
                     item.ModifiedModules.Add(ModuleEnum.SOR_PreStart);
+                    include = true;
+                }
+
+                if ((row.AttachmentsModified ?? 0) > 0 || (row.AttachmentsDownloaded ?? 0) < (row.HasAttachments ?? 0))
+                {
                     include = true;
                 }
 
