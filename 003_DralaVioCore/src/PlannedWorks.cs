@@ -108,8 +108,8 @@ namespace DralaVio.Core
                             foreach(TransferWorkItem w in work.Works)
                             {
                                 // Existing works with a null Work are skipped by the insert check
-                                // above, but this call would throw on them.
-                                if (existingWork.Work.Equals(w.Description, StringComparison.CurrentCultureIgnoreCase))
+                                // above, and are treated as not listed here too.
+                                if (existingWork.Work != null && existingWork.Work.Equals(w.Description, StringComparison.CurrentCultureIgnoreCase))
                                 {
                                     removeWork = false;
                                     break;
