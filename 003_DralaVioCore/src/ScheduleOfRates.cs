@@ -23,8 +23,8 @@ namespace DralaVio.Core
 
 		public void ImportRates (LifespanSharedConnection connection, IList<TransferSOR> rates)
 		{
-			// The lookup is read once before the loop, so a component code repeated within one
-			// import maps to no Id and is inserted once per occurrence.
+			// The lookup is read once before the loop and each stored rate is added to it, so a
+			// component code repeated within one import updates the row stored for it.
 			IDictionary<string, int> lookup = ToLookupDictionary();
 			foreach (TransferSOR transfer in rates)
 			{
@@ -43,6 +43,7 @@ namespace DralaVio.Core
 				}
 
 				rate.UpdateFromTransferObject(connection, transfer);
+				lookup[transfer.ComponentCode] = rate.Id;
 			}
 
 		}
@@ -161,6 +162,7 @@ namespace DralaVio.Core
 				if (entity.Id == 0)
 				{
 					access.Insert(entity);
+					this.Id = entity.Id;
 				}
 				else
 				{
