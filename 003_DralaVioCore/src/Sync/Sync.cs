@@ -360,6 +360,7 @@ namespace DralaVio.Core.Sync
 
         async Task<bool> DownloadAddressesForProject(LifespanSharedConnection connection, Project project)
         {
+            bool succeeded = true;
             try
             {
                 SendUpdate(mOverallProgress, project.Name, mStepsCompleted, "Downloading Project Address List...", mMaximumSteps);
@@ -375,13 +376,14 @@ namespace DralaVio.Core.Sync
                 LifespanLogger.Error("Error fetching addresses for project " + project.PID + ".", sex);
                 RaiseFailure(project.Name, SyncFailure.Fatal, "Could not fetch addresses.");
                 // A service error here is rethrown. DownloadProject then reports it as Fatal and
-                // the whole project download fails. Any other exception is only logged, and the
-                // method still returns true, so the download carries on.
+                // the whole project download fails. Any other exception is logged, and the
+                // method returns false, so the project download stops.
                 throw new SyncException("Could not fetch project addresses.", sex);
             }
             catch (Exception ex)
             {
                 LifespanLogger.Error("Error fetching addresses for project " + project.PID + ".", ex);
+                succeeded = false;
             }
 
             // Each download helper sends a "starting" update at the current step and a "completed"
@@ -389,7 +391,7 @@ namespace DralaVio.Core.Sync
             // failure.
             SendUpdate(mOverallProgress, project.Name, ++mStepsCompleted, "Project Address List Download Complete", mMaximumSteps);
 
-            return true;
+            return succeeded;
         }
 
         async Task<bool> DownloadTenantDetailsForProject(LifespanSharedConnection connection, Project project)
