@@ -66,6 +66,7 @@ namespace DralaVio.Core
                             Safeguard = currentTenantDetail.Safeguarding
                         };
                         tenantDetails.Insert(tenant);
+                        dbContent[currentAddress.Id] = tenant;
                     }
 
                     //Mark the address 'safeguarding' if we need to
