@@ -155,7 +155,7 @@ namespace DralaVio.Core
         {
             GarriTra<EntityModules> db = GarriTra<EntityModules>.Create();
 
-            db.DeleteAll();
+            db.Delete(d => d.UserId == this.Id);
 
             foreach (string item in modules)
             {
