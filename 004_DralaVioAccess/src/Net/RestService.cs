@@ -602,14 +602,14 @@ namespace DralaVio.Access.Net
                 var chunk = new byte[CHUNK_SIZE];
                 int bytes = 0;
 
-                // Stops at the first short read, so a stream whose Read returns fewer bytes than
-                // asked before the end is cut short; an empty file writes zero bytes.
+                // Reads until the source returns zero bytes, so short reads before the end do not
+                // cut the upload short; an empty file writes zero bytes.
                 do
                 {
                     bytes = file.Read(chunk, 0, chunk.Length);
                     stream.Write(chunk, 0, bytes);
 
-                } while (bytes == chunk.Length);
+                } while (bytes > 0);
             }
         }
 
