@@ -153,6 +153,22 @@ namespace DralaVio.Tests
             Assert.Contains("Connection refused", auth.FailedToAuthenticateReason);
         }
 
+        [Fact]
+        public void AStoredUserWhosePasswordTheServerNowRefusesIsNotSignedIn()
+        {
+            string root;
+            using (var online = new Device()) { online.Boot(); SignIn(online, "surveyor", "surveyor1"); root = online.Root; }
+            var file = Path.Combine(root, "api.json");
+            var api = JsonNode.Parse(File.ReadAllText(file));
+            api["Users"].AsArray().First(u => (string)u["Username"] == "surveyor")["PasswordHash"] = "changed";
+            File.WriteAllText(file, api.ToJsonString());
+            using var d = new Device(root: root);
+            d.Boot();
+            var auth = new Authenticate();
+            Assert.False(Task.Run(() => auth.AuthenticateUser("surveyor", "surveyor1")).Result);
+            Assert.Equal("The user name or password is incorrect.", auth.FailedToAuthenticateReason);
+        }
+
         /// <summary>Types the user name and password (null leaves a field as it is), sets the switch and taps Sign in.</summary>
         static void SignIn(Device d, string user, string password, bool keep = false)
         {

@@ -84,6 +84,19 @@ namespace DralaVio.Tests
         }
 
         [Fact]
+        public void ARateOrTenantServedTwiceIsStoredOnceAndTheNextSyncStillCompletes()
+        {
+            using var d = Downloaded(NewRoot(api =>
+            {
+                foreach (var list in new[] { "SOR", "Tenants" }) { var served = api["Projects"][0][list].AsArray(); served.Add(served[0].DeepClone()); }
+            }));
+            SyncSelected(d, "Kitchens 2024");
+            Assert.Contains("ALERT Sync Complete", d.Screen);
+            Assert.Equal(1, Db().ReadValue<int>("SELECT COUNT(*) FROM LookupRateIXDAZO WHERE ComponentId = 'EX101'"));
+            Assert.Equal(1, Db().ReadValue<int>("SELECT COUNT(*) FROM TenantDetail T JOIN Address A ON A.Id = T.AddressId WHERE A.UPRN = 'DW|00311|00053'"));
+        }
+
+        [Fact]
         public void UploadSendsQuantitiesPhotosSnaggingAndFormsAndClearsTheirFlags()
         {
             string root;
@@ -194,9 +207,9 @@ namespace DralaVio.Tests
             d.Run("tap " + d.N("Sync Project"), "answer Yes", "wait 3000");
         }
 
-        static Device Downloaded()
+        static Device Downloaded(string root = null)
         {
-            var d = new Device();
+            var d = new Device(root: root);
             try
             {
                 FirstSync(d);
