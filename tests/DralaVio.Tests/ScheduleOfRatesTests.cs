@@ -31,6 +31,8 @@ namespace DralaVio.Tests
             Assert.Equal(new[] { "Building Component | AIRBRICK: renew with pvc | (NOT RECORDED)" }, Rows(d));
             Do(d, "type 5 KT2", "tap {FIND}", "answer FILTER BY : Component Number");
             Assert.Equal(3, Rows(d).Length);
+            Do(d, "type 5 bedrooms", "tap {FIND}", "answer FILTER BY : Search Text");
+            Assert.Equal(new[] { "Property Information | Number of bedrooms | (NOT RECORDED)" }, Rows(d));
             Do(d, "tap {FIND}", "answer FILTER BY : Component Prefix", "answer WALL UNIT");
             Assert.Equal(new[] { "Building Component | Kitchen | WALL UNIT: renew 500mm | QTY=4 |  S1 " }, Rows(d));
             Assert.Contains("Matching Components = 1", d.Screen);
