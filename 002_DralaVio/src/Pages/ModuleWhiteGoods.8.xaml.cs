@@ -22,7 +22,7 @@ namespace DralaVio.Pages
 	public partial class ModuleWhiteGoods : ContentPage
 	{
         //----------------------------------------------------------------------------------------
-        private async void adn()
+        private async void OpenSettings()
         {
             // Starts Settings_Clicked from a caller that cannot await it; the method returns as
             // soon as the first await yields.

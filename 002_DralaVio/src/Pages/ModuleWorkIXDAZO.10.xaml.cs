@@ -70,7 +70,7 @@ namespace DralaVio.Pages
                 objAttachment = lstAttachment[i];
                 if (objAttachment.DataChanged)
                 {
-                    // PBI-17763 - Preserve AttachmentId
+                    // Preserve AttachmentId
                     int intAttachmentId = objAttachment.AttachmentId;
 
                     objAttachment.ReferenceId = intWorkId;
@@ -84,14 +84,14 @@ namespace DralaVio.Pages
                     Boolean bSuccess = objModule.SaveDataAttachment(ref objAttachment);
                     if (!bSuccess)
                     {
-                        // PBI-17763 Retrieve the AttachmentId
+                        // Retrieve the AttachmentId
                         intAttachmentId = objAttachment.AttachmentId;
                         lstAttachment[i].AttachmentId = intAttachmentId;
 
                         intNumPhotos++;
                     }
 
-                    // VMR54 - 'photo-stamp' if required
+                    // 'photo-stamp' if required
                     if (Core.Modules.General.PhotoStamp)
                     {
                         Common.UserInterface.StampImageFile(objAttachment.FileName);
@@ -179,7 +179,7 @@ namespace DralaVio.Pages
                 }
             }
 
-            // VM56 Fix for comments changed being recorded in database when they're not
+            // Comments are taken from the editor only while the component details are shown.
             if (bShowComponentDetails)
             {
                 objData.Comments = edComments.Text;
