@@ -37,7 +37,7 @@ namespace DralaVio.Core
             // When no row matches, the object wraps a blank entity with Id 0 instead of failing.
             // Callers cannot tell a missing address from a new one except by checking Id. The
             // lookup runs twice when a row exists.
-            GarriTra<EntityAddress> objAccess = GarriTra<EntityAddress>.Create();
+            LifespanTableAccess<EntityAddress> objAccess = LifespanTableAccess<EntityAddress>.Create();
             if (objAccess.Get(intId) == null)
             {
                 mEntity = InitData();
@@ -52,7 +52,7 @@ namespace DralaVio.Core
         {
             // This follows the same fallback as the integer constructor: an unknown UPRN yields a
             // blank entity with Id 0.
-            GarriTra<EntityAddress> objAccess = GarriTra<EntityAddress>.Create();
+            LifespanTableAccess<EntityAddress> objAccess = LifespanTableAccess<EntityAddress>.Create();
             if (objAccess.Find(f => f.UPRN == strUPRN).FirstOrDefault() == null)
             {
                 mEntity = this.InitData();
@@ -260,7 +260,7 @@ namespace DralaVio.Core
                 Address4 = address4,
                 Postcode = postcode
             };
-            GarriTra<EntityAddress>.Create().Insert(newAddress);
+            LifespanTableAccess<EntityAddress>.Create().Insert(newAddress);
             return new Address(newAddress);
         }
 
@@ -283,12 +283,12 @@ namespace DralaVio.Core
         {
             // This always updates and never inserts, so a new address must be saved through
             // Save(connection) or SaveData first.
-            GarriTra<EntityAddress>.Create().Update(mEntity);
+            LifespanTableAccess<EntityAddress>.Create().Update(mEntity);
         }
 
         public override void Save(LifespanSharedConnection connection)
         {
-            GarriTra<EntityAddress> objAccess = GarriTra<EntityAddress>.Create(connection);
+            LifespanTableAccess<EntityAddress> objAccess = LifespanTableAccess<EntityAddress>.Create(connection);
             // Id 0 is taken to mean the row has never been stored. This relies on InitData and new
             // entities leaving Id at 0 until Insert assigns one.
             if (Id == 0)
@@ -319,7 +319,7 @@ namespace DralaVio.Core
 
         public bool LoadData(int intId)
         {
-            GarriTra<EntityAddress> objAccess = GarriTra<EntityAddress>.Create();
+            LifespanTableAccess<EntityAddress> objAccess = LifespanTableAccess<EntityAddress>.Create();
             // This returns false and resets the entity to blank data when the id is not found, so
             // earlier contents are discarded either way.
             bool blnCheck = objAccess.Get(intId) != null;
@@ -340,7 +340,7 @@ namespace DralaVio.Core
         /// </summary>
         public void SaveData()
         {
-            GarriTra<EntityAddress> objAccess = GarriTra<EntityAddress>.Create();
+            LifespanTableAccess<EntityAddress> objAccess = LifespanTableAccess<EntityAddress>.Create();
             // Unlike Save, this decides between insert and update by a database lookup rather than
             // by Id. Only the update path stamps ModifiedOn.
             if (objAccess.Get(mEntity.Id) == null)
@@ -362,7 +362,7 @@ namespace DralaVio.Core
         /// </summary>
         public void DeleteData()
         {
-            GarriTra<EntityAddress> objAccess = GarriTra<EntityAddress>.Create();
+            LifespanTableAccess<EntityAddress> objAccess = LifespanTableAccess<EntityAddress>.Create();
             // Deleting an address that is not stored is a silent no-op.
             if (objAccess.Get(mEntity.Id) != null)
             {

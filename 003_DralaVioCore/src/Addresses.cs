@@ -15,15 +15,15 @@ namespace DralaVio.Core
     /// </summary>
     public class Addresses
     {
-        private GarriTra<EntityPreEntry> objAccessPE;			// survey progress detection
-		private GarriTra<EntityTenantProfile> objAccessTP;	// survey progress detection
-		private GarriTra<EntityTenantChoiceKB> objAccessTCKB;	// survey progress detection
-		private GarriTra<EntityWhiteGoods> objAccessWG;		// survey progress detection
-		private GarriTra<EntityDisabledAdaptations> objAccessDA;	// survey progress detection
-		private GarriTra<EntityWorkIXDAZO> objAccessSOR;			// survey progress detection
-		private GarriTra<EntityPropertyInformationIXDAZO> objAccessSOR_PI;	// survey progress detection
-		private GarriTra<EntityAttachment> objAccessAttachment;	// survey progress detection
-		private GarriTra<EntityAppointment> objAccessAppt;	// survey progress detection
+        private LifespanTableAccess<EntityPreEntry> objAccessPE;			// survey progress detection
+		private LifespanTableAccess<EntityTenantProfile> objAccessTP;	// survey progress detection
+		private LifespanTableAccess<EntityTenantChoiceKB> objAccessTCKB;	// survey progress detection
+		private LifespanTableAccess<EntityWhiteGoods> objAccessWG;		// survey progress detection
+		private LifespanTableAccess<EntityDisabledAdaptations> objAccessDA;	// survey progress detection
+		private LifespanTableAccess<EntityWorkIXDAZO> objAccessSOR;			// survey progress detection
+		private LifespanTableAccess<EntityPropertyInformationIXDAZO> objAccessSOR_PI;	// survey progress detection
+		private LifespanTableAccess<EntityAttachment> objAccessAttachment;	// survey progress detection
+		private LifespanTableAccess<EntityAppointment> objAccessAppt;	// survey progress detection
 
         /// <summary>
         /// Created lazily on first access with no locking, so two threads reaching Current at once
@@ -50,7 +50,7 @@ namespace DralaVio.Core
             // select property
             EntityAddress objEA;
             Address obj = null;
-            GarriTra<EntityAddress> objAccess = GarriTra<EntityAddress>.Create();
+            LifespanTableAccess<EntityAddress> objAccess = LifespanTableAccess<EntityAddress>.Create();
 
             objEA = objAccess.Get(intPropertyId);
             objAccess.CloseConnection();
@@ -69,7 +69,7 @@ namespace DralaVio.Core
         /// </summary>
         public IList<Address> GetAll(string strCriteria = null)
         {
-            GarriTra<EntityAddress> objAccess = GarriTra<EntityAddress>.Create();
+            LifespanTableAccess<EntityAddress> objAccess = LifespanTableAccess<EntityAddress>.Create();
             List<Address> list = new List<Address>();
             // The Compute_* helpers read the accessor fields, so they must be created before the
             // loop and cleared by Compute_End afterwards.
@@ -233,16 +233,16 @@ namespace DralaVio.Core
         /// </summary>
         public IList<Address> GetForProject(LifespanSharedConnection connection, int projectId)
         {
-            GarriTra<EntityAddress> access = null;
+            LifespanTableAccess<EntityAddress> access = null;
             bool isCloseConnection = false;
 
             if (null != connection)
             {
-                access = GarriTra<EntityAddress>.Create(connection);
+                access = LifespanTableAccess<EntityAddress>.Create(connection);
             }
             else
             {
-                access = GarriTra<EntityAddress>.Create();
+                access = LifespanTableAccess<EntityAddress>.Create();
                 isCloseConnection = true;
             }
 
@@ -294,15 +294,15 @@ namespace DralaVio.Core
             // -------------------------
             // compute survey progress
             // -------------------------
-            objAccessPE = GarriTra<EntityPreEntry>.Create();			// survey progress detection
-			objAccessTP = GarriTra<EntityTenantProfile>.Create();	// survey progress detection
-			objAccessTCKB = GarriTra<EntityTenantChoiceKB>.Create();	// survey progress detection
-			objAccessWG = GarriTra<EntityWhiteGoods>.Create();		// survey progress detection
-			objAccessDA = GarriTra<EntityDisabledAdaptations>.Create();	// survey progress detection
-			objAccessSOR = GarriTra<EntityWorkIXDAZO>.Create();			// survey progress detection
-			objAccessSOR_PI = GarriTra<EntityPropertyInformationIXDAZO>.Create();	// survey progress detection
-			objAccessAttachment = GarriTra<EntityAttachment>.Create();	// survey progress detection
-			objAccessAppt = GarriTra<EntityAppointment>.Create();	// survey progress detection
+            objAccessPE = LifespanTableAccess<EntityPreEntry>.Create();			// survey progress detection
+			objAccessTP = LifespanTableAccess<EntityTenantProfile>.Create();	// survey progress detection
+			objAccessTCKB = LifespanTableAccess<EntityTenantChoiceKB>.Create();	// survey progress detection
+			objAccessWG = LifespanTableAccess<EntityWhiteGoods>.Create();		// survey progress detection
+			objAccessDA = LifespanTableAccess<EntityDisabledAdaptations>.Create();	// survey progress detection
+			objAccessSOR = LifespanTableAccess<EntityWorkIXDAZO>.Create();			// survey progress detection
+			objAccessSOR_PI = LifespanTableAccess<EntityPropertyInformationIXDAZO>.Create();	// survey progress detection
+			objAccessAttachment = LifespanTableAccess<EntityAttachment>.Create();	// survey progress detection
+			objAccessAppt = LifespanTableAccess<EntityAppointment>.Create();	// survey progress detection
         }
 
         /// <summary>

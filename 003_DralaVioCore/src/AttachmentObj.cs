@@ -85,7 +85,7 @@ namespace DralaVio.Core
 
         public Address GetAddress()
         {
-            GarriTra<EntityAddress> objAccess = GarriTra<EntityAddress>.Create();
+            LifespanTableAccess<EntityAddress> objAccess = LifespanTableAccess<EntityAddress>.Create();
             var address = new Address(objAccess.Get(mEntity.PropertyId));
             return address;
         }
@@ -122,7 +122,7 @@ namespace DralaVio.Core
         /// </summary>
         public override void Save()
         {
-            GarriTra<EntityAttachment> objAccess = GarriTra<EntityAttachment>.Create();
+            LifespanTableAccess<EntityAttachment> objAccess = LifespanTableAccess<EntityAttachment>.Create();
             // How do we determine if we are inserting or updating? ID will be 0 if the object wasn't constructed using the find method
             if (mEntity.AttachmentId > 0)
             {
@@ -137,7 +137,7 @@ namespace DralaVio.Core
 
         public override void Save(LifespanSharedConnection connection)
         {
-            GarriTra<EntityAttachment> objAccess = GarriTra<EntityAttachment>.Create(connection);
+            LifespanTableAccess<EntityAttachment> objAccess = LifespanTableAccess<EntityAttachment>.Create(connection);
             // How do we determine if we are inserting or updating? ID will be 0 if the object wasn't constructed using the find method
             if (mEntity.AttachmentId > 0)
             {

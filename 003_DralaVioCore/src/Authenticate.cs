@@ -121,7 +121,7 @@ namespace DralaVio.Core
         /// </summary>
         private EntityUser LoadUser(string username)
         {
-            var access = GarriTra<EntityUser>.Create();
+            var access = LifespanTableAccess<EntityUser>.Create();
             IList<EntityUser> users;
 
             users = access.Find(f => f.Username == username.ToLower());
@@ -141,7 +141,7 @@ namespace DralaVio.Core
         /// </summary>
         private void SaveUser(EntityUser user, bool isNew)
         {
-            GarriTra<EntityUser> access = GarriTra<EntityUser>.Create();
+            LifespanTableAccess<EntityUser> access = LifespanTableAccess<EntityUser>.Create();
 
             user.Username = user.Username.ToLower();
             user.LoginTime = DateTime.Now;

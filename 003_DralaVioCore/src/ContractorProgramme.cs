@@ -19,7 +19,7 @@ namespace DralaVio.Core
 
         public void ImportDates(LifespanSharedConnection connection, IList<TransferProgramme> dates)
         {
-            var apptAccess = GarriTra<EntityAppointment>.Create(connection);
+            var apptAccess = LifespanTableAccess<EntityAppointment>.Create(connection);
             var simpleAccess = LifespanSimpleDatabaseAccess.Create(connection);
 
             Dictionary<string, int> existingAddresses = simpleAccess.ReadIntoList<EntityAddress>(

@@ -36,8 +36,8 @@ namespace DralaVio.Core
         {
             // Both writers share the caller's connection, so planned works and their assign-to
             // lookup rows are changed together on it.
-            GarriTra<EntityPlannedWork> db = GarriTra<EntityPlannedWork>.Create(connection);
-            GarriTra<EntityLookupAssignToIXDAZO> assignsDb = GarriTra<EntityLookupAssignToIXDAZO>.Create(connection);
+            LifespanTableAccess<EntityPlannedWork> db = LifespanTableAccess<EntityPlannedWork>.Create(connection);
+            LifespanTableAccess<EntityLookupAssignToIXDAZO> assignsDb = LifespanTableAccess<EntityLookupAssignToIXDAZO>.Create(connection);
 
             /* Read all addresses for this project */
             Dictionary<string, Address> addresses = Addresses.Current.GetForProject(connection, ProjectId).ToDictionary(k => k.UPRN.ToLower(), v => v);

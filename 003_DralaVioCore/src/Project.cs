@@ -125,7 +125,7 @@ namespace DralaVio.Core
                 entity.ProjectId = PID;
                 entity.ProjectName = Name;
 
-                GarriTra<EntityLookupProjectIXDAZO> db = GarriTra<EntityLookupProjectIXDAZO>.Create(connection);
+                LifespanTableAccess<EntityLookupProjectIXDAZO> db = LifespanTableAccess<EntityLookupProjectIXDAZO>.Create(connection);
                 db.InsertOrReplace(entity);
 
                 IsDownloaded = true;

@@ -15,7 +15,7 @@ namespace DralaVio.Core
         /// </summary>
         public static ProjectCollection GetDownloaded()
         {
-            GarriTra<EntityLookupProjectIXDAZO> db = GarriTra<EntityLookupProjectIXDAZO>.Create();
+            LifespanTableAccess<EntityLookupProjectIXDAZO> db = LifespanTableAccess<EntityLookupProjectIXDAZO>.Create();
             IList<EntityLookupProjectIXDAZO> projects = db.GetAll();
             // The connection is closed before projects are built. LoadStatistics in each Project
             // then opens its own access.

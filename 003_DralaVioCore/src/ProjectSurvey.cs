@@ -78,8 +78,8 @@ namespace DralaVio.Core
             // With no connection supplied, a new access object is created. A supplied connection
             // lets the caller share it during an import.
             var connScript = (connection == null) ?
-                    GarriTra<EntityWorkIXDAZO>.Create() :
-                    GarriTra<EntityWorkIXDAZO>.Create(connection);
+                    LifespanTableAccess<EntityWorkIXDAZO>.Create() :
+                    LifespanTableAccess<EntityWorkIXDAZO>.Create(connection);
 
 
             short modeMin;
@@ -226,7 +226,7 @@ namespace DralaVio.Core
 
             #endregion
 
-            var esConn = GarriTra<EntityWorkIXDAZO>.Create(connection);
+            var esConn = LifespanTableAccess<EntityWorkIXDAZO>.Create(connection);
 
             foreach (var componentObj in surveys)
             {
@@ -299,7 +299,7 @@ namespace DralaVio.Core
 
             #endregion
 
-            var esConn = GarriTra<EntityWorkIXDAZO>.Create(connection);
+            var esConn = LifespanTableAccess<EntityWorkIXDAZO>.Create(connection);
 
             foreach (var componentObj in variations)
             {
@@ -683,7 +683,7 @@ namespace DralaVio.Core
                 // in-memory object keeps its old values.
                 entity.SyncQuantity = this.Quantity;
 
-                GarriTra<EntityWorkIXDAZO>.Create(connection).Update(entity);
+                LifespanTableAccess<EntityWorkIXDAZO>.Create(connection).Update(entity);
             }
         }
     }

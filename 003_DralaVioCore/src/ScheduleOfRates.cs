@@ -89,13 +89,13 @@ namespace DralaVio.Core
 
 		private void ClearClassifications(LifespanSharedConnection connection)
 		{
-			GarriTra<EntityLookupClassification1IXDAZO> access1 = GarriTra<EntityLookupClassification1IXDAZO>.Create(connection);
+			LifespanTableAccess<EntityLookupClassification1IXDAZO> access1 = LifespanTableAccess<EntityLookupClassification1IXDAZO>.Create(connection);
 			access1.Delete (d => d.ProjectId == ProjectId);
 
-			GarriTra<EntityLookupClassification2IXDAZO> access2 = GarriTra<EntityLookupClassification2IXDAZO>.Create(connection);
+			LifespanTableAccess<EntityLookupClassification2IXDAZO> access2 = LifespanTableAccess<EntityLookupClassification2IXDAZO>.Create(connection);
 			access2.Delete (d => d.ProjectId == ProjectId);
 
-			GarriTra<EntityLookupClassification3IXDAZO> access3 = GarriTra<EntityLookupClassification3IXDAZO>.Create(connection);
+			LifespanTableAccess<EntityLookupClassification3IXDAZO> access3 = LifespanTableAccess<EntityLookupClassification3IXDAZO>.Create(connection);
 			access3.Delete (d => d.ProjectId == ProjectId);
 		}
 
@@ -143,7 +143,7 @@ namespace DralaVio.Core
 
 			public void Save(LifespanSharedConnection connection)
 			{
-				GarriTra<EntityLookupRateIXDAZO> access = GarriTra<EntityLookupRateIXDAZO>.Create(connection);
+				LifespanTableAccess<EntityLookupRateIXDAZO> access = LifespanTableAccess<EntityLookupRateIXDAZO>.Create(connection);
 
 				EntityLookupRateIXDAZO entity = new EntityLookupRateIXDAZO();
 

@@ -42,7 +42,7 @@ namespace DralaVio.Core
 			SurveyName = surveyName;
 			UPRN = address.UPRN;
 
-			GarriTra <EntityPropertyInformationIXDAZO> access = GarriTra<EntityPropertyInformationIXDAZO>.Create();
+			LifespanTableAccess <EntityPropertyInformationIXDAZO> access = LifespanTableAccess<EntityPropertyInformationIXDAZO>.Create();
 			LifespanSimpleDatabaseAccess db = LifespanSimpleDatabaseAccess.Create();
 
 			this.mAnswers = access.Find (f => f.UPRN == address.UPRN && f.ProjectId == project.PID);
@@ -90,9 +90,9 @@ namespace DralaVio.Core
 
 		public void ImportLookupSurveys (Project project, LifespanSharedConnection connection, IList<TransferGenericSurveyQuestion> questions)
 		{
-			GarriTra <EntityLookupAttributeIXDAZO> accessA = GarriTra<EntityLookupAttributeIXDAZO>.Create(connection);
-			GarriTra <EntityLookupValueIXDAZO> accessV = GarriTra<EntityLookupValueIXDAZO>.Create(connection);
-			GarriTra <EntityLookupClassification1IXDAZO> accessC = GarriTra<EntityLookupClassification1IXDAZO>.Create(connection);
+			LifespanTableAccess <EntityLookupAttributeIXDAZO> accessA = LifespanTableAccess<EntityLookupAttributeIXDAZO>.Create(connection);
+			LifespanTableAccess <EntityLookupValueIXDAZO> accessV = LifespanTableAccess<EntityLookupValueIXDAZO>.Create(connection);
+			LifespanTableAccess <EntityLookupClassification1IXDAZO> accessC = LifespanTableAccess<EntityLookupClassification1IXDAZO>.Create(connection);
 
 			// Existing Classification1 values are cached so each new value is inserted only once,
 			// even when several questions share it.
@@ -178,7 +178,7 @@ namespace DralaVio.Core
 			}
 		}
 
-		private HashSet <string> Classifications (GarriTra <EntityLookupClassification1IXDAZO> access, int projectID)
+		private HashSet <string> Classifications (LifespanTableAccess <EntityLookupClassification1IXDAZO> access, int projectID)
 		{
 			HashSet <string> result = new HashSet <string>();
 

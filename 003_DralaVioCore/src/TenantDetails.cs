@@ -31,7 +31,7 @@ namespace DralaVio.Core
 
         public void ImportTenantDetails(LifespanSharedConnection connection, IList<TransferTenantDetail> details)
         {
-            GarriTra<EntityTenantDetail> tenantDetails = GarriTra<EntityTenantDetail>.Create(connection);
+            LifespanTableAccess<EntityTenantDetail> tenantDetails = LifespanTableAccess<EntityTenantDetail>.Create(connection);
 
             Dictionary<string, Address> currentAddresses = Addresses.Current.GetForProject(connection, ProjectId).ToDictionary(k => k.UPRN.ToLower(), v => v);
             IDictionary<int, EntityTenantDetail> dbContent = GetAll(connection);
@@ -81,7 +81,7 @@ namespace DralaVio.Core
 
         private IDictionary<int, EntityTenantDetail> GetAll(LifespanSharedConnection connection)
         {
-            return GarriTra<EntityTenantDetail>.Create(connection).GetAll().ToDictionary(k => k.AddressId, v => v);
+            return LifespanTableAccess<EntityTenantDetail>.Create(connection).GetAll().ToDictionary(k => k.AddressId, v => v);
         }
         #endregion Public Methods
     }

@@ -119,7 +119,7 @@ namespace DralaVio.Core
 		private void LoadFromId(int id)
 		{
 
-            GarriTra<EntityUser> access = GarriTra<EntityUser>.Create();
+            LifespanTableAccess<EntityUser> access = LifespanTableAccess<EntityUser>.Create();
 		    EntityUser currentUser = access.Get(id);
             if(currentUser != null)
                 {
@@ -141,7 +141,7 @@ namespace DralaVio.Core
         {
             List<string> permissions = new List<string>();
 
-            GarriTra<EntityModules> db = GarriTra<EntityModules>.Create();
+            LifespanTableAccess<EntityModules> db = LifespanTableAccess<EntityModules>.Create();
             IList<EntityModules> modules = db.Find(f => f.UserId == this.Id);
             permissions.AddRange(modules.Select(s => s.Module.ToLower()));
 
@@ -153,7 +153,7 @@ namespace DralaVio.Core
         /// </summary>
         public void ApplyModules(params string[] modules)
         {
-            GarriTra<EntityModules> db = GarriTra<EntityModules>.Create();
+            LifespanTableAccess<EntityModules> db = LifespanTableAccess<EntityModules>.Create();
 
             db.Delete(d => d.UserId == this.Id);
 

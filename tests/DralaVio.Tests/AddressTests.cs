@@ -114,7 +114,7 @@ namespace DralaVio.Tests
             int id = Id(DW53);
             string file = Path.Combine(d.Root, "roof.png");
             using (var bmp = new SKBitmap(40, 30)) File.WriteAllBytes(file, SKImage.FromBitmap(bmp).Encode().ToArray());
-            var photos = GarriTra<EntityAttachment>.Create();
+            var photos = LifespanTableAccess<EntityAttachment>.Create();
             photos.Insert(new EntityAttachment { PropertyId = id, FileName = file, Description = "Roof", AttachmentType = "Project - Building Components" });
             photos.Insert(new EntityAttachment { PropertyId = id, FileName = file + ".gone", Description = "Boiler", AttachmentType = "Project - White Goods" });
             d.Run("row " + d.N(DW53));
@@ -166,17 +166,17 @@ namespace DralaVio.Tests
             Appointment(d, DW53, "Update the Appointment Details");
             d.Run("date " + Kind(d, "date") + " 2024-06-03", "tap " + d.N("Am"), "answer PM", "type " + d.N("\"0\"") + " 3", "toggle " + Kind(d, "switch"), "tap " + d.N("Save"));
             int dw53 = Id(DW53), dw55 = Id(DW55);
-            var a = GarriTra<EntityAppointment>.Create().Find(x => x.PropertyId == dw53).Single();
+            var a = LifespanTableAccess<EntityAppointment>.Create().Find(x => x.PropertyId == dw53).Single();
             Assert.Equal((new DateTime(2024, 6, 3), "PM", 3, true), (a.AppointmentDate, a.AmPm, a.AmPmNumber, a.Visited));
             Assert.EndsWith("Mon, 03/06/2024, PM (3) | Visited (selected)", Rows(d)[0]);
             Appointment(d, DW55, "Update the Appointment Details");
             d.Run("tap " + d.N("Save"));
             Assert.StartsWith("IMPORTANT", ((AlertArguments)d.Host.Dialogs.Single()).Message);
             d.Run("answer OK", "tap " + d.N("(NOT RECORDED)"), "answer AM", "type " + d.N("\"0\"") + " 2", "tap " + d.N("Save"));
-            Assert.Equal(("AM", 2), GarriTra<EntityAppointment>.Create().Find(x => x.PropertyId == dw55).Select(x => (x.AmPm, x.AmPmNumber)).Single());
+            Assert.Equal(("AM", 2), LifespanTableAccess<EntityAppointment>.Create().Find(x => x.PropertyId == dw55).Select(x => (x.AmPm, x.AmPmNumber)).Single());
             Appointment(d, DW55, "Delete the Appointment Details");
             d.Run("answer Yes");
-            Assert.Equal(new[] { dw53, Id(KX1) }, GarriTra<EntityAppointment>.Create().GetAll().Select(x => x.PropertyId).OrderBy(x => x));
+            Assert.Equal(new[] { dw53, Id(KX1) }, LifespanTableAccess<EntityAppointment>.Create().GetAll().Select(x => x.PropertyId).OrderBy(x => x));
             Assert.EndsWith("(NOT SCHEDULED) (selected)", Rows(d)[1]);
         }
 
@@ -208,21 +208,21 @@ namespace DralaVio.Tests
             Filter(d, "Show the Property Summary Details");          // before any property is opened
             d.Run("tap " + d.N("Property Details"), "answer Create a New Property");
             d.Run("tap " + d.N("Save"), "answer OK");
-            Assert.Equal(4, GarriTra<EntityAddress>.Create().Count("Address", "ProjectId = 101"));
+            Assert.Equal(4, LifespanTableAccess<EntityAddress>.Create().Count("Address", "ProjectId = 101"));
             Type(d, "*Unique Property", "NEW-1"); Type(d, "*Address Line (1)", "9 Pine Close"); Type(d, "Address Line (3)", "Westfield");
             Type(d, "*Postcode", "WF1 1AA"); Type(d, "*Consultant", "Cara Bell"); Type(d, "*Surveyor's", "Dan Frost");
             d.Run("tap " + d.N("(NOT RECORDED)"), "answer Full Survey", "tap " + d.N("Save"));
             Assert.Equal("NEW-1 | 9 Pine Close, Westfield, WF1 1AA", Rows(d)[4]);
             int id = Id("NEW-1");
             Assert.Equal(new[] { DateTime.Today.ToString("dd/MM/yyyy"), "Cara Bell", "Dan Frost" }, Attributes(id).Values);
-            Assert.Equal(1, GarriTra<EntityPropertyLocation>.Create().Find(p => p.Property_Id == id).Single().Location_Id);
+            Assert.Equal(1, LifespanTableAccess<EntityPropertyLocation>.Create().Find(p => p.Property_Id == id).Single().Location_Id);
             d.Run("row " + d.N("NEW-1"), "tap 1", "tap " + d.N("Property Details"), "answer Edit the Selected Property");
             Type(d, "*Address Line (1)", "11 Pine Close"); Type(d, "*Surveyor's", "Eve Stone");
             d.Run("tap " + d.N("Full Survey"), "answer Sample Survey", "tap " + d.N("Save"));
             Filter(d, "FILTER BY : ALL Addresses");
             Assert.Equal("NEW-1 | 11 Pine Close, Westfield, WF1 1AA", Rows(d)[4]);
             Assert.Equal("Eve Stone", Attributes(id)["Surveyor Name"]);
-            Assert.Equal(3, GarriTra<EntityPropertyLocation>.Create().Find(p => p.Property_Id == id).Single().Location_Id);
+            Assert.Equal(3, LifespanTableAccess<EntityPropertyLocation>.Create().Find(p => p.Property_Id == id).Single().Location_Id);
         }
 
         [Fact]
@@ -233,11 +233,11 @@ namespace DralaVio.Tests
             d.Run("row " + d.N(DW53), "tap 1", "tap " + d.N("Property Details"), "answer Delete the Selected Property", "answer Yes");
             Assert.Equal(new[] { DW55, KX1, KX2 }, Uprns(d));
             Assert.False(File.Exists(file));
-            Assert.Equal(new[] { Id(DW55) }, GarriTra<EntityPropertyAttribute>.Create().GetAll().Select(p => p.PropertyId));
-            Assert.Equal(new[] { 13 }, GarriTra<EntityWork>.Create().GetAll().Select(w => w.RateId));
-            Assert.Equal(new[] { Id(DW55) }, GarriTra<EntityPropertyLocation>.Create().GetAll().Select(p => p.Property_Id));
-            Assert.Empty(GarriTra<EntityAttachment>.Create().GetAll());
-            Assert.Equal(new[] { Id(KX1) }, GarriTra<EntityAppointment>.Create().GetAll().Select(a => a.PropertyId));
+            Assert.Equal(new[] { Id(DW55) }, LifespanTableAccess<EntityPropertyAttribute>.Create().GetAll().Select(p => p.PropertyId));
+            Assert.Equal(new[] { 13 }, LifespanTableAccess<EntityWork>.Create().GetAll().Select(w => w.RateId));
+            Assert.Equal(new[] { Id(DW55) }, LifespanTableAccess<EntityPropertyLocation>.Create().GetAll().Select(p => p.Property_Id));
+            Assert.Empty(LifespanTableAccess<EntityAttachment>.Create().GetAll());
+            Assert.Equal(new[] { Id(KX1) }, LifespanTableAccess<EntityAppointment>.Create().GetAll().Select(a => a.PropertyId));
         }
 
         [Fact]
@@ -250,10 +250,10 @@ namespace DralaVio.Tests
             Assert.Equal("You MUST Select at Least One Module Before Proceeding.", ((AlertArguments)d.Host.Dialogs.Single()).Message);
             d.Run("answer OK", "toggle " + (d.N("(Select All)") - 1), "tap " + d.N("Delete"), "answer Yes", "answer OK");
             Assert.IsType<Main_Master>(d.Host.CurrentPage);
-            Assert.Equal(new[] { Id(DW55) }, GarriTra<EntityPropertyAttribute>.Create().GetAll().Select(p => p.PropertyId));
-            Assert.Equal(new[] { 13 }, GarriTra<EntityWork>.Create().GetAll().Select(w => w.RateId));
+            Assert.Equal(new[] { Id(DW55) }, LifespanTableAccess<EntityPropertyAttribute>.Create().GetAll().Select(p => p.PropertyId));
+            Assert.Equal(new[] { 13 }, LifespanTableAccess<EntityWork>.Create().GetAll().Select(w => w.RateId));
             Assert.True(File.Exists(file));
-            Assert.Equal(2, GarriTra<EntityPropertyLocation>.Create().GetAll().Count);
+            Assert.Equal(2, LifespanTableAccess<EntityPropertyLocation>.Create().GetAll().Count);
         }
 
         [Fact]
@@ -264,8 +264,8 @@ namespace DralaVio.Tests
             d.Run("row " + d.N(DW53), "tap 1", "tap " + d.N("Property Details"), "answer Copy the Selected Property");
             d.Run("toggle " + (d.N("Attributes :") + 1));
             d.Run("toggle " + (d.N(DW55) + 1), "toggle " + (d.N(KX1) + 1), "tap " + d.N("Save"), "answer Yes", "answer OK");
-            var pa = GarriTra<EntityPropertyAttribute>.Create().GetAll();
-            var works = GarriTra<EntityWork>.Create().GetAll();
+            var pa = LifespanTableAccess<EntityPropertyAttribute>.Create().GetAll();
+            var works = LifespanTableAccess<EntityWork>.Create().GetAll();
             string Of(int property) => string.Join(",", pa.Where(p => p.PropertyId == property).OrderBy(p => p.AttributeId)
                 .Select(p => p.AttributeId + "=" + p.Value + string.Concat(works.Where(w => w.PropertyAttributeId == p.Id).Select(w => "/" + w.RateId + "x" + w.Quantity))));
             Assert.Equal("3=Dan Frost,6=Slate/11x40,7=Oak/12x1", Of(Id(DW53)));
@@ -273,7 +273,7 @@ namespace DralaVio.Tests
             Assert.Equal("5=" + DW53 + ",6=Slate/11x40", Of(Id(KX1)));
             Assert.Empty(pa.Where(p => p.PropertyId == Id(KX2)));
             Assert.Equal(4, works.Count);
-            Assert.Equal(new[] { (1, 1), (2, 2), (3, 2) }, GarriTra<EntityPropertyLocation>.Create().GetAll().Select(p => (p.Property_Id, p.Location_Id)).OrderBy(p => p));
+            Assert.Equal(new[] { (1, 1), (2, 2), (3, 2) }, LifespanTableAccess<EntityPropertyLocation>.Create().GetAll().Select(p => (p.Property_Id, p.Location_Id)).OrderBy(p => p));
         }
 
         // Signs in, downloads "Kitchens 2024" through the Sync page and returns to the address list.
@@ -306,29 +306,29 @@ namespace DralaVio.Tests
         // photo file; DW55: its own roof attribute and work and another survey type.
         static string SeedModules(Device d)
         {
-            GarriTra<EntityLookupAttribute>.Create().Insert(new EntityLookupAttribute { Id = 6, Name = "Roof Covering", IsCloneable = true, IsMobile = true });
-            GarriTra<EntityLookupAttribute>.Create().Insert(new EntityLookupAttribute { Id = 7, Name = "Kitchen Units", IsMobile = true });
+            LifespanTableAccess<EntityLookupAttribute>.Create().Insert(new EntityLookupAttribute { Id = 6, Name = "Roof Covering", IsCloneable = true, IsMobile = true });
+            LifespanTableAccess<EntityLookupAttribute>.Create().Insert(new EntityLookupAttribute { Id = 7, Name = "Kitchen Units", IsMobile = true });
             int p1 = Id(DW53), p2 = Id(DW55);
             foreach (var (property, attribute, value, rate, quantity) in new[] { (p1, 6, "Slate", 11, 40), (p1, 7, "Oak", 12, 1), (p1, 3, "Dan Frost", 0, 0), (p2, 6, "Tile", 13, 5) })
             {
                 var pa = new EntityPropertyAttribute { PropertyId = property, AttributeId = attribute, Location = attribute == 6 ? "Main Roof" : "", Value = value };
-                GarriTra<EntityPropertyAttribute>.Create().Insert(pa);
-                if (rate > 0) GarriTra<EntityWork>.Create().Insert(new EntityWork { RateId = rate, PropertyAttributeId = pa.Id, Quantity = quantity });
+                LifespanTableAccess<EntityPropertyAttribute>.Create().Insert(pa);
+                if (rate > 0) LifespanTableAccess<EntityWork>.Create().Insert(new EntityWork { RateId = rate, PropertyAttributeId = pa.Id, Quantity = quantity });
             }
-            GarriTra<EntityPropertyLocation>.Create().Insert(new EntityPropertyLocation { Property_Id = p1, Location_Id = 1 });
-            GarriTra<EntityPropertyLocation>.Create().Insert(new EntityPropertyLocation { Property_Id = p2, Location_Id = 3 });
+            LifespanTableAccess<EntityPropertyLocation>.Create().Insert(new EntityPropertyLocation { Property_Id = p1, Location_Id = 1 });
+            LifespanTableAccess<EntityPropertyLocation>.Create().Insert(new EntityPropertyLocation { Property_Id = p2, Location_Id = 3 });
             string file = Path.Combine(d.Root, "p1.jpg");
             File.WriteAllBytes(file, new byte[] { 1 });
-            GarriTra<EntityAttachment>.Create().Insert(new EntityAttachment { PropertyId = p1, FileName = file, AttachmentType = "Project - Building Components" });
+            LifespanTableAccess<EntityAttachment>.Create().Insert(new EntityAttachment { PropertyId = p1, FileName = file, AttachmentType = "Project - Building Components" });
             return file;
         }
 
-        static int Id(string uprn) => GarriTra<EntityAddress>.Create().Find(a => a.UPRN == uprn).Single().Id;
+        static int Id(string uprn) => LifespanTableAccess<EntityAddress>.Create().Find(a => a.UPRN == uprn).Single().Id;
 
         static Dictionary<string, string> Attributes(int property)
         {
-            var names = GarriTra<EntityLookupAttribute>.Create().GetAll().ToDictionary(a => a.Id, a => a.Name);
-            return GarriTra<EntityPropertyAttribute>.Create().Find(p => p.PropertyId == property).OrderBy(p => p.AttributeId).ToDictionary(p => names[p.AttributeId], p => p.Value);
+            var names = LifespanTableAccess<EntityLookupAttribute>.Create().GetAll().ToDictionary(a => a.Id, a => a.Name);
+            return LifespanTableAccess<EntityPropertyAttribute>.Create().Find(p => p.PropertyId == property).OrderBy(p => p.AttributeId).ToDictionary(p => names[p.AttributeId], p => p.Value);
         }
 
         static string[] Rows(Device d) => d.Host.Items.Where(i => i.Kind == "row").Select(i => i.Text).ToArray();

@@ -116,7 +116,7 @@ namespace DralaVio.Tests
             Assert.Equal(("2021-06-01", "2 years", "None"), (d.Host.Items.Single(i => i.Kind == "date").Text, Text(d, "*Warranty Period:"), Text(d, "*Extended Warranty:")));
             Assert.Equal(new[] { "picture (tap)", "picture (tap)", "none (tap)" }, d.Host.Items.Where(i => i.Kind == "image").Select(i => i.Text));
             int id = Id(KX2);
-            var photos = GarriTra<EntityAttachment>.Create().Find(a => a.PropertyId == id);
+            var photos = LifespanTableAccess<EntityAttachment>.Create().Find(a => a.PropertyId == id);
             Assert.Equal(new[] { "Cooker (1)", "Cooker (2)" }, photos.Select(a => a.Description));
             Assert.All(photos, a => Assert.Equal(("Project - White Goods", SKEncodedImageFormat.Jpeg), (a.AttachmentType, SKCodec.Create(a.FileName).EncodedFormat)));
             d.Run("tap " + B(d, "Part 3"));
@@ -302,8 +302,8 @@ namespace DralaVio.Tests
         }
 
         static T Row<T>(string uprn) where T : EntityBase, new() =>
-            GarriTra<T>.Create().GetAll().Single(r => (int)typeof(T).GetProperty("PropertyId").GetValue(r) == Id(uprn));
-        static int Id(string uprn) => GarriTra<EntityAddress>.Create().Find(a => a.UPRN == uprn).Single().Id;
+            LifespanTableAccess<T>.Create().GetAll().Single(r => (int)typeof(T).GetProperty("PropertyId").GetValue(r) == Id(uprn));
+        static int Id(string uprn) => LifespanTableAccess<EntityAddress>.Create().Find(a => a.UPRN == uprn).Single().Id;
         static int B(Device d, string text) => d.Host.Items.First(i => i.Kind == "button" && i.Text == text).Number;
         static int L(Device d, string text) => d.Host.Items.First(i => i.Text == text + " (tap)").Number;
         static int Kind(Device d, string kind) => d.Host.Items.First(i => i.Kind == kind).Number;

@@ -123,7 +123,7 @@ namespace DralaVio.Tests
             Do(d, "toggle " + Switch(d), "tap {Save}");
             Assert.Contains("You MUST Complete ALL the Highlighted Fields", d.Screen);
             Do(d, "answer OK", "type {Signed By :+1} Joy Park", "date {Signed Date :+1} 2024-05-06", "sign {blank}", "tap {Save}");
-            var address = GarriTra<Access.Entities.EntityAddress>.Create().Find(a => a.UPRN == "DW|00311|00053").Single();
+            var address = LifespanTableAccess<Access.Entities.EntityAddress>.Create().Find(a => a.UPRN == "DW|00311|00053").Single();
             Assert.True(address.WorkAuthorised);
             Assert.Equal(("Joy Park", new DateTime(2024, 5, 6)), (address.WorkAuthorisedSignedBy, address.WorkAuthorisedSignedDate));
             Assert.EndsWith("/WorkAuthorisedSignature_DW|00311|00053.png", address.WorkAuthorisedSignatureFilename);

@@ -25,12 +25,12 @@ namespace DralaVio.Tests
             SignIn(d, "surveyor", "surveyor1");
             Assert.Contains("Your Login was Successful.", Alerts(d));
             Assert.IsType<MainPage>(((NavigationPage)XApplication.Current.MainPage).CurrentPage);
-            var user = GarriTra<EntityUser>.Create().Find(u => u.Username == "surveyor").Single();
+            var user = LifespanTableAccess<EntityUser>.Create().Find(u => u.Username == "surveyor").Single();
             var served = JsonNode.Parse(File.ReadAllText(Path.Combine(d.Root, "api.json")))["Users"].AsArray().First(u => (string)u["Username"] == "surveyor");
             Assert.Equal(("Sam", "Ward", "Northgate Homes"), (user.Forename, user.Surname, user.CompanyName));
             Assert.Equal((string)served["AccessToken"], user.AccessToken);
             Assert.Equal((string)served["PasswordHash"], user.PasswordHash);
-            var modules = GarriTra<EntityModules>.Create().Find(m => m.UserId == user.Id).Select(m => m.Module);
+            var modules = LifespanTableAccess<EntityModules>.Create().Find(m => m.UserId == user.Id).Select(m => m.Module);
             Assert.Equal(served["Modules"].AsArray().Select(m => (string)m).OrderBy(m => m), modules.OrderBy(m => m));
         }
 
@@ -46,7 +46,7 @@ namespace DralaVio.Tests
             Assert.Equal(new[] { reason }, Alerts(d));
             Assert.IsType<LoginPage>(d.Host.CurrentPage);
             Assert.Equal("\"\" ((Password is Required))", d.Host.Items.Single(i => i.Kind == "entry" && i.Text.Contains("Password")).Text);
-            Assert.Empty(GarriTra<EntityUser>.Create().Find(u => u.Username == "surveyor"));
+            Assert.Empty(LifespanTableAccess<EntityUser>.Create().Find(u => u.Username == "surveyor"));
         }
 
         [Fact]
@@ -149,7 +149,7 @@ namespace DralaVio.Tests
             d.Boot();
             var auth = new Authenticate();
             Assert.Equal(signedIn, Task.Run(() => auth.AuthenticateUser(user, password)).Result);
-            Assert.Equal(signedIn ? GarriTra<EntityUser>.Create().Find(u => u.Username == "surveyor").Single().Id : 0, auth.UserId);
+            Assert.Equal(signedIn ? LifespanTableAccess<EntityUser>.Create().Find(u => u.Username == "surveyor").Single().Id : 0, auth.UserId);
             Assert.Contains("Connection refused", auth.FailedToAuthenticateReason);
         }
 

@@ -176,7 +176,7 @@ namespace DralaVio.Tests
         public void UploadSendsEachStageStatusToItsEndpointAndMarksSkippedOnesUploaded()
         {
             using var d = Downloaded();
-            var work = GarriTra<EntityWorkIXDAZO>.Create();
+            var work = LifespanTableAccess<EntityWorkIXDAZO>.Create();
             foreach (short s in new short[] { 101, 201, 203, 301, 303, 401, 402, 403, 404 })
                 work.Insert(new EntityWorkIXDAZO { ProjectId = 101, UPRN = "kx-2002", ComponentId = "C" + s, AssignTo = "Kitchen", Status = s, Quantity = 2, AdjustedQuantity = 3, ModifiedOn = DateTime.Now });
             SyncSelected(d, "Kitchens 2024");
@@ -258,7 +258,7 @@ namespace DralaVio.Tests
             db.Execute("UPDATE WorkIXDAZO SET Quantity = 5, ModifiedOn = " + now + " WHERE ComponentId = 'KT202'");
             db.Execute("UPDATE WorkIXDAZO SET Status = 402, ModifiedOn = " + now + " WHERE ComponentId = 'EX101'");
             db.Execute("UPDATE WhiteGoods SET TenantTelephone = '07700 900111', ModifiedOn = " + now);
-            GarriTra<EntityAttachment>.Create().Insert(new EntityAttachment { PropertyId = db.ReadValue<int>("SELECT Id FROM Address WHERE UPRN = 'kx-2002'"),
+            LifespanTableAccess<EntityAttachment>.Create().Insert(new EntityAttachment { PropertyId = db.ReadValue<int>("SELECT Id FROM Address WHERE UPRN = 'kx-2002'"),
                 FileName = photo, Description = "Worktop", AttachmentType = "Project - Building Components", CreatedOn = DateTime.Now });
         }
 

@@ -413,7 +413,7 @@ namespace DralaVio.Pages
         {   
             // Returns 0 when no lookup attribute has this name. If several share the name, the
             // first one is used.
-            GarriTra<EntityLookupAttribute> dbLookupAttribute = GarriTra<EntityLookupAttribute>.Create();
+            LifespanTableAccess<EntityLookupAttribute> dbLookupAttribute = LifespanTableAccess<EntityLookupAttribute>.Create();
 
             int intAttributeId = 0;
             IList<EntityLookupAttribute> lstList;
@@ -451,8 +451,8 @@ namespace DralaVio.Pages
         /// </summary>
         private EntityPropertyAttribute FindPropertyAttribute(string strAttributeName)
         {   
-            GarriTra<EntityLookupAttribute> dbLookupAttribute = GarriTra<EntityLookupAttribute>.Create();
-            GarriTra<EntityPropertyAttribute> dbPropertyAttribute = GarriTra<EntityPropertyAttribute>.Create();
+            LifespanTableAccess<EntityLookupAttribute> dbLookupAttribute = LifespanTableAccess<EntityLookupAttribute>.Create();
+            LifespanTableAccess<EntityPropertyAttribute> dbPropertyAttribute = LifespanTableAccess<EntityPropertyAttribute>.Create();
 
             int intAttributeId;            
             int intPropertyId = objModule.Id;    
@@ -488,7 +488,7 @@ namespace DralaVio.Pages
             // this check.
             if (strValue != "" && strValue != "(NOT RECORDED)")
             {
-                GarriTra<EntityPropertyAttribute> dbPropertyAttribute = GarriTra<EntityPropertyAttribute>.Create();
+                LifespanTableAccess<EntityPropertyAttribute> dbPropertyAttribute = LifespanTableAccess<EntityPropertyAttribute>.Create();
 
                 EntityPropertyAttribute objItem = new EntityPropertyAttribute();
 
@@ -530,7 +530,7 @@ namespace DralaVio.Pages
         }
         private bool FindPropertyLocation(string strGroupName, ref string strLocation, ref int intPropertyLocationId)
         {
-            GarriTra<EntityPropertyLocation> dbPropertyLocation = GarriTra<EntityPropertyLocation>.Create();
+            LifespanTableAccess<EntityPropertyLocation> dbPropertyLocation = LifespanTableAccess<EntityPropertyLocation>.Create();
 
             int intPropertyId = objModule.Id;
 
@@ -585,7 +585,7 @@ namespace DralaVio.Pages
             // type was chosen, so nothing is written.
             if (strLocation != "" && strLocation != "(NOT RECORDED)")
             {
-                GarriTra<EntityPropertyLocation> dbPropertyLocation = GarriTra<EntityPropertyLocation>.Create();
+                LifespanTableAccess<EntityPropertyLocation> dbPropertyLocation = LifespanTableAccess<EntityPropertyLocation>.Create();
 
                 IList<EntityPropertyLocation> lstList = null;
                 EntityPropertyLocation objItem = null;
@@ -648,8 +648,8 @@ namespace DralaVio.Pages
         #region -----[ Methods: Locations ]-----
         private IList<EntityLocation> FindLocations(string strGroupName)
         {
-            GarriTra<EntityLocationGroup> dbLocationGroup = GarriTra<EntityLocationGroup>.Create();
-            GarriTra<EntityLocation> dbLocation = GarriTra<EntityLocation>.Create();
+            LifespanTableAccess<EntityLocationGroup> dbLocationGroup = LifespanTableAccess<EntityLocationGroup>.Create();
+            LifespanTableAccess<EntityLocation> dbLocation = LifespanTableAccess<EntityLocation>.Create();
 
             IList<EntityLocationGroup> lstListGroup;
             IList<EntityLocation> lstList = null;

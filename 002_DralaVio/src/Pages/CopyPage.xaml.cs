@@ -533,8 +533,8 @@ namespace DralaVio.Pages
 
                         //----------
 
-                        var objLookupAttributeAccess = Access.GarriTra<EntityLookupAttribute>.Create();
-                        var objPropertyAttributeAccess = Access.GarriTra<EntityPropertyAttribute>.Create();
+                        var objLookupAttributeAccess = Access.LifespanTableAccess<EntityLookupAttribute>.Create();
+                        var objPropertyAttributeAccess = Access.LifespanTableAccess<EntityPropertyAttribute>.Create();
 
                         string strWhere = "Name = " + Core.Modules.General.sqlText("Cloned From");
                         var objLocations = objLookupAttributeAccess.Select("LookupAttribute", strWhere);
@@ -571,7 +571,7 @@ namespace DralaVio.Pages
                         {
                             var objSourceRecords = objPropertyAttributeAccess.Find(f => (f.PropertyId == intPropertyId_Source));
 
-                            var objJobAccess = Access.GarriTra<EntityWork>.Create();
+                            var objJobAccess = Access.LifespanTableAccess<EntityWork>.Create();
                             foreach (EntityPropertyAttribute objSourcePA in objSourceRecords)
                             {
                                 bool bCopyTo = false;
@@ -675,7 +675,7 @@ namespace DralaVio.Pages
         /// </summary>
         private bool FindSurveyType(int intPropertyId, ref int intPropertyLocationId)
         {
-            var db = Access.GarriTra<EntityPropertyLocation>.Create();
+            var db = Access.LifespanTableAccess<EntityPropertyLocation>.Create();
 
             bool bReturn = false;
             // Reset up front, so a caller's previous value never survives a miss.
@@ -705,7 +705,7 @@ namespace DralaVio.Pages
             bool bExists = false;
             bool bReturn = false;
 
-            var objDbAccess = Access.GarriTra<EntityPropertyLocation>.Create();
+            var objDbAccess = Access.LifespanTableAccess<EntityPropertyLocation>.Create();
 
             IList<EntityPropertyLocation> objRecords = null;
             EntityPropertyLocation objItem = null;
@@ -761,8 +761,8 @@ namespace DralaVio.Pages
         {
             EntityLocationGroup objItemLocationGroup;
 
-            var objGroupAccess = Access.GarriTra<EntityLocationGroup>.Create();
-            var objLocationAccess = Access.GarriTra<EntityLocation>.Create();
+            var objGroupAccess = Access.LifespanTableAccess<EntityLocationGroup>.Create();
+            var objLocationAccess = Access.LifespanTableAccess<EntityLocation>.Create();
 
             var objRecords = objGroupAccess.Find(f => (f.Name == "Survey Type")).OrderBy(o => o.Name).ToList();
             IList<EntityLocation> objLocationRecords = null;
@@ -828,7 +828,7 @@ namespace DralaVio.Pages
 
             if (swCopyPA.IsToggled)
             {
-                var db = Access.GarriTra<EntityLookupAttribute>.Create();
+                var db = Access.LifespanTableAccess<EntityLookupAttribute>.Create();
                 // Counts every lookup attribute flagged cloneable, independent of the source
                 // property.
                 intRecordCount = db.Count("LookupAttribute", "IsCloneable = 1");

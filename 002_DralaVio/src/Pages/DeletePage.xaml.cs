@@ -483,8 +483,8 @@ namespace DralaVio.Pages
 
 				if (swDeletePA.IsToggled == true)
 				{
-					GarriTra<EntityPropertyAttribute> objCdaPropertyAttribute = GarriTra<EntityPropertyAttribute>.Create();
-					GarriTra<EntityWork> objCdaWork = GarriTra<EntityWork>.Create();
+					LifespanTableAccess<EntityPropertyAttribute> objCdaPropertyAttribute = LifespanTableAccess<EntityPropertyAttribute>.Create();
+					LifespanTableAccess<EntityWork> objCdaWork = LifespanTableAccess<EntityWork>.Create();
 
 					// The attribute list must be read before the bulk delete at the end of this
 					// block. Once the PropertyAttribute rows are gone, their Ids can no longer be
@@ -509,7 +509,7 @@ namespace DralaVio.Pages
 				//
 				if (swDeletePhotos.IsToggled == true)
 				{
-					GarriTra<EntityAttachment> objCdaAttachment = GarriTra<EntityAttachment>.Create();
+					LifespanTableAccess<EntityAttachment> objCdaAttachment = LifespanTableAccess<EntityAttachment>.Create();
 
 					// File names are read from the attachment records before those records are
 					// deleted. After that, the stored files could no longer be found.

@@ -1590,7 +1590,7 @@ namespace DralaVio.Pages
 			// ==========================================================================
 			// COMMON - Show ALL Property Information, PREV, NEXT, etc.
 			// ==========================================================================
-			var objQuanoLin     = GarriTra<EntityAddress>.Create();
+			var objQuanoLin     = LifespanTableAccess<EntityAddress>.Create();
 			var objProperty           = objQuanoLin.Get(intPropertyId);
 			
 			// If the property record is not found, the address labels keep their earlier text and
@@ -1610,7 +1610,7 @@ namespace DralaVio.Pages
 			// -------------------------
 			// PRE ENTRY
 			// -------------------------
-			var objQuanoLin_PreEntry   = GarriTra<EntityPreEntry>.Create();
+			var objQuanoLin_PreEntry   = LifespanTableAccess<EntityPreEntry>.Create();
 			intCount                         = objQuanoLin_PreEntry.Count("PreEntry",strWhere);
 			
 			if (intCount > 0)
@@ -1621,7 +1621,7 @@ namespace DralaVio.Pages
 			// -------------------------
 			// TENANT PROFILE
 			// -------------------------
-			var objQuanoLin_TenantProfile   = GarriTra<EntityTenantProfile>.Create();
+			var objQuanoLin_TenantProfile   = LifespanTableAccess<EntityTenantProfile>.Create();
 			intCount                              = objQuanoLin_TenantProfile.Count("TenantDetails",strWhere);
 			
 			if (intCount > 0)
@@ -1643,7 +1643,7 @@ namespace DralaVio.Pages
 			// ----------------------------
 			// WHITE GOODS
 			// ----------------------------
-			var objQuanoLin_WhiteGoods      = GarriTra<EntityWhiteGoods>.Create();
+			var objQuanoLin_WhiteGoods      = LifespanTableAccess<EntityWhiteGoods>.Create();
 			intCount                              = objQuanoLin_WhiteGoods.Count("WhiteGoods",strWhere);
 			
 			if (intCount > 0)
@@ -1654,7 +1654,7 @@ namespace DralaVio.Pages
 			// ----------------------------
 			// DISABLED ADAPTATIONS
 			// ----------------------------
-			var objQuanoLin_DisabledAdaptations   = GarriTra<EntityDisabledAdaptations>.Create();
+			var objQuanoLin_DisabledAdaptations   = LifespanTableAccess<EntityDisabledAdaptations>.Create();
 			intCount                                    = objQuanoLin_DisabledAdaptations.Count("DisabledAdaptations",strWhere);
 			
 			if (intCount > 0)
@@ -1665,7 +1665,7 @@ namespace DralaVio.Pages
 			// -------------------------
 			// WORK IXDAZO
 			// -------------------------
-			var objQuanoLin_WorkIXDAZO   = GarriTra<EntityWorkIXDAZO>.Create();
+			var objQuanoLin_WorkIXDAZO   = LifespanTableAccess<EntityWorkIXDAZO>.Create();
 			
 			intCount        = objQuanoLin_WorkIXDAZO.Count("WorkIXDAZO","UPRN = " + Modules.General.sqlText(strUPRN));
 			
@@ -1684,7 +1684,7 @@ namespace DralaVio.Pages
 			// ---------------------------------
 			// SCHEDULE OF RATES PROPERTY INFO
 			// ---------------------------------
-			var objQuanoLin_PropInfoIXDAZO   = GarriTra<EntityPropertyInformationIXDAZO>.Create();
+			var objQuanoLin_PropInfoIXDAZO   = LifespanTableAccess<EntityPropertyInformationIXDAZO>.Create();
 			intCount  = objQuanoLin_PropInfoIXDAZO.Count("PropertyInformationIXDAZO","UPRN = " + Modules.General.sqlText(strUPRN));
 			
 			if (intCount > 0)

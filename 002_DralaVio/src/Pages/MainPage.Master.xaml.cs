@@ -462,10 +462,10 @@ namespace DralaVio.Pages
                         //
                         objAddress.DeleteData();
                         //
-                        GarriTra<EntityPropertyLocation>.Create().Delete("PropertyLocation", strPropertyAttributeId);
+                        LifespanTableAccess<EntityPropertyLocation>.Create().Delete("PropertyLocation", strPropertyAttributeId);
                         //
-                        GarriTra<EntityPropertyAttribute> objTablePropertyAttribute = GarriTra<EntityPropertyAttribute>.Create();
-                        GarriTra<EntityWork> objTableWork = GarriTra<EntityWork>.Create();
+                        LifespanTableAccess<EntityPropertyAttribute> objTablePropertyAttribute = LifespanTableAccess<EntityPropertyAttribute>.Create();
+                        LifespanTableAccess<EntityWork> objTableWork = LifespanTableAccess<EntityWork>.Create();
                         // Work rows are linked through PropertyAttribute ids, so they must be
                         // deleted before the attributes themselves, or their keys can no longer be
                         // found.
@@ -475,7 +475,7 @@ namespace DralaVio.Pages
                         }
                         objTablePropertyAttribute.Delete("PropertyAttribute", strPropertyId);
                         //
-                        GarriTra<EntityAttachment> objTableAttachment = GarriTra<EntityAttachment>.Create();
+                        LifespanTableAccess<EntityAttachment> objTableAttachment = LifespanTableAccess<EntityAttachment>.Create();
                         // Attachment files on disk are deleted before the Attachment rows, since
                         // the rows hold the file names.
                         foreach (EntityAttachment o in objTableAttachment.Find(f => f.PropertyId == objAddress.Id))
@@ -484,7 +484,7 @@ namespace DralaVio.Pages
                         }
                         objTableAttachment.Delete("Attachment", strPropertyId);
                         //
-                        GarriTra<EntityAppointment>.Create().Delete("Appointment", strPropertyId);
+                        LifespanTableAccess<EntityAppointment>.Create().Delete("Appointment", strPropertyId);
                         //
                         DralaVio.Core.Modules.General.AddressListRefresh = true;
                         // The refresh also clears the selection and the button parameter, so the
@@ -523,7 +523,7 @@ namespace DralaVio.Pages
                 {
                     if (await UserInterface.Alert_Confirm("You have Chosen to DELETE the Appointment Details from the Selected Property.", "Do you wish to continue?", true))
                     {
-                        GarriTra<EntityAppointment> objTable = GarriTra<EntityAppointment>.Create();
+                        LifespanTableAccess<EntityAppointment> objTable = LifespanTableAccess<EntityAppointment>.Create();
                         objAddress = (Address)btn.CommandParameter;
                         strPropertyId = "PropertyId = " + objAddress.Id;
                         objTable.Delete("Appointment", strPropertyId);
@@ -643,7 +643,7 @@ namespace DralaVio.Pages
         {
             // Projects with ProjectId 0 or below are left out, and the list is sorted by id for
             // the picker.
-            IList<EntityLookupProjectIXDAZO> lstProjects = GarriTra<EntityLookupProjectIXDAZO>.Create().Find(f => f.ProjectId > 0).OrderBy(o => o.ProjectId).ToList();
+            IList<EntityLookupProjectIXDAZO> lstProjects = LifespanTableAccess<EntityLookupProjectIXDAZO>.Create().Find(f => f.ProjectId > 0).OrderBy(o => o.ProjectId).ToList();
             return lstProjects;
         }
 
@@ -651,7 +651,7 @@ namespace DralaVio.Pages
         {
             // Only the name is matched, so if two groups hold a project of the same name the first
             // row returned is taken.
-            IList<EntityLookupProjectIXDAZO> lstProjects = GarriTra<EntityLookupProjectIXDAZO>.Create().Find(f => f.ProjectName == strProjectName).ToList();
+            IList<EntityLookupProjectIXDAZO> lstProjects = LifespanTableAccess<EntityLookupProjectIXDAZO>.Create().Find(f => f.ProjectName == strProjectName).ToList();
             //
             EntityLookupProjectIXDAZO objProject = null;
             //
@@ -847,7 +847,7 @@ namespace DralaVio.Pages
             // The list is sorted by Address2, yet street names are built from Address1, so the
             // check against the previous entry only removes duplicates that happen to sit next to
             // each other.
-            List<EntityAddress> lstAddress = GarriTra<EntityAddress>.Create().GetAll().OrderBy(o => o.Address2).ToList();
+            List<EntityAddress> lstAddress = LifespanTableAccess<EntityAddress>.Create().GetAll().OrderBy(o => o.Address2).ToList();
             //
             List<string> lstList = new List<string>();
             //
@@ -913,7 +913,7 @@ namespace DralaVio.Pages
         protected async void btnFilter_Clicked_Address(int intFieldNumber)
         {
             //
-            GarriTra<EntityAddress> objTableAddress = GarriTra<EntityAddress>.Create();
+            LifespanTableAccess<EntityAddress> objTableAddress = LifespanTableAccess<EntityAddress>.Create();
             IList<EntityAddress> lstAddress;
             //
             List<string> lstList = new List<string>();
@@ -997,7 +997,7 @@ namespace DralaVio.Pages
 
         protected async void btnFilter_Clicked_PostalRegion()
         {
-            List<EntityAddress> lstAddress = GarriTra<EntityAddress>.Create().GetAll().OrderBy(o => o.Postcode).ToList();
+            List<EntityAddress> lstAddress = LifespanTableAccess<EntityAddress>.Create().GetAll().OrderBy(o => o.Postcode).ToList();
             //
             List<string> lstList = new List<string>();
             //

@@ -54,7 +54,7 @@ namespace DralaVio.Pages
                 // app session.
                 Common.UserInterface.StartupSyncCheckRun = true;
 
-                GarriTra<EntityLookupProjectIXDAZO> objAccessAR = GarriTra<EntityLookupProjectIXDAZO>.Create();
+                LifespanTableAccess<EntityLookupProjectIXDAZO> objAccessAR = LifespanTableAccess<EntityLookupProjectIXDAZO>.Create();
                 // Prompts only when no project lookup records are stored; any stored project skips
                 // the offer.
                 if (objAccessAR.HasRecords() == false)

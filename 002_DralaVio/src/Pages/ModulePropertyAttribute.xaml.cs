@@ -658,7 +658,7 @@ namespace DralaVio.Pages
             {
                 var objLookupAttribute = lvAttributes.SelectedItem as PropertyAttributeCellData;
                 objLookupAttribute.IsCloneable = !(objLookupAttribute.IsCloneable);
-                var objAccess = GarriTra<EntityLookupAttribute>.Create();
+                var objAccess = LifespanTableAccess<EntityLookupAttribute>.Create();
                 string strTable = "LookupAttribute";
                 string strFields;
                 string strWhere;
@@ -720,7 +720,7 @@ namespace DralaVio.Pages
         {
             if (bModeCopy)
             {
-                var objAccess = GarriTra<EntityLookupAttribute>.Create();
+                var objAccess = LifespanTableAccess<EntityLookupAttribute>.Create();
                 string strTable = "LookupAttribute";
                 string strFields;
                 string strWhere;

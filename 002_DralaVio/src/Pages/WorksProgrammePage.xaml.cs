@@ -471,7 +471,7 @@ namespace DralaVio.Pages
 
             // Appointments are matched by property id; if more than one matches, only the first is
             // edited and updated.
-            var arrSurvey = GarriTra<EntityAppointment>.Create().Find(f => f.PropertyId == intPropertyId);
+            var arrSurvey = LifespanTableAccess<EntityAppointment>.Create().Find(f => f.PropertyId == intPropertyId);
 
             if (arrSurvey.Count > 0)
             {
@@ -563,7 +563,7 @@ namespace DralaVio.Pages
         private void SaveAppointment()
         {
             // Insert/Update the Appointment DB Table
-            var objFormDBAccess = GarriTra<EntityAppointment>.Create();
+            var objFormDBAccess = LifespanTableAccess<EntityAppointment>.Create();
 
             // After a first successful Insert the flag is not changed here, but the page is popped
             // straight after a save.

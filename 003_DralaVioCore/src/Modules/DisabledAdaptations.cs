@@ -113,7 +113,7 @@ namespace DralaVio.Core.Modules
 
         public void SaveData(LifespanSharedConnection connection)
         {
-            GarriTra<EntityDisabledAdaptations> access = GarriTra<EntityDisabledAdaptations>.Create(connection);
+            LifespanTableAccess<EntityDisabledAdaptations> access = LifespanTableAccess<EntityDisabledAdaptations>.Create(connection);
 
             // Deletes every row for the entity's property before inserting, so this path also
             // keeps one row per property, using the given shared connection instead of

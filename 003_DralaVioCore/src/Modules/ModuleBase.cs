@@ -19,11 +19,11 @@ namespace DralaVio.Core.Modules
         /// </summary>
         /// <typeparam name="T">The entity access class</typeparam>
         /// <returns>Data access class ready for usage</returns>
-        protected GarriTra<T> GetAccessFor<T>() where T: EntityBase, new()
+        protected LifespanTableAccess<T> GetAccessFor<T>() where T: EntityBase, new()
         {
             // Gives a fresh access object for any other entity type, apart from the one held in
             // Access.
-            return GarriTra<T>.Create();
+            return LifespanTableAccess<T>.Create();
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace DralaVio.Core.Modules
         /// <summary>
         /// The access process to handle the database access for this module
         /// </summary>
-        protected GarriTra<T> Access { get; private set; }
+        protected LifespanTableAccess<T> Access { get; private set; }
 
         /// <summary>
         /// Creates a new instance of this class
@@ -76,7 +76,7 @@ namespace DralaVio.Core.Modules
         {
             // Created in the constructor so Access is never null by the time a derived method
             // runs.
-            Access = GarriTra<T>.Create();
+            Access = LifespanTableAccess<T>.Create();
         }
     }
 }

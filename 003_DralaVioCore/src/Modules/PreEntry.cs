@@ -194,7 +194,7 @@ namespace DralaVio.Core.Modules
         {
             // Writes to the shared connection rather than to Access, so the main database is
             // untouched.
-            var accDb = GarriTra<EntityPreEntry>.Create(connection);
+            var accDb = LifespanTableAccess<EntityPreEntry>.Create(connection);
 
             // Delete then insert leaves exactly one row for the property on the shared connection,
             // even when it already held one or more.

@@ -83,17 +83,17 @@ namespace DralaVio.Core.Modules
 		/// </summary>
 		public const string strReplaceWithSame = "(SAME AS EXISTING BUILDING COMPONENT)";
 
-		protected GarriTra<EntityLookupAttribute> objEntityLookupAttribute { get; set; }
+		protected LifespanTableAccess<EntityLookupAttribute> objEntityLookupAttribute { get; set; }
 
-		protected GarriTra<EntityLookupValue> objEntityLookupValue { get; set; }
+		protected LifespanTableAccess<EntityLookupValue> objEntityLookupValue { get; set; }
 
-		protected GarriTra<EntityLookupRate> objEntityLookupRate { get; set; }
+		protected LifespanTableAccess<EntityLookupRate> objEntityLookupRate { get; set; }
 
-		protected GarriTra<EntityPropertyAttribute> objEntityPA { get; set; }
+		protected LifespanTableAccess<EntityPropertyAttribute> objEntityPA { get; set; }
 
-		protected GarriTra<EntityWork> objEntityWork { get; set; }
+		protected LifespanTableAccess<EntityWork> objEntityWork { get; set; }
 
-        protected GarriTra<EntityAttachment> objEntityAttachment { get; set; }
+        protected LifespanTableAccess<EntityAttachment> objEntityAttachment { get; set; }
 
 		private int intPropertyAttributeId;
 		
@@ -136,12 +136,12 @@ namespace DralaVio.Core.Modules
 		public PropertyAttribute(Address address)
 			: base(address, ModuleEnum.PropertyAttribute)
 		{
-			this.objEntityLookupAttribute = GarriTra<EntityLookupAttribute>.Create();
-			this.objEntityLookupValue = GarriTra<EntityLookupValue>.Create();
-			this.objEntityLookupRate = GarriTra<EntityLookupRate>.Create();
-			this.objEntityPA = GarriTra<EntityPropertyAttribute>.Create();
-			this.objEntityWork = GarriTra<EntityWork>.Create();
-			this.objEntityAttachment = GarriTra<EntityAttachment>.Create();
+			this.objEntityLookupAttribute = LifespanTableAccess<EntityLookupAttribute>.Create();
+			this.objEntityLookupValue = LifespanTableAccess<EntityLookupValue>.Create();
+			this.objEntityLookupRate = LifespanTableAccess<EntityLookupRate>.Create();
+			this.objEntityPA = LifespanTableAccess<EntityPropertyAttribute>.Create();
+			this.objEntityWork = LifespanTableAccess<EntityWork>.Create();
+			this.objEntityAttachment = LifespanTableAccess<EntityAttachment>.Create();
 		}//Constructor
 
         /// <summary>
@@ -151,12 +151,12 @@ namespace DralaVio.Core.Modules
         public PropertyAttribute(Address address, int propAttrId)
             : base(address, ModuleEnum.PropertyAttribute)
         {
-            this.objEntityLookupAttribute = GarriTra<EntityLookupAttribute>.Create();
-            this.objEntityLookupValue = GarriTra<EntityLookupValue>.Create();
-            this.objEntityLookupRate = GarriTra<EntityLookupRate>.Create();
-            this.objEntityPA = GarriTra<EntityPropertyAttribute>.Create();
-            this.objEntityWork = GarriTra<EntityWork>.Create();
-            this.objEntityAttachment = GarriTra<EntityAttachment>.Create();
+            this.objEntityLookupAttribute = LifespanTableAccess<EntityLookupAttribute>.Create();
+            this.objEntityLookupValue = LifespanTableAccess<EntityLookupValue>.Create();
+            this.objEntityLookupRate = LifespanTableAccess<EntityLookupRate>.Create();
+            this.objEntityPA = LifespanTableAccess<EntityPropertyAttribute>.Create();
+            this.objEntityWork = LifespanTableAccess<EntityWork>.Create();
+            this.objEntityAttachment = LifespanTableAccess<EntityAttachment>.Create();
             this.PropertyAttributeId = propAttrId;
         }//Constructor
 

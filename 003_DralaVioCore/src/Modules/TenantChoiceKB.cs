@@ -39,7 +39,7 @@ namespace DralaVio.Core.Modules
 
 		#region Private Instance Variables
 
-		protected GarriTra<EntityLookupTenantChoiceKB> objEntityLookupTenantChoiceKB { get; set; }
+		protected LifespanTableAccess<EntityLookupTenantChoiceKB> objEntityLookupTenantChoiceKB { get; set; }
 
 		#endregion
 
@@ -72,7 +72,7 @@ namespace DralaVio.Core.Modules
 		public TenantChoiceKB(Address address)
 			: base(address, ModuleEnum.Residence_TenantChoicesKB)
 		{
-			this.objEntityLookupTenantChoiceKB = GarriTra<EntityLookupTenantChoiceKB>.Create();
+			this.objEntityLookupTenantChoiceKB = LifespanTableAccess<EntityLookupTenantChoiceKB>.Create();
 		}
 
 		#endregion
@@ -235,7 +235,7 @@ namespace DralaVio.Core.Modules
 		/// </summary>
 		public void SaveData(LifespanSharedConnection connection)
 		{
-			var dbAccess = GarriTra<EntityTenantChoiceKB>.Create(connection);
+			var dbAccess = LifespanTableAccess<EntityTenantChoiceKB>.Create(connection);
 			dbAccess.Delete(d => d.PropertyId == this.Entity.PropertyId);
 			dbAccess.Insert(this.Entity);
 		}

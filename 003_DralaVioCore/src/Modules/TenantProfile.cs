@@ -141,7 +141,7 @@ namespace DralaVio.Core.Modules
         /// </summary>
         public void SaveData(LifespanSharedConnection connection)
         {
-            var access = GarriTra<EntityTenantProfile>.Create(connection);
+            var access = LifespanTableAccess<EntityTenantProfile>.Create(connection);
 
             access.Delete(d => d.PropertyId == Entity.PropertyId);
             access.Insert(Entity);

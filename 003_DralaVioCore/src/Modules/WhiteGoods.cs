@@ -18,11 +18,11 @@ namespace DralaVio.Core.Modules
 	{
 
 		public const string strPageTitle = "Tenant's White Appliances Assessment";
-		protected GarriTra<EntityAttachment> objEntityAttachment { get; set; }
+		protected LifespanTableAccess<EntityAttachment> objEntityAttachment { get; set; }
 		public WhiteGoods(Address address)
 			: base(address, ModuleEnum.Residence_WhiteGoods)
 		{
-			objEntityAttachment = GarriTra<EntityAttachment>.Create();
+			objEntityAttachment = LifespanTableAccess<EntityAttachment>.Create();
 		}
 
 		public override string Name { get { return "WhiteGoods"; } }
@@ -224,7 +224,7 @@ namespace DralaVio.Core.Modules
 		/// </summary>
 		public void SaveData(LifespanSharedConnection connection)
 		{
-			var transferAccess = GarriTra<EntityWhiteGoods>.Create(connection);
+			var transferAccess = LifespanTableAccess<EntityWhiteGoods>.Create(connection);
 
 			transferAccess.Delete(d => d.PropertyId == this.Entity.PropertyId);
 			transferAccess.Insert(this.Entity);

@@ -95,14 +95,14 @@ namespace DralaVio.Core.Modules
 			{ Status.Phase4_CompletedCorrected, "S4-Work Completed (Corrected Quantity)" }
 		};
 
-		protected GarriTra<EntityPropertyInformationIXDAZO> objEntityPropertyInformation { get; set; }
-		protected GarriTra<EntityAttachment> objEntityAttachment { get; set; }
+		protected LifespanTableAccess<EntityPropertyInformationIXDAZO> objEntityPropertyInformation { get; set; }
+		protected LifespanTableAccess<EntityAttachment> objEntityAttachment { get; set; }
 
 		public WorkIXDAZO(Address address)
 			: base(address, ModuleEnum.SOR_Survey)
 		{
-			objEntityPropertyInformation = GarriTra<EntityPropertyInformationIXDAZO>.Create();
-			objEntityAttachment = GarriTra<EntityAttachment>.Create();
+			objEntityPropertyInformation = LifespanTableAccess<EntityPropertyInformationIXDAZO>.Create();
+			objEntityAttachment = LifespanTableAccess<EntityAttachment>.Create();
 		}
 
 		public override string Name { get { return "WorkIXDAZO"; } }

@@ -5,23 +5,23 @@ using System.Linq;
 
 namespace DralaVio.Access
 {
-    public class GarriTra<T> : LifespanSimpleDatabaseAccess where T : EntityBase, new()
+    public class LifespanTableAccess<T> : LifespanSimpleDatabaseAccess where T : EntityBase, new()
     {
-        public static GarriTra<T> Create()
+        public static LifespanTableAccess<T> Create()
         {
-            return new GarriTra<T>();
+            return new LifespanTableAccess<T>();
         }
 
-        public static GarriTra<T> Create(LifespanSharedConnection con)
+        public static LifespanTableAccess<T> Create(LifespanSharedConnection con)
         {
-            return new GarriTra<T>(con);
+            return new LifespanTableAccess<T>(con);
         }
 
-        internal GarriTra() : base()
+        internal LifespanTableAccess() : base()
         {
 
         }
-        internal GarriTra(LifespanSharedConnection db) : base(db)
+        internal LifespanTableAccess(LifespanSharedConnection db) : base(db)
         {
 
         }
