@@ -33,7 +33,8 @@ namespace DralaVio.Access
             mDatabase = new DralaVioDatabase();
         }
         /// <summary>
-        /// The finalizer path only rolls back and does not dispose the database.
+        /// The finalizer path neither rolls back nor disposes the database, which it may find
+        /// already finalized.
         /// </summary>
         ~LifespanSharedConnection()
         {
@@ -57,12 +58,11 @@ namespace DralaVio.Access
             if (_disposed)
                 return;
 
-            // Any transaction still open is rolled back, not committed, when the connection is
-            // disposed or finalized.
-            TransactionRollback();
-
             if (disposing)
             {
+                // Any transaction still open is rolled back, not committed, when the connection is
+                // disposed.
+                TransactionRollback();
                 mDatabase.Dispose();
                 mDatabase = null;
             }

@@ -251,9 +251,10 @@ namespace DralaVio.Core
                         }
                     }
 
-                    // Once a component code exists at the address, no new row is inserted, even
-                    // when none of its items matched the work.
-                    continue;
+                    // A code already held at the address for this work adds no new row; one held
+                    // only for other works is inserted below for this work.
+                    if (componentsLookup[componentObj.ComponentCode].Any(i => i.AppliesToWork == componentObj.AppliesToWork))
+                        continue;
                 }
 
                 #endregion
@@ -338,7 +339,8 @@ namespace DralaVio.Core
                         }
                     }
 
-                    continue;
+                    if (componentsLookup[componentObj.ComponentCode].Any(i => i.AppliesToWork == componentObj.AppliesToWork))
+                        continue;
                 }
 
                 #endregion

@@ -28,6 +28,10 @@ namespace DralaVio.Tests
             Assert.Equal(new[] { DW53, DW55, KX1, KX2 }, Uprns(d));
             Assert.Equal(101, General.ProjectId);
             Assert.Contains(d.Host.Items, i => i.Kind == "button" && i.Text == "4");
+            // A project of the same name in another group is told apart by its group.
+            LifespanTableAccess<EntityLookupProjectIXDAZO>.Create().Insert(new EntityLookupProjectIXDAZO { ProjectId = 102, ProjectGroup = "Responsive Repairs", ProjectName = "Kitchens 2024", ContractorName = "RR" });
+            d.Run("tap " + d.N("Settings"), "answer Change the Active Project", "answer Responsive Repairs : Kitchens 2024");
+            Assert.Equal((102, "RR"), (General.ProjectId, General.ContractorName));
         }
 
         [Fact]
@@ -70,6 +74,14 @@ namespace DralaVio.Tests
                 Assert.Equal(message, Assert.IsType<AlertArguments>(d.Host.Dialogs.Single()).Message);
                 d.Run("answer OK");
                 Assert.Equal(4, Uprns(d).Length);
+            }
+            // An address with no first line or postcode still lets the street and region filters list the others.
+            LifespanSimpleDatabaseAccess.Create().Execute("UPDATE Address SET Address1 = NULL, Postcode = NULL WHERE UPRN = 'kx-2002'");
+            foreach (var (filter, pick) in new[] { ("Selected Street Name", "Elm Road"), ("Selected Postal Region", "NG1") })
+            {
+                Filter(d, "FILTER BY : " + filter);
+                d.Run("answer " + pick);
+                Assert.Equal(new[] { DW53, DW55 }, Uprns(d));
             }
         }
 

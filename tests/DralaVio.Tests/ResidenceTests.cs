@@ -83,6 +83,9 @@ namespace DralaVio.Tests
             d.Run("sign " + Kind(d, "signature"), "tap " + B(d, "Save"));
             var row = Row<EntityTenantChoiceKB>(KX2);
             Assert.Equal((false, 3, 0), (row.KitchenRequired, row.PaintBathroomChoiceId, row.PaintKitchenChoiceId));
+            Reopen(d, KB);                                                          // reopened with no kitchen: its grids are gone
+            d.Run("tap " + B(d, "Part 4"));
+            Assert.Null(d.Host.Find("Paint (Kitchen)"));
         }
 
         [Fact]

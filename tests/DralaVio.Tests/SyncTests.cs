@@ -84,16 +84,31 @@ namespace DralaVio.Tests
         }
 
         [Fact]
-        public void ARateOrTenantServedTwiceIsStoredOnceAndTheNextSyncStillCompletes()
+        public void ARateOrTenantServedTwiceIsStoredOnceAndAKnownCodeForAnotherWorkIsAddedOnTheNextSync()
         {
-            using var d = Downloaded(NewRoot(api =>
+            string root = NewRoot(api =>
             {
                 foreach (var list in new[] { "SOR", "Tenants" }) { var served = api["Projects"][0][list].AsArray(); served.Add(served[0].DeepClone()); }
-            }));
-            SyncSelected(d, "Kitchens 2024");
-            Assert.Contains("ALERT Sync Complete", d.Screen);
-            Assert.Equal(1, Db().ReadValue<int>("SELECT COUNT(*) FROM LookupRateIXDAZO WHERE ComponentId = 'EX101'"));
-            Assert.Equal(1, Db().ReadValue<int>("SELECT COUNT(*) FROM TenantDetail T JOIN Address A ON A.Id = T.AddressId WHERE A.UPRN = 'DW|00311|00053'"));
+            });
+            using (var d = Downloaded(root))
+            {
+                SyncSelected(d, "Kitchens 2024");
+                Assert.Contains("ALERT Sync Complete", d.Screen);
+                Assert.Equal(1, Db().ReadValue<int>("SELECT COUNT(*) FROM LookupRateIXDAZO WHERE ComponentId = 'EX101'"));
+                Assert.Equal(1, Db().ReadValue<int>("SELECT COUNT(*) FROM TenantDetail T JOIN Address A ON A.Id = T.AddressId WHERE A.UPRN = 'DW|00311|00053'"));
+            }
+            var api = JsonNode.Parse(File.ReadAllText(Path.Combine(root, "api.json")));
+            var item = Item(api["Projects"][0]["Survey"], "DW|00311|00053", "SurveyItems", "KT201").DeepClone();
+            item["AppliesToWork"] = "External";
+            api["Projects"][0]["Survey"].AsArray().Single(a => (string)a["UPRN"] == "DW|00311|00053")["SurveyItems"].AsArray().Add(item);
+            File.WriteAllText(Path.Combine(root, "api.json"), api.ToJsonString());
+            using var d2 = new Device(root: root);
+            d2.Boot();
+            d2.Run("type 5 surveyor", "type 7 surveyor1", "tap 8", "wait 1000", "answer OK", "tap 1");
+            d2.Run("tap " + d2.N("Sync"), "wait 1000", "tap 1");
+            d2.Run("row " + d2.N("Kitchens 2024"), "back");
+            d2.Run("toggle " + d2.N("Get latest project"), "tap " + d2.N("Sync Project"), "answer Yes", "wait 3000");
+            Assert.Equal("External,Kitchen", Db().ReadValue("SELECT group_concat(AssignTo) FROM (SELECT AssignTo FROM WorkIXDAZO WHERE ComponentId = 'KT201' ORDER BY AssignTo)"));
         }
 
         [Fact]

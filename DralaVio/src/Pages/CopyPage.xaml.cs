@@ -765,7 +765,7 @@ namespace DralaVio.Pages
             var objLocationAccess = Access.LifespanTableAccess<EntityLocation>.Create();
 
             var objRecords = objGroupAccess.Find(f => (f.Name == "Survey Type")).OrderBy(o => o.Name).ToList();
-            IList<EntityLocation> objLocationRecords = null;
+            IList<EntityLocation> objLocationRecords = new List<EntityLocation>();
 
             if (objRecords.Count > 0)
             {

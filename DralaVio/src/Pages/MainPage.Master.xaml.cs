@@ -246,11 +246,9 @@ namespace DralaVio.Pages
         protected void OnItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
             // mMaster is only set in OnParentSet, so selections made before the page has an
-            // IMaster parent are ignored entirely.
-            if (mMaster != null)
+            // IMaster parent are ignored entirely, as is a deselection (SelectedItem null).
+            if (mMaster != null && e.SelectedItem is Address)
             {
-                // The cast yields null for a non-Address item, and the next line then dereferences
-                // it; a deselection that raises SelectedItem as null reaches here the same way.
                 objSelectedAddress = e.SelectedItem as Address;
                 // The shared SelectedPropertyId, the detail page and the Property Details button
                 // parameter must all point at the same Address, because the action sheet works
@@ -647,11 +645,10 @@ namespace DralaVio.Pages
             return lstProjects;
         }
 
-        public EntityLookupProjectIXDAZO FindProject(string strProjectName)
+        public EntityLookupProjectIXDAZO FindProject(string strGroup, string strProjectName)
         {
-            // Only the name is matched, so if two groups hold a project of the same name the first
-            // row returned is taken.
-            IList<EntityLookupProjectIXDAZO> lstProjects = LifespanTableAccess<EntityLookupProjectIXDAZO>.Create().Find(f => f.ProjectName == strProjectName).ToList();
+            // Both group and name are matched, since two groups may hold a project of the same name.
+            IList<EntityLookupProjectIXDAZO> lstProjects = LifespanTableAccess<EntityLookupProjectIXDAZO>.Create().Find(f => f.ProjectName == strProjectName).Where(w => (w.ProjectGroup ?? "").Trim() == strGroup).ToList();
             //
             EntityLookupProjectIXDAZO objProject = null;
             //
@@ -688,7 +685,7 @@ namespace DralaVio.Pages
                 string strGroup = strParts[0].Trim();
                 string strProjectName = strParts[1].Trim();
                 //
-                objProject = FindProject(strProjectName);
+                objProject = FindProject(strGroup, strProjectName);
                 if (objProject != null)
                 {
                     DralaVio.Core.Modules.General.ProjectId = objProject.ProjectId;
@@ -864,9 +861,9 @@ namespace DralaVio.Pages
             //
             foreach (EntityAddress a in lstAddress)
             {
-                strAddress1 = a.Address1;
-                // Substring(0, 1) throws on an empty Address1; a null Address1 throws as well.
-                string strFirstCharacter = strAddress1.Substring(0, 1);
+                strAddress1 = a.Address1 ?? "";
+                // Left gives "" for an empty Address1, which is not numeric.
+                string strFirstCharacter = DralaVio.Core.Modules.General.Left(strAddress1, 1);
                 if (int.TryParse(strFirstCharacter, out intNumericValue) == true)
                 {
                     intFirstSpace = strAddress1.IndexOf(' ');
@@ -1013,8 +1010,8 @@ namespace DralaVio.Pages
             //
             foreach (EntityAddress a in lstAddress)
             {
-                strPostcode = a.Postcode;
-                // A null Postcode throws here; postcodes with no space, or a space in the first
+                strPostcode = a.Postcode ?? "";
+                // Postcodes that are missing, have no space, or have a space in the first
                 // position, are skipped and add no region.
                 intSpacePos = strPostcode.IndexOf(' ');
                 //

@@ -716,7 +716,9 @@ namespace DralaVio.Pages
 			Content	= objStackLayoutMain;
 
 			// Data is loaded only after every control and list exists, since ShowData fills them
-			// all.
+			// all. A stored kitchen flag that differs from the switch rebuilds the kitchen grids,
+			// which must then replace the ones already in the content stack.
+			bInitialized			= true;
 			LoadData();
 
 			// While bInitialized is false, LargeText_Clicked applies the stored size without

@@ -510,7 +510,6 @@ namespace DralaVio.Pages
 
             intRow                                  = 0;
             UserInterface.ChangeLabelHeader(ref lblHeader, strHeader, true);
-            objGridMain.Children.Add(lblHeader, 0, 3, intRow, intRow + 1);
 
             // Appliance present
             UserInterface.ChangeSwitch(ref swtPresent, true);
